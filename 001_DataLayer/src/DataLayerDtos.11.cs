@@ -3,19 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using Dapper;
 using DataLayer.Repositories;
-using DataLayer.ViewsAndSps;
-using DataLayer.ViewsAndSps.RawObjects;
 using log4net;
-using Microsoft.ApplicationBlocks.Data;
 using Microsoft.SqlServer.Server;
 using System.Data.SqlClient;
-using time.track.logic.Analysis;
 using System.Security.Cryptography;
-using SharedLibrary;
-using DataLayer.AbstractClasses;
 using time.track.logic.Dtos;
 using time.track.utils;
-using static DataLayer.Repositories.ChatC;
 
 namespace DataLayer
 {

@@ -5,7 +5,6 @@ using DataLayer.Repositories;
 using System.Dynamic;
 using System.Data.SqlClient;
 using time.track.logic.Dtos;
-using time.track.logic.Utils;
 
 namespace DataLayer
 {

@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DataLayer.Connection;
 using time.track.logic.Dtos;
 using Dapper;
 using System.Data.SqlClient;
-using time.track.logic.Enums;
 using log4net;
-using time.track.logic.Bll;
 using Newtonsoft.Json;
 using DataLayer.Repositories;
 

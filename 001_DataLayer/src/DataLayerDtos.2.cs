@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using DataLayer.Repositories;
 using time.track.logic.Dtos;
 using Newtonsoft.Json.Linq;
-using Microsoft.ApplicationBlocks.Data;
 
 namespace DataLayer
 {

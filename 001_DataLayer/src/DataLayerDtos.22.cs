@@ -11,15 +11,8 @@ namespace DataLayer
     /// sport class, sport team class and time zone lists take a filter. The bool results of Add,
     /// Update and Delete are passed through from the repository unchanged.
     /// </summary>
-    public class DataLayerDtos
+    public partial class DataLayerDtos
     {
-        /// <summary>
-        /// Nothing in this class assigns this property, so it stays null until the owner sets it.
-        /// Every method below dereferences it without a check, and any call made before it is set
-        /// throws NullReferenceException.
-        /// </summary>
-        public DataLayer.Repositories.GenericRepository GenericRepository { get; set; }
-
         public List<MovimentVisitorLogDto> GetAllMovimentVisitorLogDto()
         {
             // ToList copies the repository's sequence into a new list, so the caller can hold it

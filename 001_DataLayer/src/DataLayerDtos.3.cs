@@ -9,11 +9,6 @@ namespace DataLayer
 {
     public partial class DataLayerDtos
     {
-        /// <summary>
-        /// Must be assigned before any query method is called; every method dereferences it.
-        /// </summary>
-        public GenericRepository GenericRepository { get; set; }
-
         public List<UserCostCenterDto> GetUserCostCenterListDtoByUser(Guid idUsers)
         {
             var command = $@"

@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Data.SqlClient;
-using Microsoft.ApplicationBlocks.Data;
 using time.track.logic;
 using time.track.logic.Dtos;
 using time.track.utils;
 using DataLayer.Repositories;
-using time.track.utils.Log4Net;
 using time.track.utils.ViewModels;
 
 namespace DataLayer
@@ -18,14 +16,9 @@ namespace DataLayer
     /// HH:mm:ss' strings are read as year-month-day whatever the session language. A row with
     /// deletedAt set counts as deleted and is filtered out everywhere here.
     /// </summary>
-    public class DataLayerDtos
+    public partial class DataLayerDtos
 
     {
-        /// <summary>
-        /// Must be assigned before any method is called, since every query runs through it.
-        /// </summary>
-        public GenericRepository GenericRepository { get; set; }
-
         public List<AlertEmailViewModel> GetAlertEmailViewModelList(List<Guid> idEmployeesList, DateTime startDate, DateTime endDate)
         {
             // Only e-mails that were sent (dateSend set) are listed. IdEmployee comes from

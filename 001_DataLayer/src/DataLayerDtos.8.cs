@@ -14,10 +14,8 @@ namespace DataLayer
     /// before any call. SET DATEFORMAT ymd makes the yyyy-MM-dd literals parse as year-month-day
     /// whatever the session language is.
     /// </summary>
-    public class DataLayerDtos
+    public partial class DataLayerDtos
     {
-        public GenericRepository GenericRepository { get; set; }
-
         /// <summary>
         /// Only requisitions that are not deleted and have no returnDate are matched. NULL return
         /// and expiry dates are replaced by a fixed placeholder date, so callers must test for that

@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using Dapper;
-using Microsoft.ApplicationBlocks.Data;
 using log4net;
 using time.track.logic.Dtos;
-using track.Dtos;
 using System.ComponentModel.DataAnnotations;
 using time.track.utils.ReportViewModel;
 

@@ -1,11 +1,8 @@
-using SharedUtilsModule;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using time.track.logic;
 using time.track.logic.Dtos;
-using time.track.logic.Interfaces;
-using time.track.logic.Interfaces.Repositories;
 using time.track.utils;
 using time.track.utils.ViewModels;
 

@@ -77,7 +77,7 @@ public partial class Core
 
         // search absences in the selected days to check if any overlaps
         
-        List<AbsenceWithReasonDto> systemFaultAbsences = _logic.Database.GetAbsencesWithReasonListDto([idEmployee], startDate.Date.AddDays(-1), endDate.AddDays(1), null, allowDiferentCompany: 0);
+        List<AbsenceWithReasonDto> systemFaultAbsences = _logic.Database.GetAbsencesWithReasonListDto([idEmployee], startDate.Date.AddDays(-1), endDate.AddDays(1), null);
 
         bool hasOverlappingAbsence = false;
         foreach (AbsenceWithReasonDto absence in systemFaultAbsences)
@@ -220,7 +220,7 @@ public partial class Core
                     IsNew = true
                 };
 
-                ResultDto<List<AbsenceDto>> res = ProcessSingleDayAbsence(currentAbsenceDto, idEmployee, currentDay, currentDay, idReason, comments, consecutiveDays, absenceJustificationPath, portalUrl, reasonDto, employeeDto, approved, approvedBySuperior, allVacations, schedulesDictionary, workResumeList, startDate, endDate);
+                ResultDto<List<AbsenceDto>> res = ProcessSingleDayAbsence(currentAbsenceDto, idEmployee, currentDay, SharedUtils.GetEndDay(currentDay), idReason, comments, consecutiveDays, absenceJustificationPath, portalUrl, reasonDto, employeeDto, approved, approvedBySuperior, allVacations, schedulesDictionary, workResumeList, startDate, endDate);
 
 
                 if (!res.Success)

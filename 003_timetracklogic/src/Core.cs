@@ -1,4 +1,3 @@
-using DevExpress.XtraReports.UI;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -6,10 +5,8 @@ using System.Linq;
 using System.Runtime.Remoting.Messaging;
 using System.Threading.Tasks;
 using time.track.logic.Dtos;
-using time.track.logic.Reports;
 using System.Web.UI;
 using time.track.utils.Enums;
-using time.track.utils.File;
 using time.track.utils.Shared;
 using time.track.logic.Resources.Localization;
 using DataLayer;

@@ -197,7 +197,7 @@ namespace time.track.logic
             List<AbsenceWithReasonDto> absences = _logic.Database.GetAbsencesWithReasonListDto(new List<Guid>() { idEmployee }, startDate.Date, endDate);
             foreach (var absence in absences)
             {
-                if (!global::SharedUtils.IsSystemFault(absence.Reason.IdReasons, true))
+                if (!SharedUtils.IsSystemFault(absence.Reason.IdReasons, true))
                 {
                     return new ResultDto<List<VacationDto>>()
                     {
@@ -230,7 +230,7 @@ namespace time.track.logic
                 }
             }
 
-            var schedulesDictionary = GetSchedulesDictionary(idEmployee, startDate.AddDays(-1), global::SharedUtils.GetEndDay(endDate.AddDays(1)));
+            var schedulesDictionary = GetSchedulesDictionary(idEmployee, startDate.AddDays(-1), SharedUtils.GetEndDay(endDate.AddDays(1)));
             double vacationDaysCount = CalculateNumbDaysVacations(idEmployee, startDate, endDate, idTypeVac, schedulesDictionary);
 
             if (vacationDaysCount <= 0)
@@ -284,7 +284,7 @@ namespace time.track.logic
             if (isMultipleDayVacationEdit)
             {
                 startDate = startDate.Date;
-                endDate = global::SharedUtils.GetEndDay(endDate);
+                endDate = SharedUtils.GetEndDay(endDate);
 
                 var vacationsCreatedOrUpdated = new List<VacationDto>();
                 var errors = new List<string>();
@@ -417,7 +417,7 @@ namespace time.track.logic
                     else
                     {
                         vacationStart = vacationStart.Date;
-                        vacationEnd = global::SharedUtils.GetEndDay(vacationStart);
+                        vacationEnd = SharedUtils.GetEndDay(vacationStart);
                     }
                 }
                 else
@@ -487,7 +487,7 @@ namespace time.track.logic
 
                 if (success)
                 {
-                    ProcessVacationsSuccess(idEmployee, vacationDto.IdVacations, approved, dayOfProccess, global::SharedUtils.DateTimeToString(dayOfProccess, "yyyy-MM-dd HH:mm:ss"), portalUrl);
+                    ProcessVacationsSuccess(idEmployee, vacationDto.IdVacations, approved, dayOfProccess, SharedUtils.DateTimeToString(dayOfProccess, "yyyy-MM-dd HH:mm:ss"), portalUrl);
     
                     return new ResultDto<List<VacationDto>>()
                     {

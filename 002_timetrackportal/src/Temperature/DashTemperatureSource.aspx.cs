@@ -7,10 +7,7 @@ using DevExpress.Web;
 
 using System.Web.Services;
 using System.Web.Script.Serialization;
-using DevExpress.XtraReports.UI;
 
-using DevExpress.XtraPrinting;
-using time.track.services;
 
 namespace time.track_portal.Temperature
 {

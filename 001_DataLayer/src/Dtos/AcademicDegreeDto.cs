@@ -1,0 +1,17 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace time.track.logic.Dtos
+{
+    [Table("AcademicDegree")]
+    public class AcademicDegreeDto
+    {
+        [Key]
+        public Guid IdAcademicDegree { get; set; }
+        public string Name { get; set; }
+        public DateTime? CreatedAt { get; set; }
+        public DateTime? UpdatedAt { get; set; }
+        public DateTime? DeletedAt { get; set; }
+    }
+}

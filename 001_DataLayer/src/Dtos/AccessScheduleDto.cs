@@ -1,0 +1,18 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace time.track.logic.Dtos
+{
+    [Table("AccessSchedules")]
+    public class AccessScheduleDto
+    {
+        [Key]
+        public Guid IdAccessSchedules { get; set; }
+        public string Name { get; set; }
+        public bool Enable { get; set; }
+        public DateTime? CreatedAt { get; set; }
+        public DateTime? UpdatedAt { get; set; }
+        public DateTime? DeletedAt { get; set; }
+    }
+}

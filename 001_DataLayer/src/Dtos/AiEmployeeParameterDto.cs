@@ -1,0 +1,18 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace time.track.logic.Dtos
+{
+    [Table("AiEmployeeParameters")]
+    public class AiEmployeeParameterDto
+    {
+        [Key]
+        public Guid IdAiEmployeeParameters { get; set; }
+        public Guid IdEmployee { get; set; }
+        public DateTime StartDate { get; set; }
+        public DateTime? CreatedAt { get; set; }
+        public DateTime? UpdatedAt { get; set; }
+        public DateTime? DeletedAt { get; set; }
+    }
+}

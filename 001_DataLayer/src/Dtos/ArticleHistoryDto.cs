@@ -1,0 +1,16 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace time.track.logic.Dtos
+{
+    [Table("ArticleHistory")]
+    public class ArticleHistoryDto
+    {
+        [Key]
+        public Guid IdArticleHistory { get; set; }
+        public DateTime? CreatedAt { get; set; }
+        public DateTime? UpdatedAt { get; set; }
+        public DateTime? DeletedAt { get; set; }
+    }
+}

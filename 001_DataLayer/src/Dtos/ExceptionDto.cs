@@ -1,0 +1,19 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace time.track.logic.Dtos
+{
+    [Table("Exceptions")]
+    public class ExceptionDto
+    {
+        [Key]
+        public Guid IdExceptions { get; set; }
+        public Guid IdEmployee { get; set; }
+        public DateTime Date { get; set; }
+        public bool Ignored { get; set; }
+        public DateTime? CreatedAt { get; set; }
+        public DateTime? UpdatedAt { get; set; }
+        public DateTime? DeletedAt { get; set; }
+    }
+}

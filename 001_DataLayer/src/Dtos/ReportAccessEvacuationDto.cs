@@ -1,0 +1,15 @@
+using System;
+
+namespace time.track.logic.Dtos
+{
+    public class ReportAccessEvacuationDto
+    {
+        public Guid IdEmployees { get; set; }
+        public int Number { get; set; }
+        public string Name { get; set; }
+        public string DepartmentName { get; set; }
+        public string Type { get; set; }
+        public DateTime Date { get; set; }
+        public string DeviceName { get; set; }
+    }
+}

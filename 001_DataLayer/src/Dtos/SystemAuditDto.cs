@@ -1,0 +1,18 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace time.track.logic.Dtos
+{
+    [Table("SystemAudit")]
+    public class SystemAuditDto
+    {
+        [Key]
+        public Guid IdSystemAudit { get; set; }
+        public Guid IdUsers { get; set; }
+        public DateTime Date { get; set; }
+        public DateTime? CreatedAt { get; set; }
+        public DateTime? UpdatedAt { get; set; }
+        public DateTime? DeletedAt { get; set; }
+    }
+}

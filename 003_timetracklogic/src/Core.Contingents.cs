@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using time.track.logic.Dtos;
+using time.track.logic.Resources.Localization;
+using time.track.utils;
+
+namespace time.track.logic
+{
+    public partial class Core
+    {
+        #region Reasons contingents
+
+        /// <summary>
+        /// Checks the contingents of the reason (ReasonsContingent) against the employee's values (EmployeesContingentValues):
+        /// the days or minutes of the period, added to what the employee used in each value's period, must not pass its total.
+        /// </summary>
+        /// <returns>The warnings, one line for each contingent passed; empty when none is passed</returns>
+        public string CheckReasonsContingent(string idEmployee, string employeeNumber, string idReason, DateTime startDate, DateTime endDate, bool consecutiveDays, bool isNew, bool reasonChanged, string idAbsence)
+        {
+            Guid idEmployees, idReasons;
+            if (!Guid.TryParse(idEmployee, out idEmployees) || !Guid.TryParse(idReason, out idReasons))
+            {
+                return string.Empty;
+            }
+
+            List<ReasonContingentDto> reasonContingents = _logic.Database.GetReasonContingentListDtoByReason(idReasons);
+            if (reasonContingents == null || reasonContingents.Count == 0)
+            {
+                return string.Empty;
+            }
+
+            // the absence being edited with the same reason is already counted in the values
+            AbsenceDto absenceEdited = null;
+            Guid idAbsences;
+            if (!isNew && !reasonChanged && Guid.TryParse(idAbsence, out idAbsences))
+            {
+                absenceEdited = _logic.Database.GetAbsenceDto(idAbsences);
+            }
+
+            List<EmployeeContingentValueDto> values = _logic.Database.GetEmployeeContingentValueListDto(new List<Guid>() { idEmployees });
+            List<string> warnings = new List<string>();
+
+            foreach (Guid idContingent in reasonContingents.Select(x => x.IdContingent).Distinct())
+            {
+                ContingentDto contingent = _logic.Database.GetContingentDto(idContingent);
+                if (contingent == null) continue;
+
+                foreach (EmployeeContingentValueDto value in GetContingentValuesOfPeriod(values, idContingent, startDate, endDate))
+                {
+                    DateTime from = startDate > value.StartDate.Date ? startDate : value.StartDate.Date;
+                    DateTime to = endDate < SharedUtils.GetEndDay(value.EndDate) ? endDate : SharedUtils.GetEndDay(value.EndDate);
+
+                    int used = value.Used;
+                    if (absenceEdited != null && absenceEdited.DateOfProccess.Date >= value.StartDate.Date && absenceEdited.DateOfProccess.Date <= value.EndDate.Date)
+                    {
+                        used -= contingent.InDays ? 1 : absenceEdited.Hours * 60 + absenceEdited.Minutes;
+                    }
+
+                    if (used + GetContingentAmount(contingent, idEmployees, from, to, consecutiveDays) > value.Total)
+                    {
+                        warnings.Add($"{Resx.ReasonContingentLimitExceededForTheEmployeeNumber} {employeeNumber} - {contingent.Name}");
+                        break;
+                    }
+                }
+            }
+
+            return string.Join(Environment.NewLine, warnings);
+        }
+
+        /// <summary>
+        /// Takes the days or minutes of the period off the employee's values of the reason's contingents,
+        /// when an absence leaves the reason.
+        /// </summary>
+        public void DeleteEmployeeContingent(string idReason, string idEmployee, DateTime startDate, DateTime endDate, bool consecutiveDays)
+        {
+            Guid idEmployees, idReasons;
+            if (!Guid.TryParse(idEmployee, out idEmployees) || !Guid.TryParse(idReason, out idReasons))
+            {
+                return;
+            }
+
+            List<ReasonContingentDto> reasonContingents = _logic.Database.GetReasonContingentListDtoByReason(idReasons);
+            if (reasonContingents == null || reasonContingents.Count == 0)
+            {
+                return;
+            }
+
+            List<EmployeeContingentValueDto> values = _logic.Database.GetEmployeeContingentValueListDto(new List<Guid>() { idEmployees });
+
+            foreach (Guid idContingent in reasonContingents.Select(x => x.IdContingent).Distinct())
+            {
+                ContingentDto contingent = _logic.Database.GetContingentDto(idContingent);
+                if (contingent == null) continue;
+
+                foreach (EmployeeContingentValueDto value in GetContingentValuesOfPeriod(values, idContingent, startDate, endDate))
+                {
+                    DateTime from = startDate > value.StartDate.Date ? startDate : value.StartDate.Date;
+                    DateTime to = endDate < SharedUtils.GetEndDay(value.EndDate) ? endDate : SharedUtils.GetEndDay(value.EndDate);
+
+                    value.Used = Math.Max(0, value.Used - GetContingentAmount(contingent, idEmployees, from, to, consecutiveDays));
+                    _logic.Database.UpdateEmployeeContingentValueDto(value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Counts again what the employee used of each value of the reason's contingents that holds the date:
+        /// the days (one for each day with an absence) or the minutes of the absences with the contingent's reasons in the value's period.
+        /// </summary>
+        public void RecalcEmployeeContingentValues(Guid idEmployee, DateTime date, Guid idReason)
+        {
+            List<ReasonContingentDto> reasonContingents = _logic.Database.GetReasonContingentListDtoByReason(idReason);
+            if (reasonContingents == null || reasonContingents.Count == 0)
+            {
+                return;
+            }
+
+            List<EmployeeContingentValueDto> values = _logic.Database.GetEmployeeContingentValueListDto(new List<Guid>() { idEmployee });
+
+            foreach (Guid idContingent in reasonContingents.Select(x => x.IdContingent).Distinct())
+            {
+                ContingentDto contingent = _logic.Database.GetContingentDto(idContingent);
+                if (contingent == null) continue;
+
+                List<Guid> reasons = _logic.Database.GetReasonContingentListDtoByContingent(idContingent).Select(x => x.IdReasons).Distinct().ToList();
+
+                foreach (EmployeeContingentValueDto value in GetContingentValuesOfPeriod(values, idContingent, date, date))
+                {
+                    // every absence counts, approved or not (approvedFilter 0)
+                    List<AbsenceDto> absences = _logic.Database.GetAbsencesWithReasonListDto(new List<Guid>() { idEmployee }, value.StartDate.Date, SharedUtils.GetEndDay(value.EndDate), reasons, 0, 0)
+                        .Select(x => x.Absence)
+                        .Where(x => x.DateOfProccess.Date >= value.StartDate.Date && x.DateOfProccess.Date <= value.EndDate.Date)
+                        .ToList();
+
+                    value.Used = contingent.InDays
+                        ? absences.Select(x => x.DateOfProccess.Date).Distinct().Count()
+                        : absences.Sum(x => x.Hours * 60 + x.Minutes);
+                    _logic.Database.UpdateEmployeeContingentValueDto(value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The employee's values of the contingent whose period (StartDate to EndDate, whole days) meets startDate to endDate.
+        /// </summary>
+        private static List<EmployeeContingentValueDto> GetContingentValuesOfPeriod(List<EmployeeContingentValueDto> values, Guid idContingent, DateTime startDate, DateTime endDate)
+        {
+            return values.Where(x => x.IdContingent == idContingent && x.StartDate.Date <= endDate.Date && x.EndDate.Date >= startDate.Date).ToList();
+        }
+
+        /// <summary>
+        /// What an absence from startDate to endDate takes from a contingent: its days (every day with consecutive days,
+        /// else the days the employee has a schedule) or its minutes (within one day, the time between; over several days,
+        /// the expected work of the days with a schedule).
+        /// </summary>
+        private int GetContingentAmount(ContingentDto contingent, Guid idEmployee, DateTime startDate, DateTime endDate, bool consecutiveDays)
+        {
+            if (endDate < startDate) return 0;
+
+            if (contingent.InDays && consecutiveDays)
+            {
+                return (endDate.Date - startDate.Date).Days + 1;
+            }
+
+            if (!contingent.InDays && startDate.Date == endDate.Date)
+            {
+                return (int)(endDate - startDate).TotalMinutes;
+            }
+
+            Dictionary<DateTime, ScheduleDto> schedulesDictionary = GetSchedulesDictionary(idEmployee, startDate.Date, SharedUtils.GetEndDay(endDate));
+            int amount = 0;
+            for (DateTime day = startDate.Date; day <= endDate.Date; day = day.AddDays(1))
+            {
+                ScheduleDto schedule;
+                if (schedulesDictionary.TryGetValue(day, out schedule) && schedule != null && schedule.EmployeeHasSchedule)
+                {
+                    amount += contingent.InDays ? 1 : (int)schedule.TsExpectedWorkHours.TotalMinutes;
+                }
+            }
+
+            return amount;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,10 @@
+namespace time.track.logic
+{
+    public partial class Core
+    {
+        public Core(Logic logic)
+        {
+            _logic = logic;
+        }
+    }
+}
