@@ -366,7 +366,7 @@ namespace DataLayer
                           AND ex.typeOfApproval IN (0, 3, 4)
                           {5}
                   );
-            ", number, AddQuery, number, AddQuery, number, AddQuery);
+            ", number, AddQuery, number, AddQuery, number, AddQuery.Replace("e.", "ex."));
 
             return GenericRepository.QueryCustom<EmployeeDto>(sqlString).FirstOrDefault();
         }

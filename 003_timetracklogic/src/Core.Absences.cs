@@ -111,11 +111,9 @@ public partial class Core
         }
 
         // Check for vacation conflicts
-        List<VacationDto> allVacations = null;
+        List<VacationDto> allVacations = _logic.Database.GetVacationListDto([idEmployee], startDate, endDate);
         if (!reasonDto.DeleteVacationDay)
         {
-            allVacations = _logic.Database.GetVacationListDto([idEmployee], startDate, endDate);
-
             if (allVacations != null && allVacations.Count > 0)
             {
                 return new ResultDto<List<AbsenceDto>>

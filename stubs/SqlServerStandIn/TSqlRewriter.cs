@@ -4,7 +4,7 @@
 //   SET DATEFORMAT x (dropped: the literals are ISO), [brackets], N'..', TOP n / TOP(n),
 //   OUTER/CROSS APPLY, UPDATE alias SET alias.col .. FROM Table alias [JOIN ..] WHERE ..,
 //   IF [NOT] EXISTS (..) INSERT .. VALUES (..), (SELECT .. FOR XML PATH(''), TYPE).value(..),
-//   CONVERT(type, expr[, style]), CAST(.. AS T-SQL type), DATEPART(unit, ..), CHAR(n),
+//   CONVERT(type, expr[, style]), CAST(.. AS T-SQL type), DATEPART(unit, ..), CHAR(n), COUNT (int),
 //   'True'/'False' compared with bit columns (integers here), AS 'alias', LIKE (case-insensitive
 //   as SQL Server's collation), and the T-SQL types of CREATE TABLE (for the schema file).
 // What PostgreSQL can do itself (isnull, getdate, newid, datepart, year, month, stuff, ltrim of a
@@ -581,6 +581,14 @@ namespace SqlServerStandIn
                         ? Join("CAST(convert_style(", args[1], ", ", args[2], ") AS ", type, ")")
                         : Join("CAST(", args[1], " AS ", type, ")");
                     Replace(t, i, close + 1, cast);
+                }
+                else if (tok.IsWord("COUNT"))
+                {
+                    // COUNT is an int in T-SQL (bigint here), as the callers read it.
+                    int close = Close(t, open);
+                    if (IsWordAt(t, Next(t, close), "OVER")) continue;
+                    Replace(t, i, close + 1, Join("CAST(", Slice(t, i, close + 1), " AS integer)"));
+                    i += 2;
                 }
                 else if (tok.IsWord("CHAR"))
                 {
