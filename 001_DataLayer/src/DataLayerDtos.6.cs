@@ -70,7 +70,7 @@ namespace DataLayer
 
         public int GetMaxVisitorNumber()
         {
-            string sqlStatement = $"SELECT MAX(number) FROM Employees WHERE deletedAt IS NULL";
+            string sqlStatement = $"SELECT MAX(number) FROM Visitors WHERE deletedAt IS NULL";
             var resultado = GenericRepository.QueryScalar<int?>(sqlStatement);
             return resultado ?? 0;
         }

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using time.track.logic;
 using time.track.logic.Dtos;
 using time.track.utils.Enums;
@@ -458,6 +461,90 @@ namespace Backend.Tests
 
         #endregion
 
+        #region CheckMovementToAdd: employee documents and local time
+
+        [Fact]
+        public void ExpiredIdentityTicketIsRefused()
+        {
+            var expired = AddEmployee(set: x => x.IdentityTicketDate = Encrypt("2024-03-04"));
+            var valid = AddEmployee(set: x => x.IdentityTicketDate = Encrypt("2024-03-06"));
+
+            using (SetParameters(("validateEmployeeIdentityTicketDate", "1")))
+            {
+                var core = NewLogic(valid).Core;
+                var refused = core.CheckMovementToAdd(expired.Employee.IdEmployees, MovementSource.Device, Day.AddHours(9));
+                var accepted = core.CheckMovementToAdd(valid.Employee.IdEmployees, MovementSource.Device, Day.AddHours(9));
+
+                Assert.False(refused.Success);
+                Assert.Equal(ErrorType.EmployeeIdentityTicketDateSurpassed, refused.ErrorType);
+                Assert.True(accepted.Success, accepted.ErrorMessage);
+            }
+        }
+
+        [Fact]
+        public void A1DatePassedOrMissingIsRefused()
+        {
+            var expired = AddEmployee(set: x => x.A1 = Day);
+            var missing = AddEmployee();
+            var valid = AddEmployee(set: x => x.A1 = Day.AddDays(1));
+
+            using (SetParameters(("validateEmployeeA1", "1")))
+            {
+                var core = NewLogic(valid).Core;
+                var refused = new[] { expired, missing }.Select(x => core.CheckMovementToAdd(x.Employee.IdEmployees, MovementSource.Device, Day.AddHours(9))).ToList();
+                var accepted = core.CheckMovementToAdd(valid.Employee.IdEmployees, MovementSource.Device, Day.AddHours(9));
+
+                Assert.All(refused, x => Assert.Equal(ErrorType.EmployeeA1DateSurpassed, x.ErrorType));
+                Assert.DoesNotContain(refused, x => x.Success);
+                Assert.True(accepted.Success, accepted.ErrorMessage);
+            }
+        }
+
+        [Fact]
+        public void DisabledEmployeeWithoutAnAptitudeExamValidOnTheDayIsRefused()
+        {
+            var expired = AddEmployee(enable: false);
+            var valid = AddEmployee(enable: false);
+            var exam = new AptitudeExamDto { IdAptitudeExams = Guid.NewGuid(), Name = "Exam" };
+            Assert.True(_fixture.Database.AddAptitudeExamDto(exam));
+            foreach (var (employee, expiration) in new[] { (expired, Day), (valid, Day.AddDays(1)) })
+            {
+                Assert.True(_fixture.Database.AddAptitudeExamEmployeeDto(new AptitudeExamEmployeeDto
+                {
+                    IdAptitudeExam = exam.IdAptitudeExams,
+                    IdEmployee = employee.Employee.IdEmployees,
+                    ExameDate = Day.AddYears(-1),
+                    ExpirationDate = expiration
+                }));
+            }
+
+            using (SetParameters(("validateEmployeeAptitudeExams", "1")))
+            {
+                var core = NewLogic(valid).Core;
+                var refused = core.CheckMovementToAdd(expired.Employee.IdEmployees, MovementSource.Device, Day.AddHours(9));
+                var accepted = core.CheckMovementToAdd(valid.Employee.IdEmployees, MovementSource.Device, Day.AddHours(9));
+
+                Assert.False(refused.Success);
+                Assert.Equal(ErrorType.EmployeeInvalidAptitudeExams, refused.ErrorType);
+                Assert.True(accepted.Success, accepted.ErrorMessage);
+            }
+        }
+
+        [Fact]
+        public void PortalMovementTakesTheCurrentTimeOfTheEmployeesZone()
+        {
+            var employee = AddEmployee();
+            AddEmployeeParameter(employee.Employee.IdEmployees, "gmtTime", "Pacific/Kiritimati");
+
+            var result = NewLogic(employee).Core.CheckMovementToAdd(employee.Employee.IdEmployees, MovementSource.Portal, Day.AddHours(9));
+
+            var now = TimeZoneInfo.ConvertTimeBySystemTimeZoneId(DateTime.UtcNow, "Pacific/Kiritimati");
+            Assert.True(result.Success, result.ErrorMessage);
+            Assert.InRange(_fixture.Database.GetMovementDto(result.Data.IdMoviments).Date, now.AddMinutes(-1), now.AddMinutes(1));
+        }
+
+        #endregion
+
         #region Rows
 
         private sealed class EmployeeWithUser
@@ -467,7 +554,7 @@ namespace Backend.Tests
             public UserDto User { get; set; }
         }
 
-        private EmployeeWithUser AddEmployee(bool enable = true, int allowAllZones = 1)
+        private EmployeeWithUser AddEmployee(bool enable = true, int allowAllZones = 1, Action<EmployeeDto> set = null)
         {
             var department = new DepartmentDto { IdDepartment = Guid.NewGuid(), Name = "Department " + Random.Next() };
             Assert.True(_fixture.Database.AddDepartmentDto(department));
@@ -481,6 +568,7 @@ namespace Backend.Tests
                 Enable = enable,
                 AllowAllZones = allowAllZones
             };
+            set?.Invoke(employee);
             Assert.True(_fixture.Database.AddEmployeeDto(employee));
 
             var user = new UserDto { IdUsers = Guid.NewGuid(), Username = "user" + employee.Number, Name = "User", IdEmployees = employee.IdEmployees, Active = true };
@@ -646,6 +734,22 @@ namespace Backend.Tests
             }
 
             return new Restore(() => previous.ForEach(row => _fixture.Database.UpdateParameterDto(row)));
+        }
+
+        /// <summary>A value stored as the encrypted fields are (base64 of the IV and the AES-256-CBC text, key from EncryptionKey).</summary>
+        private static string Encrypt(string text)
+        {
+            using (var aes = Aes.Create())
+            using (var sha = SHA256.Create())
+            {
+                aes.Key = sha.ComputeHash(Encoding.UTF8.GetBytes(ConfigurationManager.AppSettings["EncryptionKey"]));
+                aes.GenerateIV();
+                using (var encryptor = aes.CreateEncryptor())
+                {
+                    var plain = Encoding.UTF8.GetBytes(text);
+                    return Convert.ToBase64String(aes.IV.Concat(encryptor.TransformFinalBlock(plain, 0, plain.Length)).ToArray());
+                }
+            }
         }
 
         private sealed class Restore : IDisposable

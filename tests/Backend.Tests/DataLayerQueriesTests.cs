@@ -151,7 +151,7 @@ namespace Backend.Tests
 
             Assert.Equal(new[] { time.IdMoviments, open.IdMoviments }, _db.GetMovementListDto(ids, Day, Day.GetEndDay()).Select(m => m.IdMoviments));
             Assert.Equal(new[] { access.IdMoviments, open.IdMoviments }, _db.GetMovementListDto(ids, Day, Day.GetEndDay(), false, true).Select(m => m.IdMoviments));
-            Assert.Equal(4, _db.GetMovementListDto(ids, Day, Day.GetEndDay(), false).Count + 1);
+            Assert.Equal(3, _db.GetMovementListDto(ids, Day, Day.GetEndDay(), false).Count);
             Assert.Equal(new[] { pending.IdMoviments }, _db.GetMovementListDtoNotApproved(ids, Day, Day.GetEndDay()).Select(m => m.IdMoviments));
             Assert.Equal(pending.IdMoviments, _db.GetMovementDtoByEmployeeAndDate(employee.IdEmployees, Day.AddHours(12)).IdMoviments);
             Assert.Null(_db.GetMovementDtoByEmployeeAndDate(employee.IdEmployees, Day.AddHours(12), true));
