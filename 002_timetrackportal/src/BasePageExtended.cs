@@ -25,7 +25,7 @@ namespace time.track_portal
         /// </summary>
         protected bool ValidateUserAccess(string pageName, string redirectPage)
         {
-            if (TimeTrackLogic != null && TimeTrackLogic.Logic != null && TimeTrackLogic.Logic.EmployeeDetails != null && TimeTrackLogic.Logic.EmployeeDetails.User != null)
+            if (TimeTrackLogic?.Logic.EmployeeDetails?.User != null)
                 return true;
 
             Shared.Log.Debug("No user in session for " + (pageName ?? Request.Path));

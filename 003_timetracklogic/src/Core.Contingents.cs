@@ -24,12 +24,6 @@ namespace time.track.logic
                 return string.Empty;
             }
 
-            List<ReasonContingentDto> reasonContingents = _logic.Database.GetReasonContingentListDtoByReason(idReasons);
-            if (reasonContingents == null || reasonContingents.Count == 0)
-            {
-                return string.Empty;
-            }
-
             // the absence being edited with the same reason is already counted in the values
             AbsenceDto absenceEdited = null;
             Guid idAbsences;
@@ -38,26 +32,19 @@ namespace time.track.logic
                 absenceEdited = _logic.Database.GetAbsenceDto(idAbsences);
             }
 
-            List<EmployeeContingentValueDto> values = _logic.Database.GetEmployeeContingentValueListDto(new List<Guid>() { idEmployees });
             List<string> warnings = new List<string>();
 
-            foreach (Guid idContingent in reasonContingents.Select(x => x.IdContingent).Distinct())
+            foreach (var (contingent, values) in GetReasonContingentValues(idEmployees, idReasons, startDate, endDate))
             {
-                ContingentDto contingent = _logic.Database.GetContingentDto(idContingent);
-                if (contingent == null) continue;
-
-                foreach (EmployeeContingentValueDto value in GetContingentValuesOfPeriod(values, idContingent, startDate, endDate))
+                foreach (EmployeeContingentValueDto value in values)
                 {
-                    DateTime from = startDate > value.StartDate.Date ? startDate : value.StartDate.Date;
-                    DateTime to = endDate < SharedUtils.GetEndDay(value.EndDate) ? endDate : SharedUtils.GetEndDay(value.EndDate);
-
                     int used = value.Used;
                     if (absenceEdited != null && absenceEdited.DateOfProccess.Date >= value.StartDate.Date && absenceEdited.DateOfProccess.Date <= value.EndDate.Date)
                     {
                         used -= contingent.InDays ? 1 : absenceEdited.Hours * 60 + absenceEdited.Minutes;
                     }
 
-                    if (used + GetContingentAmount(contingent, idEmployees, from, to, consecutiveDays) > value.Total)
+                    if (used + GetContingentAmount(contingent, value, idEmployees, startDate, endDate, consecutiveDays) > value.Total)
                     {
                         warnings.Add($"{Resx.ReasonContingentLimitExceededForTheEmployeeNumber} {employeeNumber} - {contingent.Name}");
                         break;
@@ -80,25 +67,11 @@ namespace time.track.logic
                 return;
             }
 
-            List<ReasonContingentDto> reasonContingents = _logic.Database.GetReasonContingentListDtoByReason(idReasons);
-            if (reasonContingents == null || reasonContingents.Count == 0)
+            foreach (var (contingent, values) in GetReasonContingentValues(idEmployees, idReasons, startDate, endDate))
             {
-                return;
-            }
-
-            List<EmployeeContingentValueDto> values = _logic.Database.GetEmployeeContingentValueListDto(new List<Guid>() { idEmployees });
-
-            foreach (Guid idContingent in reasonContingents.Select(x => x.IdContingent).Distinct())
-            {
-                ContingentDto contingent = _logic.Database.GetContingentDto(idContingent);
-                if (contingent == null) continue;
-
-                foreach (EmployeeContingentValueDto value in GetContingentValuesOfPeriod(values, idContingent, startDate, endDate))
+                foreach (EmployeeContingentValueDto value in values)
                 {
-                    DateTime from = startDate > value.StartDate.Date ? startDate : value.StartDate.Date;
-                    DateTime to = endDate < SharedUtils.GetEndDay(value.EndDate) ? endDate : SharedUtils.GetEndDay(value.EndDate);
-
-                    value.Used = Math.Max(0, value.Used - GetContingentAmount(contingent, idEmployees, from, to, consecutiveDays));
+                    value.Used = Math.Max(0, value.Used - GetContingentAmount(contingent, value, idEmployees, startDate, endDate, consecutiveDays));
                     _logic.Database.UpdateEmployeeContingentValueDto(value);
                 }
             }
@@ -110,22 +83,11 @@ namespace time.track.logic
         /// </summary>
         public void RecalcEmployeeContingentValues(Guid idEmployee, DateTime date, Guid idReason)
         {
-            List<ReasonContingentDto> reasonContingents = _logic.Database.GetReasonContingentListDtoByReason(idReason);
-            if (reasonContingents == null || reasonContingents.Count == 0)
+            foreach (var (contingent, values) in GetReasonContingentValues(idEmployee, idReason, date, date))
             {
-                return;
-            }
+                List<Guid> reasons = _logic.Database.GetReasonContingentListDtoByContingent(contingent.IdContingent).Select(x => x.IdReasons).Distinct().ToList();
 
-            List<EmployeeContingentValueDto> values = _logic.Database.GetEmployeeContingentValueListDto(new List<Guid>() { idEmployee });
-
-            foreach (Guid idContingent in reasonContingents.Select(x => x.IdContingent).Distinct())
-            {
-                ContingentDto contingent = _logic.Database.GetContingentDto(idContingent);
-                if (contingent == null) continue;
-
-                List<Guid> reasons = _logic.Database.GetReasonContingentListDtoByContingent(idContingent).Select(x => x.IdReasons).Distinct().ToList();
-
-                foreach (EmployeeContingentValueDto value in GetContingentValuesOfPeriod(values, idContingent, date, date))
+                foreach (EmployeeContingentValueDto value in values)
                 {
                     // every absence counts, approved or not (approvedFilter 0)
                     List<AbsenceDto> absences = _logic.Database.GetAbsencesWithReasonListDto(new List<Guid>() { idEmployee }, value.StartDate.Date, SharedUtils.GetEndDay(value.EndDate), reasons, 0, 0)
@@ -142,20 +104,37 @@ namespace time.track.logic
         }
 
         /// <summary>
-        /// The employee's values of the contingent whose period (StartDate to EndDate, whole days) meets startDate to endDate.
+        /// Each contingent of the reason (ReasonsContingent) with the employee's values of it (EmployeesContingentValues)
+        /// whose period (StartDate to EndDate, whole days) meets startDate to endDate.
         /// </summary>
-        private static List<EmployeeContingentValueDto> GetContingentValuesOfPeriod(List<EmployeeContingentValueDto> values, Guid idContingent, DateTime startDate, DateTime endDate)
+        private IEnumerable<(ContingentDto Contingent, List<EmployeeContingentValueDto> Values)> GetReasonContingentValues(Guid idEmployee, Guid idReason, DateTime startDate, DateTime endDate)
         {
-            return values.Where(x => x.IdContingent == idContingent && x.StartDate.Date <= endDate.Date && x.EndDate.Date >= startDate.Date).ToList();
+            List<ReasonContingentDto> reasonContingents = _logic.Database.GetReasonContingentListDtoByReason(idReason);
+            if (reasonContingents == null || reasonContingents.Count == 0)
+            {
+                yield break;
+            }
+
+            List<EmployeeContingentValueDto> values = _logic.Database.GetEmployeeContingentValueListDto(new List<Guid>() { idEmployee });
+
+            foreach (Guid idContingent in reasonContingents.Select(x => x.IdContingent).Distinct())
+            {
+                ContingentDto contingent = _logic.Database.GetContingentDto(idContingent);
+                if (contingent == null) continue;
+
+                yield return (contingent, values.Where(x => x.IdContingent == idContingent && x.StartDate.Date <= endDate.Date && x.EndDate.Date >= startDate.Date).ToList());
+            }
         }
 
         /// <summary>
-        /// What an absence from startDate to endDate takes from a contingent: its days (every day with consecutive days,
-        /// else the days the employee has a schedule) or its minutes (within one day, the time between; over several days,
-        /// the expected work of the days with a schedule).
+        /// What the part of an absence from startDate to endDate within the value's period takes from a contingent: its days
+        /// (every day with consecutive days, else the days the employee has a schedule) or its minutes (within one day, the
+        /// time between; over several days, the expected work of the days with a schedule).
         /// </summary>
-        private int GetContingentAmount(ContingentDto contingent, Guid idEmployee, DateTime startDate, DateTime endDate, bool consecutiveDays)
+        private int GetContingentAmount(ContingentDto contingent, EmployeeContingentValueDto value, Guid idEmployee, DateTime absenceStart, DateTime absenceEnd, bool consecutiveDays)
         {
+            DateTime startDate = absenceStart > value.StartDate.Date ? absenceStart : value.StartDate.Date;
+            DateTime endDate = absenceEnd < SharedUtils.GetEndDay(value.EndDate) ? absenceEnd : SharedUtils.GetEndDay(value.EndDate);
             if (endDate < startDate) return 0;
 
             if (contingent.InDays && consecutiveDays)

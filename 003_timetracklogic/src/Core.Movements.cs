@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using time.track.logic.Dtos;
 using time.track.logic.Resources.Localization;
@@ -32,29 +31,7 @@ namespace time.track.logic
                 AllowOfflineMovements = true
             };
 
-            var rows = _logic.Database.GetEmployeeParameterListDto(employee.IdEmployees);
-            foreach (var property in typeof(EmployeeParameterSettings).GetProperties())
-            {
-                var row = rows.FirstOrDefault(x => string.Equals(x.Name, property.Name, StringComparison.OrdinalIgnoreCase));
-                if (row == null || row.Value == null)
-                    continue;
-
-                var value = row.Value.Trim();
-                if (property.PropertyType == typeof(bool))
-                {
-                    property.SetValue(settings, value == "1" || value.Equals("true", StringComparison.OrdinalIgnoreCase));
-                }
-                else if (property.PropertyType == typeof(int))
-                {
-                    int number;
-                    if (int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out number))
-                        property.SetValue(settings, number);
-                }
-                else
-                {
-                    property.SetValue(settings, value);
-                }
-            }
+            Parameters.SetFromRows(settings, _logic.Database.GetEmployeeParameterListDto(employee.IdEmployees).Select(x => (x.Name, x.Value)));
 
             return settings;
         }
@@ -151,9 +128,7 @@ namespace time.track.logic
                 default: code = "3"; break;
             }
 
-            return (_logic.Database.GetEmployeeSuperiorListDtoByEmployee(idEmployee) ?? new List<EmployeeSuperiorDto>())
-                .Where(x => x.TypeOfLevel != null && x.TypeOfLevel.Contains(code))
-                .ToList();
+            return _logic.Database.GetEmployeeSuperiorListDtoByEmployeeAndType(idEmployee, code);
         }
 
         private bool IsApprovedByLevels(string typeOfApproval)

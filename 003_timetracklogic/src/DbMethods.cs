@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.Common;
-using Dapper;
 using DataLayer;
 using time.track.utils;
 
@@ -10,8 +8,7 @@ namespace time.track.logic
 {
     /// <summary>
     /// The queries that the portal and Core read as DataTables, and the links of employees to their absences
-    /// and vacations. Every command runs on the data layer's repository (or its provider and connection string),
-    /// with its values as parameters.
+    /// and vacations. Every command runs on the data layer's repository, with its values as parameters.
     /// </summary>
     public class DbMethods
     {
@@ -36,7 +33,7 @@ namespace time.track.logic
                 WHERE et.deletedAt IS NULL AND t.deletedAt IS NULL AND et.idEmployees = @IdEmployees
                 ORDER BY t.code";
 
-            return GetDataTable(query, new Dictionary<string, object> { { "IdEmployees", Guid.Parse(idEmployees) } });
+            return _database.GenericRepository.QueryDataTable(query, new Dictionary<string, object> { { "IdEmployees", Guid.Parse(idEmployees) } });
         }
 
         /// <summary>
@@ -76,7 +73,7 @@ namespace time.track.logic
             }
             query += " ORDER BY t.code";
 
-            return GetDataTable(query, parameters);
+            return _database.GenericRepository.QueryDataTable(query, parameters);
         }
 
         #endregion
@@ -93,7 +90,7 @@ namespace time.track.logic
                 FROM EmployeesParameters ep
                 WHERE ep.deletedAt IS NULL AND ep.idEmployees = @IdEmployees";
 
-            return GetDataTable(query, new Dictionary<string, object> { { "IdEmployees", Guid.Parse(idEmployees) } });
+            return _database.GenericRepository.QueryDataTable(query, new Dictionary<string, object> { { "IdEmployees", Guid.Parse(idEmployees) } });
         }
 
         #endregion
@@ -123,7 +120,7 @@ namespace time.track.logic
             }
             query += " ORDER BY tr.date DESC";
 
-            return GetDataTable(query, new Dictionary<string, object> { { "StartDate", startDate }, { "EndDate", endDate } });
+            return _database.GenericRepository.QueryDataTable(query, new Dictionary<string, object> { { "StartDate", startDate }, { "EndDate", endDate } });
         }
 
         #endregion
@@ -159,7 +156,7 @@ namespace time.track.logic
             }
             query += " ORDER BY e.name, p.dateProofOfLife";
 
-            return GetDataTable(query, parameters);
+            return _database.GenericRepository.QueryDataTable(query, parameters);
         }
 
         /// <summary>
@@ -177,7 +174,7 @@ namespace time.track.logic
                 GROUP BY CAST(p.dateProofOfLife AS date)
                 ORDER BY CAST(p.dateProofOfLife AS date)";
 
-            return GetDataTable(query, parameters);
+            return _database.GenericRepository.QueryDataTable(query, parameters);
         }
 
         /// <summary>
@@ -197,7 +194,7 @@ namespace time.track.logic
                 GROUP BY YEAR(p.dateProofOfLife)
                 ORDER BY YEAR(p.dateProofOfLife)";
 
-            return GetDataTable(query, parameters);
+            return _database.GenericRepository.QueryDataTable(query, parameters);
         }
 
         /// <summary>
@@ -258,32 +255,5 @@ namespace time.track.logic
         }
 
         #endregion
-
-        /// <summary>
-        /// Runs the query on the repository's provider and connection string and gives its rows, with the columns
-        /// of the query even when no row comes back.
-        /// </summary>
-        private DataTable GetDataTable(string query, Dictionary<string, object> parameters)
-        {
-            var dataTable = new DataTable();
-            using (var connection = DbProviderFactories.GetFactory(_database.GenericRepository.ProviderName).CreateConnection())
-            {
-                connection.ConnectionString = _database.ConnectionString;
-                using (var reader = connection.ExecuteReader(query, parameters))
-                {
-                    for (int i = 0; i < reader.FieldCount; i++)
-                    {
-                        dataTable.Columns.Add(reader.GetName(i), reader.GetFieldType(i));
-                    }
-                    while (reader.Read())
-                    {
-                        var values = new object[reader.FieldCount];
-                        reader.GetValues(values);
-                        dataTable.Rows.Add(values);
-                    }
-                }
-            }
-            return dataTable;
-        }
     }
 }

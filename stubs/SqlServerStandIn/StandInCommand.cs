@@ -15,6 +15,19 @@ namespace SqlServerStandIn
 {
     public sealed class StandInCommand : DbCommand
     {
+        // The PostgreSQL type of a null value by the DbType set on its parameter; any other null goes in untyped.
+        private static readonly Dictionary<DbType, NpgsqlDbType> NullTypes = new Dictionary<DbType, NpgsqlDbType>
+        {
+            { DbType.Boolean, NpgsqlDbType.Integer },
+            { DbType.Int32, NpgsqlDbType.Integer },
+            { DbType.Guid, NpgsqlDbType.Uuid },
+            { DbType.DateTime, NpgsqlDbType.Timestamp },
+            { DbType.DateTime2, NpgsqlDbType.Timestamp },
+            { DbType.Date, NpgsqlDbType.Timestamp },
+            { DbType.Binary, NpgsqlDbType.Bytea },
+            { DbType.Time, NpgsqlDbType.Time }
+        };
+
         private readonly StandInParameterCollection _parameters = new StandInParameterCollection();
         private StandInConnection _connection;
         private StandInTransaction _transaction;
@@ -106,7 +119,6 @@ namespace SqlServerStandIn
                 Direction = p.Direction
             };
             object value = p.Value ?? DBNull.Value;
-            DbType? type = p.DbTypeSet ? p.DbType : (DbType?)null;
 
             if (value is bool b)
             {
@@ -125,30 +137,8 @@ namespace SqlServerStandIn
             }
             else if (value is DBNull)
             {
-                switch (type)
-                {
-                    case DbType.Boolean:
-                    case DbType.Int32:
-                        result.NpgsqlDbType = NpgsqlDbType.Integer;
-                        break;
-                    case DbType.Guid:
-                        result.NpgsqlDbType = NpgsqlDbType.Uuid;
-                        break;
-                    case DbType.DateTime:
-                    case DbType.DateTime2:
-                    case DbType.Date:
-                        result.NpgsqlDbType = NpgsqlDbType.Timestamp;
-                        break;
-                    case DbType.Binary:
-                        result.NpgsqlDbType = NpgsqlDbType.Bytea;
-                        break;
-                    case DbType.Time:
-                        result.NpgsqlDbType = NpgsqlDbType.Time;
-                        break;
-                    default:
-                        result.NpgsqlDbType = NpgsqlDbType.Unknown;
-                        break;
-                }
+                NpgsqlDbType nullType;
+                result.NpgsqlDbType = p.DbTypeSet && NullTypes.TryGetValue(p.DbType, out nullType) ? nullType : NpgsqlDbType.Unknown;
                 result.Value = DBNull.Value;
             }
             else

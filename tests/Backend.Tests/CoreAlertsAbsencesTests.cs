@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.IO;
 using System.Linq;
-using System.Security.Cryptography;
-using System.Text;
 using DataLayer;
 using time.track.logic;
 using time.track.logic.Dtos;
@@ -12,6 +9,7 @@ using time.track.logic.Resources.Localization;
 using time.track.utils;
 using time.track.utils.Enums;
 using Xunit;
+using static Backend.Tests.TestData;
 
 namespace Backend.Tests
 {
@@ -37,10 +35,11 @@ namespace Backend.Tests
 
         #region J9 SMS alerts
 
+        // J9 job test
         [Fact]
         public void SmsAlertIsQueuedOnceForTheSameNumberAndMessage()
         {
-            var logic = NewLogic(NewUser(NewEmployee(NewDepartment())));
+            var logic = NewLogic(Db.AddEmployee());
             var idEmployeesAlerts = Guid.NewGuid();
             var number = NewPhone();
 
@@ -56,7 +55,7 @@ namespace Backend.Tests
         [Fact]
         public void SmsSentOverHalfAnHourAgoIsNoDuplicateUnlessCheckedOnTheDay()
         {
-            var logic = NewLogic(NewUser(NewEmployee(NewDepartment())));
+            var logic = NewLogic(Db.AddEmployee());
             var number = NewPhone();
             Db.AddAlertsSMSDto(new AlertsSMSDto { IdEmployeesAlerts = Guid.NewGuid(), NumberToSend = number, MessageToSend = "Atraso", DateSend = DateTime.Now.AddHours(-1) });
 
@@ -71,10 +70,11 @@ namespace Backend.Tests
 
         #region J10 e-mail alerts
 
+        // J10 job test
         [Fact]
         public void EmailAlertIsMergedIntoThePendingEmailOfTheSameAlert()
         {
-            var logic = NewLogic(NewUser(NewEmployee(NewDepartment())));
+            var logic = NewLogic(Db.AddEmployee());
             var idEmployeesAlerts = Guid.NewGuid();
             var email = NewEmail();
 
@@ -89,7 +89,7 @@ namespace Backend.Tests
         [Fact]
         public void EmailDuplicatesAreFoundByDetailsByAddressAloneOrByTheDayQueued()
         {
-            var logic = NewLogic(NewUser(NewEmployee(NewDepartment())));
+            var logic = NewLogic(Db.AddEmployee());
             var email = NewEmail();
             Db.AddAlertsEmailDto(new AlertsEmailDto { IdEmployeesAlerts = Guid.NewGuid(), EmailsToSend = email, SubjecToSend = "A", BodyToSend = "B", AttachPath = "", DateSend = DateTime.Now });
 
@@ -110,14 +110,15 @@ namespace Backend.Tests
 
         #region J11 mailbox
 
+        // J11 job test
         [Fact]
         public void MailBoxTellsTheEmployeeOfTheApprovalAndTheSuperiorsOfTheRequest()
         {
-            var department = NewDepartment();
-            var employee = NewEmployee(department);
-            var superior = NewEmployee(department);
-            AddSuperior(employee, superior, 1, "0123");
-            var logic = NewLogic(NewUser(employee));
+            var department = Db.AddDepartment();
+            var employee = Db.AddEmployee(department);
+            var superior = Db.AddEmployee(department);
+            Db.AddSuperior(employee, superior, 1, "0123");
+            var logic = NewLogic(employee);
 
             logic.Core.MailBox(employee.IdEmployees, Oids.idAlertsTypeApproveVacations, Day, "aprovado");
             logic.Core.MailBox(employee.IdEmployees, Oids.idAlertsTypeMarkAbsences, Day, "");
@@ -133,11 +134,11 @@ namespace Backend.Tests
         [Fact]
         public void MailBoxTellsSuperiorsOfUnmarkedVacationsAndDataChangesAndNothingOfOtherAlerts()
         {
-            var department = NewDepartment();
-            var employee = NewEmployee(department);
-            var superior = NewEmployee(department);
-            AddSuperior(employee, superior, 1, "1");
-            var logic = NewLogic(NewUser(employee));
+            var department = Db.AddDepartment();
+            var employee = Db.AddEmployee(department);
+            var superior = Db.AddEmployee(department);
+            Db.AddSuperior(employee, superior, 1, "1");
+            var logic = NewLogic(employee);
 
             logic.Core.MailBox(employee.IdEmployees, Oids.idAlertsTypeUnmarkVacations, Day, "");
             logic.Core.MailBox(employee.IdEmployees, Guid.Empty, Day, "morada");
@@ -154,18 +155,19 @@ namespace Backend.Tests
 
         #region J12 alert dispatch
 
+        // J12 job test
         [Fact]
         public void AlertIsQueuedToTheEmployeeWithTheTemplateFilled()
         {
             var email = NewEmail();
-            var employee = NewEmployee(NewDepartment(), x => x.CompanyEmail = Encrypt(email));
+            var employee = Db.AddEmployee(set: x => x.CompanyEmail = Encrypt(email));
             var employeeAlert = AddAlert(employee, Oids.idAlertsTypeEmployeesVacationsFaults, x =>
             {
                 x.SendToEmployees = true;
                 x.EmployeesSubjectTemplate = "Falta de %employeeName%";
                 x.EmployeesBodyTemplate = "%employeeNumber% faltou a %occurrenceDate% (%reasonName%): %url%";
             });
-            var logic = NewLogic(NewUser(employee));
+            var logic = NewLogic(employee);
 
             logic.Core.NeedToSendAlert(employee.IdEmployees, Oids.idAlertsTypeEmployeesVacationsFaults, Day, "", "", "", "", "", Guid.Empty, "", "Absences.aspx", "", "https://portal/", "", "Consulta");
 
@@ -180,7 +182,7 @@ namespace Backend.Tests
         {
             var email = NewEmail();
             var mobile = NewPhone();
-            var employee = NewEmployee(NewDepartment(), x =>
+            var employee = Db.AddEmployee(set: x =>
             {
                 x.CompanyEmail = Encrypt("a@b");
                 x.PersonalEmail = Encrypt(email);
@@ -191,7 +193,7 @@ namespace Backend.Tests
                 x.SendToEmployees = true;
                 x.SendToEmployeesSMS = true;
             });
-            var logic = NewLogic(NewUser(employee));
+            var logic = NewLogic(employee);
 
             logic.Core.NeedToSendAlert(employee.IdEmployees, Oids.idAlertsTypeEmployeesVacationsFaults, Day, "", "", "", "", "", Guid.Empty, "", "", "", "");
 
@@ -202,13 +204,13 @@ namespace Backend.Tests
         [Fact]
         public void AlertToSuperiorsGoesToThoseDealingWithTheKindOfRequestAndToTheSpecificNumbers()
         {
-            var department = NewDepartment();
-            var employee = NewEmployee(department);
+            var department = Db.AddDepartment();
+            var employee = Db.AddEmployee(department);
             var absencesEmail = NewEmail();
-            var absencesSuperior = NewEmployee(department, x => x.CompanyEmail = Encrypt(absencesEmail));
-            var vacationsSuperior = NewEmployee(department, x => x.CompanyEmail = Encrypt(NewEmail()));
-            AddSuperior(employee, absencesSuperior, 1, "0");
-            AddSuperior(employee, vacationsSuperior, 1, "1");
+            var absencesSuperior = Db.AddEmployee(department, x => x.CompanyEmail = Encrypt(absencesEmail));
+            var vacationsSuperior = Db.AddEmployee(department, x => x.CompanyEmail = Encrypt(NewEmail()));
+            Db.AddSuperior(employee, absencesSuperior, 1, "0");
+            Db.AddSuperior(employee, vacationsSuperior, 1, "1");
             string first = NewPhone(), second = NewPhone();
             var employeeAlert = AddAlert(employee, Oids.idAlertsTypeMarkAbsences, x =>
             {
@@ -216,7 +218,7 @@ namespace Backend.Tests
                 x.SuperiorSubjectTemplate = "Pedido de %employeeName%";
                 x.SendToSpecificSMS = first + ";" + second + ";";
             });
-            var logic = NewLogic(NewUser(employee));
+            var logic = NewLogic(employee);
 
             logic.Core.NeedToSendAlert(employee.IdEmployees, Oids.idAlertsTypeMarkAbsences, Day, "", "", "", "", "", Guid.Empty, "", "", "", "");
 
@@ -230,17 +232,17 @@ namespace Backend.Tests
         [Fact]
         public void AlertApprovedByLevelsGoesToTheNextLevelOnly()
         {
-            var department = NewDepartment();
-            var employee = NewEmployee(department);
-            var levelOne = NewEmployee(department, x => x.CompanyEmail = Encrypt(NewEmail()));
+            var department = Db.AddDepartment();
+            var employee = Db.AddEmployee(department);
+            var levelOne = Db.AddEmployee(department, x => x.CompanyEmail = Encrypt(NewEmail()));
             var levelTwoEmail = NewEmail();
-            var levelTwo = NewEmployee(department, x => x.CompanyEmail = Encrypt(levelTwoEmail));
-            AddSuperior(employee, levelOne, 1, "0123");
-            AddSuperior(employee, levelTwo, 2, "0123");
+            var levelTwo = Db.AddEmployee(department, x => x.CompanyEmail = Encrypt(levelTwoEmail));
+            Db.AddSuperior(employee, levelOne, 1, "0123");
+            Db.AddSuperior(employee, levelTwo, 2, "0123");
             var idAbsence = Guid.NewGuid();
             Db.AddApprovalDto(new ApprovalDto { IdGeneral = idAbsence, TypeOfApproval = "absences", LevelOfApproval = 1 });
             var employeeAlert = AddAlert(employee, Oids.idAlertsTypeMarkAbsences, x => x.SendToSuperior = true);
-            var logic = NewLogic(NewUser(employee));
+            var logic = NewLogic(employee);
             var parameters = logic.Parameters.ParametersDto;
             parameters.ApprovalByLevels = true;
             parameters.ApprovalLevelUp = true;
@@ -254,7 +256,7 @@ namespace Backend.Tests
         [Fact]
         public void TemplateWithoutEmployeeIsFilledFromTheVisitorAndTheValuesGiven()
         {
-            var logic = NewLogic(NewUser(NewEmployee(NewDepartment())));
+            var logic = NewLogic(Db.AddEmployee());
             var visitor = new VisitorDto { Number = 42, Name = "Ana", Email = Encrypt("ana@visita.pt"), Phone = "", Cellphone = Encrypt("912000000") };
             var template = "%employeeName% %employeeNumber% %visitorName% %visitorNumber% %visitorEmail% %visitorCellphone% %occurrenceMonth% %occurrenceYear% %occurrenceHour% %movimentFailure% %occurrenceDate%";
 
@@ -267,13 +269,14 @@ namespace Backend.Tests
 
         #region J13 absences
 
+        // J13 job test
         [Fact]
         public void AbsenceOverAPeriodIsAddedForEachScheduledDay()
         {
-            var employee = NewEmployee(NewDepartment());
+            var employee = Db.AddEmployee();
             AddSchedule(employee, Day, new[] { 3, 4 });
-            var reason = NewReason();
-            var logic = NewLogic(NewUser(employee));
+            var reason = Db.AddReason();
+            var logic = NewLogic(employee);
 
             var result = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day, Day.AddDays(1).AddHours(23), reason.IdReasons, "Doente", false, "", "");
 
@@ -287,9 +290,9 @@ namespace Backend.Tests
         [Fact]
         public void AbsenceOverConsecutiveDaysWithoutScheduleTakesTheMiddleOfEachDay()
         {
-            var employee = NewEmployee(NewDepartment());
-            var reason = NewReason();
-            var logic = NewLogic(NewUser(employee));
+            var employee = Db.AddEmployee();
+            var reason = Db.AddReason();
+            var logic = NewLogic(employee);
 
             var result = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day, SharedUtils.GetEndDay(Day.AddDays(2)), reason.IdReasons, "", true, "", "");
 
@@ -308,10 +311,10 @@ namespace Backend.Tests
         [Fact]
         public void AbsenceWithinADayIsCutToTheScheduleAndLeavesOutTheBreak()
         {
-            var employee = NewEmployee(NewDepartment());
+            var employee = Db.AddEmployee();
             AddSchedule(employee, Day, new[] { 3, 4 });
-            var reason = NewReason();
-            var logic = NewLogic(NewUser(employee));
+            var reason = Db.AddReason();
+            var logic = NewLogic(employee);
 
             var wholeDay = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(7), Day.AddHours(20), reason.IdReasons, "", false, "", "");
             Assert.True(wholeDay.Success, wholeDay.ErrorMessage);
@@ -330,9 +333,9 @@ namespace Backend.Tests
         [Fact]
         public void AbsenceOfAnUnknownReasonOrEmployeeIsRefused()
         {
-            var employee = NewEmployee(NewDepartment());
-            var reason = NewReason();
-            var logic = NewLogic(NewUser(employee));
+            var employee = Db.AddEmployee();
+            var reason = Db.AddReason();
+            var logic = NewLogic(employee);
 
             var noReason = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day, Day.AddHours(2), Guid.NewGuid(), "", true, "", "");
             Assert.Equal(ErrorType.ReasonForAbsenceNotFound, noReason.ErrorType);
@@ -344,11 +347,10 @@ namespace Backend.Tests
         [Fact]
         public void AbsenceOverlappingAnotherIsRefusedButNotOneOverASystemFault()
         {
-            var employee = NewEmployee(NewDepartment());
+            var employee = Db.AddEmployee();
             AddSchedule(employee, Day, new[] { 3 });
-            var reason = NewReason();
-            EnsureReason(Oids.idReasonsSystemFaultPartial);
-            var logic = NewLogic(NewUser(employee));
+            var reason = Db.AddReason();
+            var logic = NewLogic(employee);
             logic.Core.AddAbsence(employee.IdEmployees, Oids.idReasonsSystemFaultPartial, Day, Day.AddHours(9), Day.AddHours(10), TimeSpan.FromHours(1));
 
             var overFault = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(9), Day.AddHours(11), reason.IdReasons, "", false, "", "");
@@ -361,13 +363,13 @@ namespace Backend.Tests
         [Fact]
         public void AbsenceOverVacationsIsRefusedUnlessItsReasonDeletesTheVacationDay()
         {
-            var employee = NewEmployee(NewDepartment());
+            var employee = Db.AddEmployee();
             AddSchedule(employee, Day, new[] { 3 });
-            var vacation = AddVacation(employee, Day);
+            var vacation = Db.AddVacation(employee, Day);
             Db.AddVacationResumeDto(new VacationResumeDto { IdEmployee = employee.IdEmployees, Year = Day.Year, Total = 22, Used = 1 });
-            var reason = NewReason();
-            var deletingReason = NewReason(x => x.DeleteVacationDay = true);
-            var logic = NewLogic(NewUser(employee));
+            var reason = Db.AddReason();
+            var deletingReason = Db.AddReason(x => x.DeleteVacationDay = true);
+            var logic = NewLogic(employee);
 
             var refused = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(9), Day.AddHours(18), reason.IdReasons, "", false, "", "");
             Assert.Equal(ErrorType.ExistHolidaysInSelectedPeriod, refused.ErrorType);
@@ -381,10 +383,10 @@ namespace Backend.Tests
         [Fact]
         public void AbsenceShorterOrLongerThanItsReasonAllowsIsRefused()
         {
-            var employee = NewEmployee(NewDepartment());
-            var minDays = NewReason(x => x.MinDuration = 2);
-            var maxMinutes = NewReason(x => x.MaxDurationMinutes = 60);
-            var logic = NewLogic(NewUser(employee));
+            var employee = Db.AddEmployee();
+            var minDays = Db.AddReason(x => x.MinDuration = 2);
+            var maxMinutes = Db.AddReason(x => x.MaxDurationMinutes = 60);
+            var logic = NewLogic(employee);
 
             var tooShort = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day, Day.AddHours(20), minDays.IdReasons, "", true, "", "");
             Assert.Equal(ErrorType.AbsenceMinimumDurationNotMet, tooShort.ErrorType);
@@ -396,14 +398,14 @@ namespace Backend.Tests
         [Fact]
         public void AbsenceNeedsAScheduledDayThatIsNoHolidayOfTheEmployee()
         {
-            var department = NewDepartment();
-            var employee = NewEmployee(department);
+            var department = Db.AddDepartment();
+            var employee = Db.AddEmployee(department);
             AddSchedule(employee, Day, new[] { 3, 4, 5 });
             Db.AddHolidayDto(new HolidayDto { Year = Day.Year, Month = Day.Month, Day = 4, IdDepartment = department.IdDepartment });
-            Db.AddHolidayDto(new HolidayDto { Year = Day.Year, Month = Day.Month, Day = 5, IdDepartment = NewDepartment().IdDepartment });
-            var reason = NewReason();
-            var onHolidaysReason = NewReason(x => x.AddAbsencesOnHolidaysIfHaveSchedule = true);
-            var logic = NewLogic(NewUser(employee));
+            Db.AddHolidayDto(new HolidayDto { Year = Day.Year, Month = Day.Month, Day = 5, IdDepartment = Db.AddDepartment().IdDepartment });
+            var reason = Db.AddReason();
+            var onHolidaysReason = Db.AddReason(x => x.AddAbsencesOnHolidaysIfHaveSchedule = true);
+            var logic = NewLogic(employee);
 
             var unscheduled = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddDays(3).AddHours(9), Day.AddDays(3).AddHours(12), reason.IdReasons, "", false, "", "");
             Assert.Equal(ErrorType.TheEmployeeHasNoDefinedWorkSchedule, unscheduled.ErrorType);
@@ -421,14 +423,14 @@ namespace Backend.Tests
         [Fact]
         public void AbsenceOfAReasonWithSeparateFixedPeriodsIsSplitIntoThem()
         {
-            var employee = NewEmployee(NewDepartment());
+            var employee = Db.AddEmployee();
             AddSchedule(employee, Day, new[] { 3 }, true);
-            var reason = NewReason(x =>
+            var reason = Db.AddReason(x =>
             {
                 x.AdjustFixedPeriod = 1;
                 x.SeparateFixedPeriod = 1;
             });
-            var logic = NewLogic(NewUser(employee));
+            var logic = NewLogic(employee);
 
             var result = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(9), Day.AddHours(18), reason.IdReasons, "", false, "", "");
 
@@ -441,11 +443,11 @@ namespace Backend.Tests
         [Fact]
         public void AbsenceOnALockedDayIsRefused()
         {
-            var employee = NewEmployee(NewDepartment());
+            var employee = Db.AddEmployee();
             AddSchedule(employee, Day, new[] { 3 });
-            Db.AddWorkResumeDto(new WorkResumeDto { IdEmployee = employee.IdEmployees, Date = Day, StartOfDay = Day, EndOfDay = SharedUtils.GetEndDay(Day), Closed = true });
-            var reason = NewReason();
-            var logic = NewLogic(NewUser(employee));
+            Db.AddWorkResume(employee.IdEmployees, Day, x => x.Closed = true);
+            var reason = Db.AddReason();
+            var logic = NewLogic(employee);
 
             var result = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(9), Day.AddHours(12), reason.IdReasons, "", false, "", "");
 
@@ -455,11 +457,11 @@ namespace Backend.Tests
         [Fact]
         public void AbsenceBeyondTheDaysOfItsReasonContingentIsRefused()
         {
-            var employee = NewEmployee(NewDepartment());
+            var employee = Db.AddEmployee();
             AddSchedule(employee, Day, new[] { 3, 4 });
-            var reason = NewReason();
+            var reason = Db.AddReason();
             var value = AddContingent(employee, true, 1, reason);
-            var logic = NewLogic(NewUser(employee));
+            var logic = NewLogic(employee);
 
             var first = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(9), Day.AddHours(12), reason.IdReasons, "", false, "", "");
             Assert.True(first.Success, first.ErrorMessage);
@@ -473,11 +475,11 @@ namespace Backend.Tests
         [Fact]
         public void AbsenceEditedWithinTheMinutesOfItsContingentDoesNotCountItself()
         {
-            var employee = NewEmployee(NewDepartment());
+            var employee = Db.AddEmployee();
             AddSchedule(employee, Day, new[] { 3 });
-            var reason = NewReason();
+            var reason = Db.AddReason();
             var value = AddContingent(employee, false, 150, reason);
-            var logic = NewLogic(NewUser(employee));
+            var logic = NewLogic(employee);
 
             var added = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(9), Day.AddHours(11), reason.IdReasons, "", false, "", "");
             Assert.True(added.Success, added.ErrorMessage);
@@ -496,12 +498,12 @@ namespace Backend.Tests
         [Fact]
         public void AbsenceThatChangesReasonGivesBackTheContingentOfThePreviousReason()
         {
-            var employee = NewEmployee(NewDepartment());
+            var employee = Db.AddEmployee();
             AddSchedule(employee, Day, new[] { 3 });
-            var previousReason = NewReason();
+            var previousReason = Db.AddReason();
             var value = AddContingent(employee, true, 5, previousReason);
-            var newReason = NewReason();
-            var logic = NewLogic(NewUser(employee));
+            var newReason = Db.AddReason();
+            var logic = NewLogic(employee);
             var added = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(9), Day.AddHours(12), previousReason.IdReasons, "", false, "", "");
             Assert.Equal(1, Db.GetEmployeeContingentValueDto(value.IdEmployeesContingentValues).Used);
 
@@ -517,9 +519,9 @@ namespace Backend.Tests
         [Fact]
         public void AbsenceEditedOverMoreThanOneDayIsRefused()
         {
-            var employee = NewEmployee(NewDepartment());
-            var reason = NewReason();
-            var logic = NewLogic(NewUser(employee));
+            var employee = Db.AddEmployee();
+            var reason = Db.AddReason();
+            var logic = NewLogic(employee);
             var absence = logic.Core.AddAbsence(employee.IdEmployees, reason.IdReasons, Day, Day.AddHours(9), Day.AddHours(10), TimeSpan.FromHours(1));
 
             var result = logic.Core.CheckAbsencesToAddOrEdit(absence, employee.IdEmployees, Day, Day.AddDays(2), absence.Reason, "", true, "", "");
@@ -530,10 +532,10 @@ namespace Backend.Tests
         [Fact]
         public void AbsenceDiscountedFromVacationsNeedsVacationDaysLeft()
         {
-            var employee = NewEmployee(NewDepartment());
+            var employee = Db.AddEmployee();
             AddSchedule(employee, Day, new[] { 3 });
-            var reason = NewReason(x => x.DiscountFromVacations = 1);
-            var logic = NewLogic(NewUser(employee));
+            var reason = Db.AddReason(x => x.DiscountFromVacations = 1);
+            var logic = NewLogic(employee);
 
             var result = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(9), Day.AddHours(18), reason.IdReasons, "", false, "", "");
 
@@ -543,12 +545,12 @@ namespace Backend.Tests
         [Fact]
         public void AbsenceNotApprovedWaitsForApprovalAndTellsTheSuperiors()
         {
-            var department = NewDepartment();
-            var employee = NewEmployee(department);
-            var superior = NewEmployee(department);
-            AddSuperior(employee, superior, 1, "0");
-            var reason = NewReason();
-            var logic = NewLogic(NewUser(employee, false));
+            var department = Db.AddDepartment();
+            var employee = Db.AddEmployee(department);
+            var superior = Db.AddEmployee(department);
+            Db.AddSuperior(employee, superior, 1, "0");
+            var reason = Db.AddReason();
+            var logic = NewLogic(employee, false);
 
             var result = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day, SharedUtils.GetEndDay(Day), reason.IdReasons, "", true, "", "");
 
@@ -563,19 +565,19 @@ namespace Backend.Tests
         [Fact]
         public void AbsenceIsAddedInBothFormsWithItsJustificationAndUpdated()
         {
-            var employee = NewEmployee(NewDepartment());
-            var logic = NewLogic(NewUser(employee));
+            var employee = Db.AddEmployee();
+            var logic = NewLogic(employee);
             var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
             File.WriteAllText(file, "atestado");
             try
             {
-                var added = logic.Core.AddAbsence(employee.IdEmployees, NewReason().IdReasons, Day, Day.AddHours(9), Day.AddHours(10.5), TimeSpan.FromHours(1.5), "Consulta", absenceJustificationPath: file);
+                var added = logic.Core.AddAbsence(employee.IdEmployees, Db.AddReason().IdReasons, Day, Day.AddHours(9), Day.AddHours(10.5), TimeSpan.FromHours(1.5), "Consulta", absenceJustificationPath: file);
                 var stored = Db.GetAbsenceDto(added.IdAbsences);
                 Assert.Equal(1, stored.Hours);
                 Assert.Equal(30, stored.Minutes);
                 Assert.Equal(Path.GetFileName(file), Assert.Single(Db.GetAbsencesJustificationListDtoByAbsence(added.IdAbsences)).JustificationName);
 
-                var otherReason = NewReason();
+                var otherReason = Db.AddReason();
                 var updated = logic.Core.UpdateAbsence(added.IdAbsences, employee.IdEmployees, otherReason.IdReasons, Day, Day.AddHours(9), Day.AddHours(11), TimeSpan.FromHours(2), "Exame");
                 Assert.NotNull(updated);
                 stored = Db.GetAbsenceDto(added.IdAbsences);
@@ -597,12 +599,13 @@ namespace Backend.Tests
 
         #region J14 vacations
 
+        // J14 job test
         [Fact]
         public void VacationsOverAPeriodAreAddedAndCountedInTheResume()
         {
-            var employee = NewEmployee(NewDepartment());
+            var employee = Db.AddEmployee();
             Db.AddVacationResumeDto(new VacationResumeDto { IdEmployee = employee.IdEmployees, Year = Day.Year, Total = 22 });
-            var logic = NewLogic(NewUser(employee));
+            var logic = NewLogic(employee);
             logic.Parameters.ParametersDto.VacationsWithoutSchedule = true;
 
             var result = logic.Core.CheckVacationsToAddOrEdit(null, employee.IdEmployees, Day, Day.AddDays(2), Oids.idVacationsDay, "Verão", "");
@@ -616,11 +619,11 @@ namespace Backend.Tests
         [Fact]
         public void VacationResumeOfANewYearIsMadeFromThePreviousYearAndTheVacationsHeld()
         {
-            var employee = NewEmployee(NewDepartment());
+            var employee = Db.AddEmployee();
             Db.AddVacationResumeDto(new VacationResumeDto { IdEmployee = employee.IdEmployees, Year = Day.Year - 1, Total = 22, Used = 21, Older = 3, OlderApproved = true });
-            AddVacation(employee, Day);
-            AddVacation(employee, Day.AddDays(1), 0.5f, false);
-            var logic = NewLogic(NewUser(employee));
+            Db.AddVacation(employee, Day);
+            Db.AddVacation(employee, Day.AddDays(1), x => { x.NumberDays = 0.5f; x.Approved = false; });
+            var logic = NewLogic(employee);
 
             var resume = logic.Core.GetVacationResumeDto(employee.IdEmployees, Day.Year);
 
@@ -634,9 +637,9 @@ namespace Backend.Tests
         [Fact]
         public void VacationsBeyondTheDaysAvailableAreRefused()
         {
-            var employee = NewEmployee(NewDepartment());
+            var employee = Db.AddEmployee();
             Db.AddVacationResumeDto(new VacationResumeDto { IdEmployee = employee.IdEmployees, Year = Day.Year, Total = 2, Older = 5, OlderApproved = false });
-            var logic = NewLogic(NewUser(employee));
+            var logic = NewLogic(employee);
             logic.Parameters.ParametersDto.VacationsWithoutSchedule = true;
 
             var result = logic.Core.CheckVacationsToAddOrEdit(null, employee.IdEmployees, Day, Day.AddDays(2), Oids.idVacationsDay, "", "");
@@ -647,10 +650,10 @@ namespace Backend.Tests
         [Fact]
         public void VacationsOnDaysNotAllowedToTheEmployeeAreRefused()
         {
-            var employee = NewEmployee(NewDepartment());
+            var employee = Db.AddEmployee();
             Db.AddVacationResumeDto(new VacationResumeDto { IdEmployee = employee.IdEmployees, Year = Day.Year, Total = 22 });
             Db.AddEmployeeNotAllowVacationDto(new EmployeeNotAllowVacationDto { IdEmployees = employee.IdEmployees, StartDate = Day, EndDate = Day.AddDays(1) });
-            var logic = NewLogic(NewUser(employee));
+            var logic = NewLogic(employee);
             logic.Parameters.ParametersDto.VacationsWithoutSchedule = true;
 
             var result = logic.Core.CheckVacationsToAddOrEdit(null, employee.IdEmployees, Day.AddHours(9), Day.AddHours(18), Oids.idVacationsDay, "", "");
@@ -661,12 +664,12 @@ namespace Backend.Tests
         [Fact]
         public void VacationsPastTheLimitOfTheDepartmentAreRefused()
         {
-            var department = NewDepartment();
-            var employee = NewEmployee(department);
-            AddVacation(NewEmployee(department), Day);
-            AddVacation(NewEmployee(department), Day);
+            var department = Db.AddDepartment();
+            var employee = Db.AddEmployee(department);
+            Db.AddVacation(Db.AddEmployee(department), Day);
+            Db.AddVacation(Db.AddEmployee(department), Day);
             Db.AddVacationResumeDto(new VacationResumeDto { IdEmployee = employee.IdEmployees, Year = Day.Year, Total = 22 });
-            var logic = NewLogic(NewUser(employee));
+            var logic = NewLogic(employee);
             logic.Parameters.ParametersDto.VacationsWithoutSchedule = true;
             logic.Parameters.ParametersDto.LimitDepartmentVacations = 1;
 
@@ -678,10 +681,10 @@ namespace Backend.Tests
         [Fact]
         public void HalfDayVacationsTakeHalfTheScheduleOrFixedHoursWithoutOne()
         {
-            var employee = NewEmployee(NewDepartment());
+            var employee = Db.AddEmployee();
             AddSchedule(employee, Day, new[] { 3 });
             Db.AddVacationResumeDto(new VacationResumeDto { IdEmployee = employee.IdEmployees, Year = Day.Year, Total = 22 });
-            var logic = NewLogic(NewUser(employee));
+            var logic = NewLogic(employee);
 
             var morning = logic.Core.CheckVacationsToAddOrEdit(null, employee.IdEmployees, Day.AddHours(9), Day.AddHours(13), Oids.idVacationsMorning, "", "");
             Assert.True(morning.Success, morning.ErrorMessage);
@@ -701,12 +704,12 @@ namespace Backend.Tests
         [Fact]
         public void VacationsOnAHolidayOfTheEmployeeCountNoDay()
         {
-            var department = NewDepartment();
-            var employee = NewEmployee(department);
+            var department = Db.AddDepartment();
+            var employee = Db.AddEmployee(department);
             AddSchedule(employee, Day, new[] { 3 });
             Db.AddHolidayDto(new HolidayDto { Year = Day.Year, Month = Day.Month, Day = Day.Day, IdDepartment = department.IdDepartment });
             Db.AddVacationResumeDto(new VacationResumeDto { IdEmployee = employee.IdEmployees, Year = Day.Year, Total = 22 });
-            var logic = NewLogic(NewUser(employee));
+            var logic = NewLogic(employee);
 
             var result = logic.Core.CheckVacationsToAddOrEdit(null, employee.IdEmployees, Day.AddHours(9), Day.AddHours(18), Oids.idVacationsDay, "", "");
 
@@ -716,10 +719,10 @@ namespace Backend.Tests
         [Fact]
         public void VacationsOverOtherVacationsOrAbsencesOrOfAnUnknownKindAreRefused()
         {
-            var employee = NewEmployee(NewDepartment());
-            AddVacation(employee, Day);
-            var logic = NewLogic(NewUser(employee));
-            logic.Core.AddAbsence(employee.IdEmployees, NewReason().IdReasons, Day.AddDays(1), Day.AddDays(1).AddHours(9), Day.AddDays(1).AddHours(10), TimeSpan.FromHours(1));
+            var employee = Db.AddEmployee();
+            Db.AddVacation(employee, Day);
+            var logic = NewLogic(employee);
+            logic.Core.AddAbsence(employee.IdEmployees, Db.AddReason().IdReasons, Day.AddDays(1), Day.AddDays(1).AddHours(9), Day.AddDays(1).AddHours(10), TimeSpan.FromHours(1));
 
             var overVacation = logic.Core.CheckVacationsToAddOrEdit(null, employee.IdEmployees, Day, SharedUtils.GetEndDay(Day), Oids.idVacationsDay, "", "");
             Assert.Equal(ErrorType.ThereAreAlreadyHolidaysInThisTimePeriod, overVacation.ErrorType);
@@ -735,9 +738,9 @@ namespace Backend.Tests
         [Fact]
         public void VacationEditedOverMoreThanOneDayIsRefused()
         {
-            var employee = NewEmployee(NewDepartment());
-            var vacation = AddVacation(employee, Day);
-            var logic = NewLogic(NewUser(employee));
+            var employee = Db.AddEmployee();
+            var vacation = Db.AddVacation(employee, Day);
+            var logic = NewLogic(employee);
 
             var result = logic.Core.CheckVacationsToAddOrEdit(vacation, employee.IdEmployees, Day, Day.AddDays(2), Oids.idVacationsDay, "", "");
 
@@ -749,16 +752,15 @@ namespace Backend.Tests
 
         #region J15 tasks and hour package
 
+        // J15 job test
         [Fact]
         public void TasksWithTimeAndTheHourPackageOfTheMonth()
         {
-            var task = new TaskManagementDto { Code = "T" + Numbers.Next(100000), Name = "Montagem" };
-            Db.AddTaskManagementDto(task);
-            var employee = NewEmployee(NewDepartment());
-            EnsureReason(Oids.idReasonsSystemFaultPartial);
-            Db.AddWorkResumeDto(new WorkResumeDto { IdEmployee = employee.IdEmployees, Date = Day, StartOfDay = Day, EndOfDay = SharedUtils.GetEndDay(Day), ExtraHours = new DateTime(1900, 1, 1, 1, 30, 0) });
+            var task = Db.AddTask();
+            var employee = Db.AddEmployee();
+            Db.AddWorkResume(employee.IdEmployees, Day, x => x.ExtraHours = new DateTime(1900, 1, 1, 1, 30, 0));
             Db.AddHourPackageDto(new HourPackageDto { IdEmployee = employee.IdEmployees, Date = Day.AddMonths(-1), Year = Day.Year, Month = Day.Month - 1, Balance = 100 });
-            var logic = NewLogic(NewUser(employee));
+            var logic = NewLogic(employee);
             logic.Core.AddAbsence(employee.IdEmployees, Oids.idReasonsSystemFaultPartial, Day, Day.AddHours(9), Day.AddHours(9.5), TimeSpan.FromMinutes(30), setBySoftware: true);
 
             var tasks = logic.Core.GetTaskManagementsWithTime();
@@ -775,15 +777,15 @@ namespace Backend.Tests
         [Fact]
         public void HourPackageOfTheMonthIsKeptWithinTheEmployeesMonthLimits()
         {
-            var employee = NewEmployee(NewDepartment());
-            AddEmployeeParameter(employee, "HourPackageMaxMonthMinutes", "100");
-            AddEmployeeParameter(employee, "HourPackageMaxMonthMinutesNegative", "60");
+            var employee = Db.AddEmployee();
+            Db.AddEmployeeParameter(employee.IdEmployees, "HourPackageMaxMonthMinutes", "100");
+            Db.AddEmployeeParameter(employee.IdEmployees, "HourPackageMaxMonthMinutesNegative", "60");
             AddPackageDay(employee, Day, 90);
             AddPackageDay(employee, Day.AddDays(1), 30);
             var april = new DateTime(2031, 4, 7);
             AddPackageDay(employee, april, -90);
             AddPackageDay(employee, april.AddDays(1), -30);
-            var logic = NewLogic(NewUser(employee));
+            var logic = NewLogic(employee);
 
             Assert.Equal(100, logic.Core.GetTotalPackageHours(employee.IdEmployees, Day));
             Assert.Equal(-60, logic.Core.GetTotalPackageHours(employee.IdEmployees, april));
@@ -792,12 +794,12 @@ namespace Backend.Tests
         [Fact]
         public void HourPackagePassesFromThePreviousMonthUpToTheMonthOrQuarterLimit()
         {
-            var employee = NewEmployee(NewDepartment());
-            AddEmployeeParameter(employee, "HourPackageMaxMonthPass", "120");
-            AddEmployeeParameter(employee, "HourPackageMaxQuarterPass", "60");
+            var employee = Db.AddEmployee();
+            Db.AddEmployeeParameter(employee.IdEmployees, "HourPackageMaxMonthPass", "120");
+            Db.AddEmployeeParameter(employee.IdEmployees, "HourPackageMaxQuarterPass", "60");
             Db.AddHourPackageDto(new HourPackageDto { IdEmployee = employee.IdEmployees, Date = new DateTime(2031, 2, 1), Year = 2031, Month = 2, Balance = 300 });
             Db.AddHourPackageDto(new HourPackageDto { IdEmployee = employee.IdEmployees, Date = new DateTime(2031, 3, 1), Year = 2031, Month = 3, Balance = 300 });
-            var logic = NewLogic(NewUser(employee));
+            var logic = NewLogic(employee);
 
             Assert.Equal(120, logic.Core.GetTotalPackageHours(employee.IdEmployees, new DateTime(2031, 3, 10)));
             Assert.Equal(60, logic.Core.GetTotalPackageHours(employee.IdEmployees, new DateTime(2031, 4, 10)));
@@ -806,10 +808,10 @@ namespace Backend.Tests
         [Fact]
         public void HourPackageDayIsRewrittenUnlessLocked()
         {
-            var employee = NewEmployee(NewDepartment());
-            Db.AddWorkResumeDto(new WorkResumeDto { IdEmployee = employee.IdEmployees, Date = Day, StartOfDay = Day, EndOfDay = SharedUtils.GetEndDay(Day), ExtraHours = new DateTime(1900, 1, 1, 0, 45, 0) });
+            var employee = Db.AddEmployee();
+            Db.AddWorkResume(employee.IdEmployees, Day, x => x.ExtraHours = new DateTime(1900, 1, 1, 0, 45, 0));
             AddPackageDay(employee, Day, 10);
-            var logic = NewLogic(NewUser(employee));
+            var logic = NewLogic(employee);
 
             Assert.True(logic.Core.ResumePackageHours(employee.IdEmployees, Day));
             var day = Assert.Single(Db.GetHourPackageResumeListDto(new List<Guid> { employee.IdEmployees }, Day, SharedUtils.GetEndDay(Day)));
@@ -826,47 +828,15 @@ namespace Backend.Tests
 
         #region Rows of the tests
 
-        private Logic NewLogic(UserDto user)
+        /// <summary>The logic of a new user of the employee; an admin approver unless told otherwise (no automatic approval either).</summary>
+        private Logic NewLogic(EmployeeDto employee, bool adminApproval = true)
         {
-            return new Logic(_fixture.ConnectionString, _fixture.CloudConnectionString, user.IdUsers);
-        }
-
-        private void AddEmployeeParameter(EmployeeDto employee, string name, string value)
-        {
-            Db.AddEmployeeParameterDto(new EmployeeParameterDto { IdEmployees = employee.IdEmployees, Name = name, Value = value });
+            return _fixture.NewLogic(employee, x => x.AdminApproval = adminApproval ? 1 : 0);
         }
 
         private void AddPackageDay(EmployeeDto employee, DateTime day, int minutes)
         {
             Db.AddHourPackageResumeDto(new HourPackageResumeDto { IdEmployee = employee.IdEmployees, Date = day, IdTypeHourPackageReal = Oids.idTypeHoursPackageRealPackageHours, Minutes = minutes });
-        }
-
-        private DepartmentDto NewDepartment()
-        {
-            var department = new DepartmentDto { Name = "Departamento " + Numbers.Next(100000) };
-            Db.AddDepartmentDto(department);
-            return department;
-        }
-
-        private EmployeeDto NewEmployee(DepartmentDto department, Action<EmployeeDto> set = null)
-        {
-            var employee = new EmployeeDto { Number = Numbers.Next(100000, 999999), Name = "Funcionário " + Numbers.Next(100000), IdDepartment = department.IdDepartment, Enable = true };
-            set?.Invoke(employee);
-            Db.AddEmployeeDto(employee);
-            return employee;
-        }
-
-        /// <summary>A user of the employee; an admin approver unless told otherwise (no automatic approval either).</summary>
-        private UserDto NewUser(EmployeeDto employee, bool adminApproval = true)
-        {
-            var user = new UserDto { Username = "u" + Guid.NewGuid().ToString("N"), Name = employee.Name, IdEmployees = employee.IdEmployees, Active = true, AdminApproval = adminApproval ? 1 : 0 };
-            Db.AddUserDto(user);
-            return user;
-        }
-
-        private void AddSuperior(EmployeeDto employee, EmployeeDto superior, int level, string typeOfLevel)
-        {
-            Db.AddEmployeeSuperiorDto(new EmployeeSuperiorDto { IdEmployees = employee.IdEmployees, IdEmployeesSuperior = superior.IdEmployees, Level = level, TypeOfLevel = typeOfLevel });
         }
 
         private EmployeeAlertDto AddAlert(EmployeeDto employee, Guid idAlertType, Action<AlertDto> set)
@@ -890,30 +860,6 @@ namespace Backend.Tests
             return employeeAlert;
         }
 
-        private ReasonDto NewReason(Action<ReasonDto> set = null)
-        {
-            var reason = new ReasonDto { Name = "Motivo " + Numbers.Next(100000) };
-            set?.Invoke(reason);
-            Db.AddReasonDto(reason);
-            return reason;
-        }
-
-        /// <summary>The reference row of a system fault reason, when the schema did not insert it.</summary>
-        private void EnsureReason(Guid idReasons)
-        {
-            if (Db.GetReasonDto(idReasons) == null)
-            {
-                Db.AddReasonDto(new ReasonDto { IdReasons = idReasons, Name = "Falta" });
-            }
-        }
-
-        private VacationDto AddVacation(EmployeeDto employee, DateTime day, float numberDays = 1, bool approved = true)
-        {
-            var vacation = new VacationDto { IdEmployees = employee.IdEmployees, DateOfProccess = day, StartDate = day.AddHours(9), EndDate = day.AddHours(18), TypeVacation = Oids.idVacationsDay, NumberDays = numberDays, Approved = approved, ApprovedBySuperior = true, Observations = "" };
-            Db.AddVacationDto(vacation);
-            return vacation;
-        }
-
         /// <summary>A contingent of the reason (days or minutes) given to the employee for the year of Day.</summary>
         private EmployeeContingentValueDto AddContingent(EmployeeDto employee, bool inDays, int total, ReasonDto reason)
         {
@@ -935,38 +881,17 @@ namespace Backend.Tests
         private ScheduleDto AddSchedule(EmployeeDto employee, DateTime month, IEnumerable<int> days, bool fixedPeriods = false)
         {
             Func<double, DateTime> hour = h => new DateTime(1900, 1, 1).AddHours(h);
-            var schedule = new ScheduleDto
+            var schedule = Db.AddSchedule(breakFrom: 13, breakTo: 14, set: x =>
             {
-                Name = "Horário",
-                StartDayHour = hour(0),
-                EntryHour = hour(9),
-                ExitHour = hour(18),
-                StartEntryHour = hour(8),
-                StopExitHour = hour(20),
-                FixedStart1 = hour(10),
-                FixedStop1 = hour(12),
-                FixedStart2 = hour(15),
-                FixedStop2 = hour(17),
-                MinWorkTime = hour(8),
-                Fixed1 = fixedPeriods,
-                Fixed2 = fixedPeriods
-            };
-            Db.AddScheduleDto(schedule);
-            var breakType = new BreakTypeDto { Name = "Almoço" };
-            Db.AddBreakTypeDto(breakType);
-            Db.AddBreakDto(new BreakDto { IdSchedules = schedule.IdSchedules, BreakType = breakType.IdBreakType, ExitHour = hour(13), EntryHour = hour(14) });
-
-            var monthSchedule = new MonthScheduleDto();
-            foreach (var day in days)
-            {
-                typeof(MonthScheduleDto).GetProperty("Day" + day).SetValue(monthSchedule, (Guid?)schedule.IdSchedules);
-            }
-            Db.AddMonthScheduleDto(monthSchedule);
-            var profile = new ProfileDto { Name = "Perfil" };
-            Db.AddProfileDto(profile);
-            var firstDay = new DateTime(month.Year, month.Month, 1);
-            Db.AddProfileMonthScheduleDto(new ProfileMonthScheduleDto { IdProfile = profile.IdProfile, IdMonthSchedules = monthSchedule.IdMonthSchedules, Year = month.Year, Month = month.Month });
-            Db.AddEmployeeProfileDto(new EmployeeProfileDto { IdEmployee = employee.IdEmployees, IdProfile = profile.IdProfile, DataInit = firstDay, DataEnd = firstDay.AddMonths(1).AddDays(-1) });
+                x.FixedStart1 = hour(10);
+                x.FixedStop1 = hour(12);
+                x.FixedStart2 = hour(15);
+                x.FixedStop2 = hour(17);
+                x.MinWorkTime = hour(8);
+                x.Fixed1 = fixedPeriods;
+                x.Fixed2 = fixedPeriods;
+            });
+            Db.GiveSchedule(employee.IdEmployees, schedule.IdSchedules, days.Select(x => new DateTime(month.Year, month.Month, x)).ToArray());
             return schedule;
         }
 
@@ -978,24 +903,6 @@ namespace Backend.Tests
         private static string NewEmail()
         {
             return "p" + Guid.NewGuid().ToString("N").Substring(0, 12) + "@empresa.pt";
-        }
-
-        /// <summary>A value stored as the encrypted fields are (base64 of the IV and the AES-256-CBC text, key from EncryptionKey).</summary>
-        private static string Encrypt(string text)
-        {
-            using (var aes = Aes.Create())
-            using (var sha = SHA256.Create())
-            {
-                aes.Mode = CipherMode.CBC;
-                aes.Padding = PaddingMode.PKCS7;
-                aes.Key = sha.ComputeHash(Encoding.UTF8.GetBytes(ConfigurationManager.AppSettings["EncryptionKey"]));
-                aes.GenerateIV();
-                using (var encryptor = aes.CreateEncryptor())
-                {
-                    var plain = Encoding.UTF8.GetBytes(text);
-                    return Convert.ToBase64String(aes.IV.Concat(encryptor.TransformFinalBlock(plain, 0, plain.Length)).ToArray());
-                }
-            }
         }
 
         #endregion

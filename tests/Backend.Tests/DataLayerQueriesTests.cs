@@ -30,11 +30,12 @@ namespace Backend.Tests
 
         #region J17 employees, users, roles and login
 
+        // J17 job test
         [Fact]
         public void LoginFindsTheUserWithItsRoleAndEmployee()
         {
-            var employee = AddEmployee();
-            var user = AddUser(employee, "secret");
+            var employee = _db.AddEmployee();
+            var user = _db.AddUser(employee, "secret");
             _db.AddUserRoleDto(new UserRoleDto { IdUsers = user.IdUsers, IdRoles = Oids.idRolesAdmin });
 
             var found = _db.GetUserDto(login: user.Username, password: "secret");
@@ -50,9 +51,9 @@ namespace Backend.Tests
         [Fact]
         public void GetUserDtoFindsByAdLoginEmployeeAndVisitorButNotDeleted()
         {
-            var employee = AddEmployee();
-            var user = AddUser(employee, "pw", idVisitors: Guid.NewGuid());
-            var deleted = AddUser(AddEmployee(), "pw");
+            var employee = _db.AddEmployee();
+            var user = _db.AddUser(employee, "pw", u => u.IdVisitors = Guid.NewGuid());
+            var deleted = _db.AddUser(_db.AddEmployee(), "pw");
             _db.DeleteUserDto(deleted.IdUsers);
 
             Assert.Equal(user.IdUsers, _db.GetUserDto(login: user.UsernameAD).IdUsers);
@@ -66,8 +67,8 @@ namespace Backend.Tests
         public void GetEmployeeByAnyNumberPrefersTheDeviceNumberAndHonoursOnlyEnable()
         {
             int number = Random.Next(100000000, int.MaxValue);
-            var byNumber = AddEmployee(number: number);
-            var byDevice = AddEmployee(deviceNumber: number, enable: false);
+            var byNumber = _db.AddEmployee(set: e => e.Number = number);
+            var byDevice = _db.AddEmployee(set: e => { e.DeviceNumber = number; e.Enable = false; });
 
             Assert.Equal(byDevice.IdEmployees, _db.GetEmployeeByAnyNumber(number, false).IdEmployees);
             Assert.Equal(byNumber.IdEmployees, _db.GetEmployeeByAnyNumber(number, true).IdEmployees);
@@ -76,14 +77,14 @@ namespace Backend.Tests
         [Fact]
         public void GetEmployeeListDtoByUserKeepsTheEmployeesTheUserMaySee()
         {
-            var department = AddDepartment();
-            var boss = AddEmployee();
-            var inDepartment = AddEmployee(idDepartment: department.IdDepartment);
-            var subordinate = AddEmployee();
-            var other = AddEmployee();
-            var user = AddUser(boss, "pw");
+            var department = _db.AddDepartment();
+            var boss = _db.AddEmployee();
+            var inDepartment = _db.AddEmployee(department);
+            var subordinate = _db.AddEmployee();
+            var other = _db.AddEmployee();
+            var user = _db.AddUser(boss, "pw");
             _db.AddUserDepartmentDto(new UserDepartmentDto { IdUsers = user.IdUsers, IdDepartment = department.IdDepartment });
-            _db.AddEmployeeSuperiorDto(new EmployeeSuperiorDto { IdEmployees = subordinate.IdEmployees, IdEmployeesSuperior = boss.IdEmployees, Level = 1 });
+            _db.AddSuperior(subordinate, boss, 1);
             var profile = new ProfileDto { IdProfile = Guid.NewGuid(), Name = "P" };
             _db.AddProfileDto(profile);
             _db.AddEmployeeProfileDto(new EmployeeProfileDto { IdEmployee = boss.IdEmployees, IdProfile = profile.IdProfile, DataInit = DateTime.Today.AddDays(-1), DataEnd = DateTime.Today.AddDays(1) });
@@ -122,10 +123,11 @@ namespace Backend.Tests
 
         #region J18 movements
 
+        // J18 job test
         [Fact]
         public void GetMovementListDtoReturnsTheApprovedMovementsOfTheRangeInOrder()
         {
-            var employee = AddEmployee();
+            var employee = _db.AddEmployee();
             var late = AddMovement(employee, Day.AddHours(17));
             var early = AddMovement(employee, Day.AddHours(9));
             AddMovement(employee, Day.AddHours(10), m => m.Ignored = true);
@@ -142,7 +144,7 @@ namespace Backend.Tests
         [Fact]
         public void MovementListsFilterTimeAccessAndApproval()
         {
-            var employee = AddEmployee();
+            var employee = _db.AddEmployee();
             var ids = new List<Guid> { employee.IdEmployees };
             var time = AddMovement(employee, Day.AddHours(9), m => { m.IsTimeMoviment = true; m.IsAccessMoviment = false; });
             var access = AddMovement(employee, Day.AddHours(10), m => { m.IsTimeMoviment = false; m.IsAccessMoviment = true; });
@@ -160,8 +162,8 @@ namespace Backend.Tests
         [Fact]
         public void GetMovementAggregateListDtoJoinsEmployeeDeviceTypeAndUser()
         {
-            var employee = AddEmployee();
-            var user = AddUser(employee, "pw");
+            var employee = _db.AddEmployee();
+            var user = _db.AddUser(employee, "pw");
             var device = new DeviceDto { IdDevices = Guid.NewGuid(), Name = "Door" };
             _db.AddDeviceDto(device);
             var movement = AddMovement(employee, Day.AddHours(9), m => { m.Device = device.IdDevices; m.IdUser = user.IdUsers; m.WorkCode = "T" + employee.Number; });
@@ -180,11 +182,12 @@ namespace Backend.Tests
 
         #region J19 schedules, profiles, scales, breaks and lookups by user
 
+        // J19 job test
         [Fact]
         public void GetEmployeeProfileSchedulesListDtoGivesTheScheduleOfEachDay()
         {
-            var employee = AddEmployee();
-            var schedule = AddSchedule();
+            var employee = _db.AddEmployee();
+            var schedule = _db.AddSchedule();
             var profile = new ProfileDto { IdProfile = Guid.NewGuid(), Name = "P" };
             _db.AddProfileDto(profile);
             var month = new MonthScheduleDto { IdMonthSchedules = Guid.NewGuid(), Day14 = schedule.IdSchedules, Day15 = schedule.IdSchedules };
@@ -203,10 +206,10 @@ namespace Backend.Tests
         [Fact]
         public void ScheduleAndProfileListsKeepThoseOfTheDepartments()
         {
-            var department = AddDepartment();
-            var forAll = AddSchedule(s => s.AvailableToAllDepartments = true);
-            var linked = AddSchedule();
-            var elsewhere = AddSchedule();
+            var department = _db.AddDepartment();
+            var forAll = _db.AddSchedule(set: s => s.AvailableToAllDepartments = true);
+            var linked = _db.AddSchedule();
+            var elsewhere = _db.AddSchedule();
             _db.AddScheduleDepartmentDto(new ScheduleDepartmentDto { IdSchedules = linked.IdSchedules, IdDepartment = department.IdDepartment });
             var profile = new ProfileDto { IdProfile = Guid.NewGuid(), Name = "P" };
             _db.AddProfileDto(profile);
@@ -227,7 +230,7 @@ namespace Backend.Tests
         [Fact]
         public void GetBreakListDtoByScheduleOrdersByExitHourAndSkipsDeletedBreakTypes()
         {
-            var schedule = AddSchedule();
+            var schedule = _db.AddSchedule();
             var type = new BreakTypeDto { IdBreakType = Guid.NewGuid(), Name = "Lunch" };
             var deletedType = new BreakTypeDto { IdBreakType = Guid.NewGuid(), Name = "Old" };
             _db.AddBreakTypeDto(type);
@@ -243,8 +246,8 @@ namespace Backend.Tests
         [Fact]
         public void ScalesOfTheRangeAndTheirCompensationHours()
         {
-            var employee = AddEmployee();
-            var schedule = AddSchedule();
+            var employee = _db.AddEmployee();
+            var schedule = _db.AddSchedule();
             var service = Guid.NewGuid();
             _db.AddScaleServiceScheduleDto(new ScaleServiceScheduleDto { Id_ScalesServices = service, IdSchedules = schedule.IdSchedules, NumberOfHoursCompensation = 3 });
             var inRange = AddScale(employee, service, schedule, Day);
@@ -262,11 +265,10 @@ namespace Backend.Tests
         [Fact]
         public void LookupsByUserGiveTheLinkedRowsOrAllForTheAdmin()
         {
-            var user = AddUser(AddEmployee(), "pw");
-            var department = AddDepartment();
-            var notLinked = AddDepartment();
-            var reason = new ReasonDto { IdReasons = Guid.NewGuid(), Name = "Doctor" };
-            _db.AddReasonDto(reason);
+            var user = _db.AddUser(_db.AddEmployee(), "pw");
+            var department = _db.AddDepartment();
+            var notLinked = _db.AddDepartment();
+            var reason = _db.AddReason();
             _db.AddUserDepartmentDto(new UserDepartmentDto { IdUsers = user.IdUsers, IdDepartment = department.IdDepartment });
             _db.AddUserReasonDto(new UserReasonDto { IdUsers = user.IdUsers, IdReasons = reason.IdReasons });
             var removed = new UserReasonDto { IdUsers = user.IdUsers, IdReasons = Oids.idReasonsSystemFault };
@@ -284,11 +286,12 @@ namespace Backend.Tests
 
         #region J20 absences, vacations, hour packages, work resume, contingents, extra hours
 
+        // J20 job test
         [Fact]
         public void GetAbsencesWithReasonListDtoGivesTheAbsencesWithReasonAndJustifications()
         {
-            var employee = AddEmployee();
-            var reason = AddReason(true);
+            var employee = _db.AddEmployee();
+            var reason = _db.AddReason(r => r.CountAbsenteeism = true);
             var absence = AddAbsence(employee, reason, Day);
             AddAbsence(employee, reason, Day.AddDays(3));
             _db.AddAbsencesJustificationDto(new AbsencesJustificationDto { IdAbsences = absence.IdAbsences, IdEmployees = employee.IdEmployees, JustificationName = "a.pdf" });
@@ -305,10 +308,10 @@ namespace Backend.Tests
         [Fact]
         public void AbsenceListsFilterByCountAbsenteeismApprovalAndReason()
         {
-            var employee = AddEmployee();
+            var employee = _db.AddEmployee();
             var ids = new List<Guid> { employee.IdEmployees };
-            var counts = AddReason(true);
-            var notCounting = AddReason(false);
+            var counts = _db.AddReason(r => r.CountAbsenteeism = true);
+            var notCounting = _db.AddReason();
             var approved = AddAbsence(employee, counts, Day.AddHours(9));
             var other = AddAbsence(employee, notCounting, Day.AddHours(11));
             var pending = AddAbsence(employee, counts, Day.AddHours(13), a => a.ApprovedBySuperior = false);
@@ -326,11 +329,11 @@ namespace Backend.Tests
         [Fact]
         public void GetVacationListDtoFiltersByApproval()
         {
-            var employee = AddEmployee();
+            var employee = _db.AddEmployee();
             var ids = new List<Guid> { employee.IdEmployees };
-            var approved = AddVacation(employee, Day, true);
-            var pending = AddVacation(employee, Day.AddDays(1), false);
-            AddVacation(employee, Day.AddDays(9), true);
+            var approved = _db.AddVacation(employee, Day);
+            var pending = _db.AddVacation(employee, Day.AddDays(1), v => v.Approved = false);
+            _db.AddVacation(employee, Day.AddDays(9));
 
             Assert.Equal(new[] { approved.IdVacations }, _db.GetVacationListDto(ids, Day, Day.AddDays(1).GetEndDay()).Select(v => v.IdVacations));
             Assert.Equal(new[] { pending.IdVacations }, _db.GetVacationListDto(ids, Day, Day.AddDays(1).GetEndDay(), 2).Select(v => v.IdVacations));
@@ -340,11 +343,11 @@ namespace Backend.Tests
         [Fact]
         public void GetWorkResumeAggregateFiltersErrorsExtraHoursAndValidatedDays()
         {
-            var employee = AddEmployee();
+            var employee = _db.AddEmployee();
             var ids = new List<Guid> { employee.IdEmployees };
-            var plain = AddWorkResume(employee, Day, w => { });
-            var fault = AddWorkResume(employee, Day.AddDays(1), w => w.Fault = true);
-            var extra = AddWorkResume(employee, Day.AddDays(2), w => { w.ExtraHours = new DateTime(1900, 1, 1, 1, 30, 0); w.Closed = true; });
+            var plain = _db.AddWorkResume(employee.IdEmployees, Day);
+            var fault = _db.AddWorkResume(employee.IdEmployees, Day.AddDays(1), w => w.Fault = true);
+            var extra = _db.AddWorkResume(employee.IdEmployees, Day.AddDays(2), w => { w.ExtraHours = new DateTime(1900, 1, 1, 1, 30, 0); w.Closed = true; });
             var movement = AddMovement(employee, Day.AddHours(9));
             var package = new HourPackageResumeDto { IdEmployee = employee.IdEmployees, Date = Day.AddDays(2), Minutes = 30, Approved = true, JustificationByEmployee = true };
             _db.AddHourPackageResumeDto(package);
@@ -365,7 +368,7 @@ namespace Backend.Tests
         [Fact]
         public void HourPackageResumeListsFilterTypeJustificationAndApproval()
         {
-            var employee = AddEmployee();
+            var employee = _db.AddEmployee();
             var ids = new List<Guid> { employee.IdEmployees };
             var package = AddHourPackageResume(employee, Day, Oids.idTypeHoursPackageRealPackageHours, false);
             var ignored = AddHourPackageResume(employee, Day.AddHours(1), Oids.idTypeHoursPackageRealIgnore, true);
@@ -379,7 +382,7 @@ namespace Backend.Tests
         [Fact]
         public void ContingentsVacationResumeAndExtraHoursOfTheEmployee()
         {
-            var employee = AddEmployee();
+            var employee = _db.AddEmployee();
             var ids = new List<Guid> { employee.IdEmployees };
             var contingent = new ContingentDto { IdContingent = Guid.NewGuid(), Name = "Training" };
             _db.AddContingentDto(contingent);
@@ -403,10 +406,11 @@ namespace Backend.Tests
 
         #region J21 alerts, e-mail queue, mailbox and approvals
 
+        // J21 job test
         [Fact]
         public void AlertsOfTheEmployeeAndTheirQueuedEmails()
         {
-            var employee = AddEmployee();
+            var employee = _db.AddEmployee();
             var alert = new AlertDto { IdAlerts = Guid.NewGuid(), Name = "Absences", IdAlertType = Oids.idAlertsTypeMarkAbsences, Active = true };
             _db.AddAlertDto(alert);
             var link = new EmployeeAlertDto { IdEmployees = employee.IdEmployees, IdAlerts = alert.IdAlerts };
@@ -427,7 +431,7 @@ namespace Backend.Tests
         [Fact]
         public void SentEmailsAreListedByDateAndTodaysByContent()
         {
-            var employee = AddEmployee();
+            var employee = _db.AddEmployee();
             var link = new EmployeeAlertDto { IdEmployees = employee.IdEmployees, IdAlerts = Guid.NewGuid() };
             _db.AddEmployeeAlertDto(link);
             var sent = AddEmail(link, Day.AddHours(10));
@@ -447,7 +451,7 @@ namespace Backend.Tests
         [Fact]
         public void GetMailBoxListDtoByEmployeeGivesUnreadOrAllNewestFirst()
         {
-            var superior = AddEmployee();
+            var superior = _db.AddEmployee();
             var read = AddMail(superior, Day.AddHours(8), true);
             var unread = AddMail(superior, Day.AddHours(9), false);
 
@@ -471,8 +475,8 @@ namespace Backend.Tests
         [Fact]
         public void EmployeesToApproveAndExpensesWithTheirApprovals()
         {
-            var employee = AddEmployee(typeOfApproval: 1);
-            var approver = AddEmployee();
+            var employee = _db.AddEmployee(set: e => e.TypeOfApproval = 1);
+            var approver = _db.AddEmployee();
             var type = new ExpenseTypeDto { Id = Guid.NewGuid(), Name = "Travel" };
             _db.AddExpenseTypeDto(type);
             var expense = new ExpenseDto { Id = Guid.NewGuid(), IdEmployees = employee.IdEmployees, IdExpenseTypes = type.Id, Status = 1, RequestedValue = 12.5, RequestDate = Day };
@@ -494,37 +498,6 @@ namespace Backend.Tests
 
         #region Rows
 
-        private DepartmentDto AddDepartment()
-        {
-            var department = new DepartmentDto { IdDepartment = Guid.NewGuid(), Name = "D" + Random.Next() };
-            _db.AddDepartmentDto(department);
-            return department;
-        }
-
-        private EmployeeDto AddEmployee(int? number = null, int deviceNumber = 0, bool enable = true, Guid? idDepartment = null, int typeOfApproval = 0)
-        {
-            var city = new CityDto { IdCity = Guid.NewGuid(), Name = "Porto" };
-            _db.AddCityDto(city);
-            var employee = new EmployeeDto
-            {
-                IdEmployees = Guid.NewGuid(), Number = number ?? Random.Next(1000000, 100000000), DeviceNumber = deviceNumber, Name = "E" + Random.Next(),
-                IdDepartment = idDepartment ?? AddDepartment().IdDepartment, Enable = enable, TypeOfApproval = typeOfApproval, City = city.IdCity
-            };
-            _db.AddEmployeeDto(employee);
-            return employee;
-        }
-
-        private UserDto AddUser(EmployeeDto employee, string password, Guid? idVisitors = null)
-        {
-            var user = new UserDto
-            {
-                IdUsers = Guid.NewGuid(), Username = "u" + Random.Next(), UsernameAD = "ad" + Random.Next(), Password = password.GetMd5Hash(),
-                Name = employee.Name, IdEmployees = employee.IdEmployees, IdVisitors = idVisitors, Active = true
-            };
-            _db.AddUserDto(user);
-            return user;
-        }
-
         private MovementDto AddMovement(EmployeeDto employee, DateTime date, Action<MovementDto> set = null)
         {
             var movement = new MovementDto
@@ -535,14 +508,6 @@ namespace Backend.Tests
             set?.Invoke(movement);
             _db.AddMovementDto(movement);
             return movement;
-        }
-
-        private ScheduleDto AddSchedule(Action<ScheduleDto> set = null)
-        {
-            var schedule = new ScheduleDto { IdSchedules = Guid.NewGuid(), Name = "S" + Random.Next(), EntryHour = new DateTime(1900, 1, 1, 9, 0, 0), ExitHour = new DateTime(1900, 1, 1, 18, 0, 0) };
-            set?.Invoke(schedule);
-            _db.AddScheduleDto(schedule);
-            return schedule;
         }
 
         private BreakDto AddBreak(ScheduleDto schedule, BreakTypeDto type, int hour)
@@ -559,13 +524,6 @@ namespace Backend.Tests
             return scale;
         }
 
-        private ReasonDto AddReason(bool countAbsenteeism)
-        {
-            var reason = new ReasonDto { IdReasons = Guid.NewGuid(), Name = "R" + Random.Next(), CountAbsenteeism = countAbsenteeism };
-            _db.AddReasonDto(reason);
-            return reason;
-        }
-
         private AbsenceDto AddAbsence(EmployeeDto employee, ReasonDto reason, DateTime start, Action<AbsenceDto> set = null)
         {
             var absence = new AbsenceDto
@@ -576,25 +534,6 @@ namespace Backend.Tests
             set?.Invoke(absence);
             _db.AddAbsenceDto(absence);
             return absence;
-        }
-
-        private VacationDto AddVacation(EmployeeDto employee, DateTime day, bool approved)
-        {
-            var vacation = new VacationDto
-            {
-                IdVacations = Guid.NewGuid(), IdEmployees = employee.IdEmployees, DateOfProccess = day, StartDate = day, EndDate = day.GetEndDay(),
-                TypeVacation = Oids.idVacationsDay, NumberDays = 1, Approved = approved, ApprovedBySuperior = true
-            };
-            _db.AddVacationDto(vacation);
-            return vacation;
-        }
-
-        private WorkResumeDto AddWorkResume(EmployeeDto employee, DateTime day, Action<WorkResumeDto> set)
-        {
-            var resume = new WorkResumeDto { IdWorkResume = Guid.NewGuid(), IdEmployee = employee.IdEmployees, Date = day, StartOfDay = day, EndOfDay = day.GetEndDay() };
-            set(resume);
-            _db.AddWorkResumeDto(resume);
-            return resume;
         }
 
         private HourPackageResumeDto AddHourPackageResume(EmployeeDto employee, DateTime date, Guid type, bool approved)

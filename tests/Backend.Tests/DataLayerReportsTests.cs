@@ -29,11 +29,12 @@ namespace Backend.Tests
         {
             _fixture = fixture;
             _db = fixture.Database;
-            _department = Add(new DepartmentDto { Name = "Dep" + Random.Next() });
+            _department = _db.AddDepartment();
         }
 
         #region J22 reports and dashboards
 
+        // J22 job test
         [Fact]
         public void AccessReportsListTheAccessMovementsOfTheRangeInOrder()
         {
@@ -144,8 +145,8 @@ namespace Backend.Tests
             int employees = _db.GetEmployeesCount(), users = _db.GetUsersCount(), sms = _db.GetSmsCount();
             var enabled = AddEmployee();
             AddEmployee(enable: false);
-            Add(new UserDto { Username = "u" + Random.Next(), IdEmployees = enabled.IdEmployees, Active = true });
-            Add(new UserDto { Username = "u" + Random.Next(), IdEmployees = enabled.IdEmployees, Active = false });
+            _db.AddUser(enabled);
+            _db.AddUser(enabled, set: u => u.Active = false);
             Add(new AlertsSMSDto { NumberToSend = "1", DateSend = Day });
             Add(new AlertsSMSDto { NumberToSend = "2" });
             Add(new ManualSmsDto { DateSend = Day });
@@ -167,7 +168,7 @@ namespace Backend.Tests
             var boss = AddEmployee("Boss");
             var led = AddEmployee("Led");
             var alone = AddEmployee("Alone");
-            Add(new EmployeeSuperiorDto { IdEmployees = led.IdEmployees, IdEmployeesSuperior = boss.IdEmployees, Level = 1 });
+            _db.AddSuperior(led, boss, 1);
             Add(new EmployeeFaceDto { IdEmployees = led.IdEmployees });
             _db.DeletePalmDto(Add(new PalmDto { IdEmployees = led.IdEmployees }).IdPalm);
             var ids = new List<Guid> { led.IdEmployees, alone.IdEmployees };
@@ -183,7 +184,7 @@ namespace Backend.Tests
         public void DataChangedReportFiltersApprovalAndDeletionInTheOrderAsked()
         {
             var employee = AddEmployee();
-            var user = Add(new UserDto { Username = "editor" + Random.Next(), Name = "", IdEmployees = employee.IdEmployees, Active = true });
+            var user = _db.AddUser(employee, set: u => u.Name = "");
             Func<string, bool, DateTime, EmployeeDataChangedDto> change = (field, approved, at) =>
                 Add(new EmployeeDataChangedDto { IdEmployees = employee.IdEmployees, IdUsers = user.IdUsers, Name = field, Value = "new", OldValue = "old", Approved = approved, CreatedAt = at });
             change("first", false, Day);
@@ -299,6 +300,7 @@ namespace Backend.Tests
 
         #region J23 chat
 
+        // J23 job test
         [Fact]
         public void DirectConversationIsCreatedOnceAndItsMessagesAreReadAndCounted()
         {
@@ -419,6 +421,7 @@ namespace Backend.Tests
 
         #region J24 visitors and cards
 
+        // J24 job test
         [Fact]
         public void UnreturnedCardGivesTheVisitorOfTheOpenRequisition()
         {
@@ -506,6 +509,7 @@ namespace Backend.Tests
 
         #region J25 bulk deletes, link removals, defaults and upserts
 
+        // J25 job test
         [Fact]
         public void SystemFaultsOfThePeriodAreSoftDeletedKeepingCommentedAndOtherOnes()
         {
@@ -695,6 +699,7 @@ namespace Backend.Tests
 
         #region J26 biometrics by employee, AI schedules and task lists
 
+        // J26 job test
         [Fact]
         public void BiometricsAddedForAnEmployeeAreListedForHimOnly()
         {
@@ -786,9 +791,7 @@ namespace Backend.Tests
 
         private EmployeeDto AddEmployee(string name = null, Action<EmployeeDto> set = null, bool enable = true)
         {
-            var employee = new EmployeeDto { IdEmployees = Guid.NewGuid(), Number = Random.Next(1000, int.MaxValue - 10), Name = name ?? "E" + Random.Next(), IdDepartment = _department.IdDepartment, Enable = enable };
-            set?.Invoke(employee);
-            return Add(employee);
+            return _db.AddEmployee(_department, e => { e.Name = name ?? e.Name; e.Enable = enable; set?.Invoke(e); });
         }
 
         private VisitorDto AddVisitor(int number, bool active = false)

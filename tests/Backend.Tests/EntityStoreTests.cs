@@ -21,6 +21,7 @@ namespace Backend.Tests
             _fixture = fixture;
         }
 
+        // J16 job test
         /// <summary>
         /// For every Add…/GetAll…/Get…/Update…/Delete… set of DataLayerDtos: a record added is listed and
         /// fetched back, updated with a new UpdatedAt and deleted (gone from the lists; stamped where the

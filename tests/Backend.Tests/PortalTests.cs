@@ -34,18 +34,19 @@ namespace Backend.Tests
             _host = host;
         }
 
-        #region Jobs
+        #region J1 the make-movement panel opens
 
+        // J1 job test
         [Fact]
         public void ThePanelOpensWithTheEmployeesTasksReasonsAndParameters()
         {
             var user = AddUser();
-            var task = AddTask();
+            var task = _host.Database.AddTask();
             Assert.True(_host.Database.AddEmployeeTaskManagementDto(new EmployeeTaskManagementDto { IdEmployeesTaskManagement = Guid.NewGuid(), IdEmployees = user.IdEmployees, IdTaskManagement = task.IdTaskManagement }));
             var reason = new MovimentReasonDto { IdMovimentsReasons = Guid.NewGuid(), Name = "Reason " + Random.Next() };
             Assert.True(_host.Database.AddMovimentReasonDto(reason));
-            AddParameter(user.IdEmployees, "allowDrag", "0");
-            AddParameter(user.IdEmployees, "notAllowRemoveSendPosition", "1");
+            _host.Database.AddEmployeeParameter(user.IdEmployees, "allowDrag", "0");
+            _host.Database.AddEmployeeParameter(user.IdEmployees, "notAllowRemoveSendPosition", "1");
 
             string page = Get(Login(user), "/Employees/PanelMakeMovement.aspx").Body;
 
@@ -57,6 +58,26 @@ namespace Backend.Tests
             Assert.Contains("disabled=\"disabled\"", sendPosition);
         }
 
+        [Fact]
+        public void AnEmployeeAllowedAllTasksGetsEveryTaskAndTheDefaultParameters()
+        {
+            var user = AddUser(allowAllTasks: 1);
+            var task = _host.Database.AddTask();
+
+            string page = Get(Login(user), "/Employees/PanelMakeMovement.aspx").Body;
+
+            var options = Options(page, "ASPxComboBoxWorkCode");
+            Assert.Equal("0|0 - " + Resx.Time, options[0]);
+            Assert.Contains(task.Code + "|" + task.Code + " - " + task.Name, options);
+            Assert.Contains("var allowDrag = true;", page);
+            Assert.DoesNotContain("disabled", Regex.Match(page, "<input id=\"ASPxCheckBoxSendPosition\"[^>]*>").Value);
+        }
+
+        #endregion
+
+        #region J2 a movement from the panel's page methods
+
+        // J2 job test
         [Fact]
         public void EntryWorkFromThePanelStoresTheEmployeesMovement()
         {
@@ -72,78 +93,10 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void TheTemperatureDashboardWritesTodaysRecords()
-        {
-            var user = AddUser();
-            var device = new DeviceDto { IdDevices = Guid.NewGuid(), Name = "Device " + Random.Next() };
-            Assert.True(_host.Database.AddDeviceDto(device));
-            Guid elevated = AddTemperature(DateTime.Today, 39, true, device.IdDevices);
-            Guid normal = AddTemperature(DateTime.Today, 36, false, null);
-
-            string records = Variable(Get(Login(user), "/Temperature/DashTemperatureSource.aspx").Body, "dataSourceMoviments");
-
-            string today = DateTime.Today.ToString("yyyy-MM-dd");
-            Assert.Contains("{\"ID\": \"" + elevated + "\",\"divMovimentType\": \"divMovimentTypeRed\",\"EmployeeClass\": \"red\", \"Temperature\": \"39\", " +
-                "\"ImageMovimentType\": \"../images/image_moviment_type_red_temperature.png\", \"MovimentDate\": \"" + today + "\", \"MovimentHour\": \"00:00\", \"Device\": \"" + device.Name + "\" }", records);
-            Assert.Contains("{\"ID\": \"" + normal + "\",\"divMovimentType\": \"divMovimentType\",\"EmployeeClass\": \"green\", \"Temperature\": \"36\", " +
-                "\"ImageMovimentType\": \"../images/image_moviment_type_green_temperature.png\", \"MovimentDate\": \"" + today + "\", \"MovimentHour\": \"00:00\", \"Device\": \"\" }", records);
-        }
-
-        [Fact]
-        public void TheProofOfLifeDashboardWritesItsListPieLineAndBar()
-        {
-            var user = AddUser();
-            AddProofOfLife(user.IdEmployees, Day.AddHours(9), 0, "suspended");
-            AddProofOfLife(user.IdEmployees, Day.AddHours(10), 1, "regular");
-            AddProofOfLife(user.IdEmployees, Day.AddDays(1).AddHours(9), 2, "pending");
-
-            string page = Get(Login(user), "/Temperature/ProofOfLifeDashboardSource.aspx?startDate=2020-05-10&endDate=2020-05-11&optionSelected=0").Body;
-
-            Assert.Equal(new[] { "suspended", "regular", "pending" }, Notes(page));
-            Assert.Contains("\"DateProofOfLife\": \"2020-05-10\"", Variable(page, "dataSourceProofOfLife"));
-            Assert.Equal(Pie(1, 1), Variable(page, "dataSourceProofOfLifePie"));
-            Assert.Equal("{date: \"2020-05-10\", total: 2}, {date: \"2020-05-11\", total: 1}", Variable(page, "dataSourceProofOfLifeLine"));
-            Assert.Equal("{year: \"2020\", totalPendent: 1, totalSuspended: 1, totalSuccess: 1}", Variable(page, "dataSourceProofOfLifeBar"));
-        }
-
-        #endregion
-
-        #region Branches
-
-        [Fact]
-        public void WithoutASessionThePanelGoesToTheLoginAndNothingIsWrittenOrStored()
-        {
-            var noSession = new CookieContainer();
-
-            var panel = Get(noSession, "/Employees/PanelMakeMovement.aspx");
-
-            Assert.Equal(HttpStatusCode.Found, panel.Status);
-            Assert.Equal("/Login.aspx", panel.Location);
-            Assert.NotEqual("SuccessAddMoviment", Movement(noSession, "EntryWork", "false", "0"));
-            Assert.Equal("", Variable(Get(noSession, "/Temperature/DashTemperatureSource.aspx").Body, "dataSourceMoviments"));
-            Assert.Equal("", Variable(Get(noSession, "/Temperature/ProofOfLifeDashboardSource.aspx").Body, "dataSourceProofOfLife"));
-        }
-
-        [Fact]
-        public void AnEmployeeAllowedAllTasksGetsEveryTaskAndTheDefaultParameters()
-        {
-            var user = AddUser(allowAllTasks: 1);
-            var task = AddTask();
-
-            string page = Get(Login(user), "/Employees/PanelMakeMovement.aspx").Body;
-
-            var options = Options(page, "ASPxComboBoxWorkCode");
-            Assert.Equal("0|0 - " + Resx.Time, options[0]);
-            Assert.Contains(task.Code + "|" + task.Code + " - " + task.Name, options);
-            Assert.Contains("var allowDrag = true;", page);
-            Assert.DoesNotContain("disabled", Regex.Match(page, "<input id=\"ASPxCheckBoxSendPosition\"[^>]*>").Value);
-        }
-
-        [Fact]
         public void ATaskCodeTurnsEntryAndExitIntoTaskStartAndStop()
         {
             var user = AddUser();
-            var task = AddTask();
+            var task = _host.Database.AddTask();
             var session = Login(user);
 
             Assert.Equal("SuccessAddMoviment", Movement(session, "EntryWork", "false", task.Code));
@@ -173,12 +126,35 @@ namespace Backend.Tests
         public void ARuleRefusingTheMovementIsTheAnswerAndNothingIsStored()
         {
             var user = AddUser();
-            AddParameter(user.IdEmployees, "AllowMobileMovement", "0");
+            _host.Database.AddEmployeeParameter(user.IdEmployees, "AllowMobileMovement", "0");
 
             string answer = Movement(Login(user), "BreakEntry", "false", "0");
 
             Assert.Equal(Resx.NotAllowMobileMovement, answer);
             Assert.Empty(Movements(user.IdEmployees));
+        }
+
+        #endregion
+
+        #region J3 temperature dashboard
+
+        // J3 job test
+        [Fact]
+        public void TheTemperatureDashboardWritesTodaysRecords()
+        {
+            var user = AddUser();
+            var device = new DeviceDto { IdDevices = Guid.NewGuid(), Name = "Device " + Random.Next() };
+            Assert.True(_host.Database.AddDeviceDto(device));
+            Guid elevated = AddTemperature(DateTime.Today, 39, true, device.IdDevices);
+            Guid normal = AddTemperature(DateTime.Today, 36, false, null);
+
+            string records = Variable(Get(Login(user), "/Temperature/DashTemperatureSource.aspx").Body, "dataSourceMoviments");
+
+            string today = DateTime.Today.ToString("yyyy-MM-dd");
+            Assert.Contains("{\"ID\": \"" + elevated + "\",\"divMovimentType\": \"divMovimentTypeRed\",\"EmployeeClass\": \"red\", \"Temperature\": \"39\", " +
+                "\"ImageMovimentType\": \"../images/image_moviment_type_red_temperature.png\", \"MovimentDate\": \"" + today + "\", \"MovimentHour\": \"00:00\", \"Device\": \"" + device.Name + "\" }", records);
+            Assert.Contains("{\"ID\": \"" + normal + "\",\"divMovimentType\": \"divMovimentType\",\"EmployeeClass\": \"green\", \"Temperature\": \"36\", " +
+                "\"ImageMovimentType\": \"../images/image_moviment_type_green_temperature.png\", \"MovimentDate\": \"" + today + "\", \"MovimentHour\": \"00:00\", \"Device\": \"\" }", records);
         }
 
         [Fact]
@@ -192,6 +168,28 @@ namespace Backend.Tests
 
             Assert.Contains(old.ToString(), records);
             Assert.DoesNotContain(today.ToString(), records);
+        }
+
+        #endregion
+
+        #region J4 proof-of-life dashboard
+
+        // J4 job test
+        [Fact]
+        public void TheProofOfLifeDashboardWritesItsListPieLineAndBar()
+        {
+            var user = AddUser();
+            AddProofOfLife(user.IdEmployees, Day.AddHours(9), 0, "suspended");
+            AddProofOfLife(user.IdEmployees, Day.AddHours(10), 1, "regular");
+            AddProofOfLife(user.IdEmployees, Day.AddDays(1).AddHours(9), 2, "pending");
+
+            string page = Get(Login(user), "/Temperature/ProofOfLifeDashboardSource.aspx?startDate=2020-05-10&endDate=2020-05-11&optionSelected=0").Body;
+
+            Assert.Equal(new[] { "suspended", "regular", "pending" }, Notes(page));
+            Assert.Contains("\"DateProofOfLife\": \"2020-05-10\"", Variable(page, "dataSourceProofOfLife"));
+            Assert.Equal(Pie(1, 1), Variable(page, "dataSourceProofOfLifePie"));
+            Assert.Equal("{date: \"2020-05-10\", total: 2}, {date: \"2020-05-11\", total: 1}", Variable(page, "dataSourceProofOfLifeLine"));
+            Assert.Equal("{year: \"2020\", totalPendent: 1, totalSuspended: 1, totalSuccess: 1}", Variable(page, "dataSourceProofOfLifeBar"));
         }
 
         [Fact]
@@ -215,36 +213,37 @@ namespace Backend.Tests
 
         #endregion
 
+        #region J1 to J4 without a session
+
+        [Fact]
+        public void WithoutASessionThePanelGoesToTheLoginAndNothingIsWrittenOrStored()
+        {
+            var noSession = new CookieContainer();
+
+            var panel = Get(noSession, "/Employees/PanelMakeMovement.aspx");
+
+            Assert.Equal(HttpStatusCode.Found, panel.Status);
+            Assert.Equal("/Login.aspx", panel.Location);
+            Assert.NotEqual("SuccessAddMoviment", Movement(noSession, "EntryWork", "false", "0"));
+            Assert.Equal("", Variable(Get(noSession, "/Temperature/DashTemperatureSource.aspx").Body, "dataSourceMoviments"));
+            Assert.Equal("", Variable(Get(noSession, "/Temperature/ProofOfLifeDashboardSource.aspx").Body, "dataSourceProofOfLife"));
+        }
+
+        #endregion
+
         #region Rows
 
         /// <summary>An employee in a department of its own, its user (password <see cref="Password"/>) with a role of its own and that department.</summary>
         private UserDto AddUser(int allowAllTasks = 0, int onlyIsData = 0)
         {
             var database = _host.Database;
-            var department = new DepartmentDto { IdDepartment = Guid.NewGuid(), Name = "Department " + Random.Next() };
-            Assert.True(database.AddDepartmentDto(department));
-            int number = Random.Next(1000, int.MaxValue);
-            var employee = new EmployeeDto { IdEmployees = Guid.NewGuid(), Number = number, RhEmployeeNumber = "RH" + number, Name = "Employee " + number, IdDepartment = department.IdDepartment, Enable = true, AllowAllZones = 1, AllowAllTasks = allowAllTasks };
-            Assert.True(database.AddEmployeeDto(employee));
-            var role = new RoleDto { IdRoles = Guid.NewGuid(), Name = "Role " + number, OnlyIsData = onlyIsData };
+            var employee = database.AddEmployee(set: e => { e.RhEmployeeNumber = "RH" + e.Number; e.AllowAllTasks = allowAllTasks; });
+            var role = new RoleDto { IdRoles = Guid.NewGuid(), Name = "Role " + employee.Number, OnlyIsData = onlyIsData };
             Assert.True(database.AddRoleDto(role));
-            var user = new UserDto { IdUsers = Guid.NewGuid(), Username = "portal" + number, Password = Password.GetMd5Hash(), Name = employee.Name, IdEmployees = employee.IdEmployees, Active = true, AutomaticApproval = true };
-            Assert.True(database.AddUserDto(user));
+            var user = database.AddUser(employee, Password, u => u.AutomaticApproval = true);
             Assert.True(database.AddUserRoleDto(new UserRoleDto { IdUsersRoles = Guid.NewGuid(), IdUsers = user.IdUsers, IdRoles = role.IdRoles }));
-            Assert.True(database.AddUserDepartmentDto(new UserDepartmentDto { IdUsersDepartment = Guid.NewGuid(), IdUsers = user.IdUsers, IdDepartment = department.IdDepartment }));
+            Assert.True(database.AddUserDepartmentDto(new UserDepartmentDto { IdUsersDepartment = Guid.NewGuid(), IdUsers = user.IdUsers, IdDepartment = employee.IdDepartment }));
             return user;
-        }
-
-        private TaskManagementDto AddTask()
-        {
-            var task = new TaskManagementDto { IdTaskManagement = Guid.NewGuid(), Code = "T" + Random.Next(), Name = "Task" };
-            Assert.True(_host.Database.AddTaskManagementDto(task));
-            return task;
-        }
-
-        private void AddParameter(Guid idEmployees, string name, string value)
-        {
-            Assert.True(_host.Database.AddEmployeeParameterDto(new EmployeeParameterDto { IdEmployeesParameters = Guid.NewGuid(), IdEmployees = idEmployees, Name = name, Value = value }));
         }
 
         private Guid AddTemperature(DateTime date, double temperature, bool elevated, Guid? device)

@@ -29,16 +29,14 @@ namespace DataLayer.Repositories
         private static readonly ConcurrentDictionary<Type, EntityMap> Maps = new ConcurrentDictionary<Type, EntityMap>();
 
         private readonly string _connectionString;
+        private readonly string _providerName;
         private DbProviderFactory _factory;
 
         public GenericRepository(string connectionString)
         {
             _connectionString = connectionString;
-            ProviderName = ProviderNameOf(connectionString);
+            _providerName = ProviderNameOf(connectionString);
         }
-
-        /// <summary>The invariant name of the ADO.NET provider of the connection string.</summary>
-        public string ProviderName { get; }
 
         #region Entities
 
@@ -168,6 +166,27 @@ namespace DataLayer.Repositories
             }
         }
 
+        /// <summary>The rows of the query as a DataTable, with the columns of the query even when no row comes back.</summary>
+        public DataTable QueryDataTable(string sql, object param = null)
+        {
+            var dataTable = new DataTable();
+            using (var connection = CreateConnection())
+            using (var reader = connection.ExecuteReader(sql, param))
+            {
+                for (int i = 0; i < reader.FieldCount; i++)
+                {
+                    dataTable.Columns.Add(reader.GetName(i), reader.GetFieldType(i));
+                }
+                while (reader.Read())
+                {
+                    var values = new object[reader.FieldCount];
+                    reader.GetValues(values);
+                    dataTable.Rows.Add(values);
+                }
+            }
+            return dataTable;
+        }
+
         /// <summary>Runs the statement and returns the number of rows it changed.</summary>
         public int ExecuteCustom(string sql, object param = null)
         {
@@ -224,7 +243,7 @@ namespace DataLayer.Repositories
         private IDbConnection CreateConnection()
         {
             if (_factory == null)
-                _factory = DbProviderFactories.GetFactory(ProviderName);
+                _factory = DbProviderFactories.GetFactory(_providerName);
 
             var connection = _factory.CreateConnection();
             connection.ConnectionString = _connectionString;
@@ -263,9 +282,8 @@ namespace DataLayer.Repositories
         {
             private static readonly HashSet<Type> SimpleTypes = new HashSet<Type>
             {
-                typeof(string), typeof(Guid), typeof(DateTime), typeof(DateTimeOffset), typeof(TimeSpan), typeof(bool),
-                typeof(int), typeof(long), typeof(short), typeof(byte), typeof(decimal), typeof(double), typeof(float),
-                typeof(char), typeof(byte[])
+                typeof(string), typeof(Guid), typeof(DateTime), typeof(bool), typeof(int), typeof(long), typeof(short),
+                typeof(byte), typeof(decimal), typeof(double), typeof(float), typeof(byte[])
             };
 
             public string Table;
