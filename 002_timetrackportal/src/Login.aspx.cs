@@ -19,7 +19,8 @@ namespace time.track_portal
             {
                 var database = new DataLayer.DataLayerDtos(ConfigurationManager.ConnectionStrings["TimeTrack"].ConnectionString,
                     ConfigurationManager.ConnectionStrings["TimeTrackCloud"]?.ConnectionString ?? "");
-                var user = database.GetUserDto(login: TextBoxUserName.Text, password: TextBoxPassword.Text);
+                // without a password GetUserDto finds the user by name alone: an empty one is refused as a wrong one
+                var user = string.IsNullOrEmpty(TextBoxPassword.Text) ? null : database.GetUserDto(login: TextBoxUserName.Text, password: TextBoxPassword.Text);
                 if (user == null)
                 {
                     LabelMessage.Text = time.track.logic.Resources.Localization.Resx.UserNotFound;

@@ -129,7 +129,8 @@ namespace time.track.logic
         /// <summary>
         /// What the part of an absence from startDate to endDate within the value's period takes from a contingent: its days
         /// (every day with consecutive days, else the days the employee has a schedule) or its minutes (within one day, the
-        /// time between; over several days, the expected work of the days with a schedule).
+        /// time that the absence stores: within the schedule's hours, less the breaks; over several days, the expected work
+        /// of the days with a schedule).
         /// </summary>
         private int GetContingentAmount(ContingentDto contingent, EmployeeContingentValueDto value, Guid idEmployee, DateTime absenceStart, DateTime absenceEnd, bool consecutiveDays)
         {
@@ -144,7 +145,14 @@ namespace time.track.logic
 
             if (!contingent.InDays && startDate.Date == endDate.Date)
             {
-                return (int)(endDate - startDate).TotalMinutes;
+                // the time the absence stores: within the schedule's hours, less its breaks
+                ScheduleDto scheduleDto = GetScheduleFromMovementDate(idEmployee, startDate);
+                if (!scheduleDto.EmployeeHasSchedule) return 0;
+
+                DateTime storedStart = startDate < scheduleDto.EntryHourDate ? scheduleDto.EntryHourDate : startDate > scheduleDto.ExitHourDate ? scheduleDto.ExitHourDate : startDate;
+                DateTime storedEnd = endDate < scheduleDto.EntryHourDate ? scheduleDto.EntryHourDate : endDate > scheduleDto.ExitHourDate ? scheduleDto.ExitHourDate : endDate;
+                TimeSpan totalBreakTime = new TimeSpan(scheduleDto.BreaksList.Where(x => !x.ProccessTimeAndMovs).Sum(x => x.TsDuration.Ticks));
+                return (int)CalculateAbsenceTime(scheduleDto, scheduleDto.Date, storedStart, storedEnd, totalBreakTime).TotalMinutes;
             }
 
             Dictionary<DateTime, ScheduleDto> schedulesDictionary = GetSchedulesDictionary(idEmployee, startDate.Date, SharedUtils.GetEndDay(endDate));

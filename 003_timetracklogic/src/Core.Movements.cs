@@ -264,7 +264,7 @@ namespace time.track.logic
 
             var dayMovements = movementsList
                 .Where(x => x.Date >= scheduleDto.StartOfDay && x.Date <= scheduleDto.EndOfDay)
-                .Where(x => !SharedUtils.IsWorkCodeMovement(x.WorkCode) && x.MovimentType != Oids.idMovimentsTypeTaskStart && x.MovimentType != Oids.idMovimentsTypeTaskStop)
+                .Where(x => !IsTaskMovement(x))
                 .OrderBy(x => x.Date)
                 .ToList();
 
@@ -296,6 +296,14 @@ namespace time.track.logic
             }
         }
 
+        /// <summary>
+        /// Whether the movement starts or stops a task (a work code, or a task type): it counts neither in the order nor as work.
+        /// </summary>
+        private static bool IsTaskMovement(MovementDto movement)
+        {
+            return SharedUtils.IsWorkCodeMovement(movement.WorkCode) || movement.MovimentType == Oids.idMovimentsTypeTaskStart || movement.MovimentType == Oids.idMovimentsTypeTaskStop;
+        }
+
         #endregion Movements
 
         #region Work resume
@@ -318,8 +326,8 @@ namespace time.track.logic
         /// Recomputes the employee's work resume of a day from its schedule and movements: the day of <paramref name="date"/>,
         /// or with <paramref name="isMovementDate"/> the schedule day that holds that moment. A closed day is left as it is.
         /// Fault: a scheduled day that is over without movements, absences (other than system faults) or vacations;
-        /// HasExceptions: an entry or exit without its pair; the ...ToApprove flags: movements, absences, vacations waiting for
-        /// approval; ExtraHours: the time worked beyond the schedule's expected hours (as a time of day).
+        /// HasExceptions: an entry or exit without its pair (task movements are no work and count in neither); the ...ToApprove
+        /// flags: movements, absences, vacations waiting for approval; ExtraHours: the time worked beyond the schedule's expected hours (as a time of day).
         /// </summary>
         public bool RecalcData(Guid idEmployee, DateTime date, bool isMovementDate)
         {
@@ -338,6 +346,7 @@ namespace time.track.logic
                 }
 
                 var movements = _logic.Database.GetMovementListDto(employees, startOfDay, endOfDay, true, false);
+                var workMovements = movements.Where(x => !IsTaskMovement(x)).ToList();
                 var movementsToApprove = _logic.Database.GetMovementListDtoNotApproved(employees, startOfDay, endOfDay);
                 var absences = _logic.Database.GetAbsencesWithReasonListDto(employees, startOfDay, endOfDay, null, (int)CountAbsenteeismOption.AllAbsences, (int)ApprovedFilter.JustApproved);
                 var absencesToApprove = _logic.Database.GetAbsencesWithReasonListDto(employees, startOfDay, endOfDay, null, (int)CountAbsenteeismOption.AllAbsences, (int)ApprovedFilter.JustNotApproved);
@@ -346,7 +355,7 @@ namespace time.track.logic
 
                 var workedTime = TimeSpan.Zero;
                 DateTime? entryDate = null;
-                foreach (var movement in movements.Where(x => x.MovimentType.HasValue).OrderBy(x => x.Date))
+                foreach (var movement in workMovements.Where(x => x.MovimentType.HasValue).OrderBy(x => x.Date))
                 {
                     if (SharedUtils.IsEntryMovement(movement.MovimentType.Value))
                     {
@@ -380,7 +389,7 @@ namespace time.track.logic
                 workResumeDto.IdSchedule = scheduleDto.EmployeeHasSchedule ? scheduleDto.IdSchedules : (Guid?)null;
                 workResumeDto.Fault = scheduleDto.EmployeeHasSchedule && !scheduleDto.Isento && endOfDay < DateTime.Now
                     && movements.Count == 0 && !absences.Any(x => !SharedUtils.IsSystemFault(x.Absence.Reason)) && vacations.Count == 0;
-                workResumeDto.HasExceptions = movements.Count % 2 != 0;
+                workResumeDto.HasExceptions = workMovements.Count % 2 != 0;
                 workResumeDto.HasMovementsToApprove = movementsToApprove.Count > 0;
                 workResumeDto.HasAbsencesToApprove = absencesToApprove.Count > 0;
                 workResumeDto.HasVacationsToApprove = vacationsToApprove.Count > 0;

@@ -13,18 +13,25 @@ namespace time.track.logic
         /// The employee's schedule of each day from the day of <paramref name="startDate"/> to <paramref name="endDate"/>, by day:
         /// the schedule that the employee's profile gives the day (profile, its month schedule, the day's column) or the one an
         /// approved schedule change puts in its place, with its hours and breaks set on that day. A day without a schedule gets
-        /// a ScheduleDto with the day's bounds alone (EmployeeHasSchedule false).
+        /// a ScheduleDto with the day's bounds alone (EmployeeHasSchedule false). Each day ends where the next one starts, so
+        /// that every moment belongs to one day: a day with a schedule starts at its start hour, a day without one at midnight,
+        /// or where the 24 hours of a scheduled day before it end, if that is later.
         /// </summary>
         public Dictionary<DateTime, ScheduleDto> GetSchedulesDictionary(Guid idEmployee, DateTime startDate, DateTime endDate)
         {
             var schedulesDictionary = new Dictionary<DateTime, ScheduleDto>();
             var employees = new List<Guid> { idEmployee };
 
-            var profileSchedules = _logic.Database.GetEmployeeProfileSchedulesListDto(employees, startDate.Date, endDate).FirstOrDefault();
-            var scheduleChanges = _logic.Database.GetScheduleChangeListDto(employees, startDate.Date, endDate);
-            var schedules = new Dictionary<Guid, ScheduleDto>();
+            // the days around the range are read too: a day's bounds depend on the days beside it
+            var firstDay = startDate.Date.AddDays(-1);
+            var lastDay = endDate.Date.AddDays(1);
 
-            for (var day = startDate.Date; day <= endDate; day = day.AddDays(1))
+            var profileSchedules = _logic.Database.GetEmployeeProfileSchedulesListDto(employees, firstDay, lastDay.GetEndDay()).FirstOrDefault();
+            var scheduleChanges = _logic.Database.GetScheduleChangeListDto(employees, firstDay, lastDay.GetEndDay());
+            var schedules = new Dictionary<Guid, ScheduleDto>();
+            ScheduleDto previousDay = null;
+
+            for (var day = firstDay; day <= lastDay; day = day.AddDays(1))
             {
                 var idSchedule = Guid.Empty;
                 if (profileSchedules != null && profileSchedules.Schedule.ContainsKey(day))
@@ -53,17 +60,30 @@ namespace time.track.logic
                     schedules[idSchedule] = schedule;
                 }
 
-                schedulesDictionary[day] = schedule != null
+                var scheduleOfDay = schedule != null
                     ? GetScheduleOfDay(schedule, day)
-                    : new ScheduleDto { Date = day, StartOfDay = day, EndOfDay = day.GetEndDay() };
+                    : new ScheduleDto
+                    {
+                        Date = day,
+                        StartOfDay = previousDay != null && previousDay.EmployeeHasSchedule && previousDay.StartOfDay.AddDays(1) > day ? previousDay.StartOfDay.AddDays(1) : day
+                    };
+                if (previousDay != null)
+                {
+                    previousDay.EndOfDay = scheduleOfDay.StartOfDay.AddSeconds(-1);
+                }
+                if (day > firstDay && day < lastDay)
+                {
+                    schedulesDictionary[day] = scheduleOfDay;
+                }
+                previousDay = scheduleOfDay;
             }
 
             return schedulesDictionary;
         }
 
         /// <summary>
-        /// A copy of the schedule with its hours and breaks set on the day: the day starts at the schedule's start hour and
-        /// lasts 24 hours; an hour earlier than the one before it falls on the next day.
+        /// A copy of the schedule with its hours and breaks set on the day: the day starts at the schedule's start hour (its end
+        /// is set by GetSchedulesDictionary); an hour earlier than the one before it falls on the next day.
         /// </summary>
         private static ScheduleDto GetScheduleOfDay(ScheduleDto schedule, DateTime day)
         {
@@ -127,7 +147,6 @@ namespace time.track.logic
                 Date = day.Date,
                 EmployeeHasSchedule = true,
                 StartOfDay = startOfDay,
-                EndOfDay = startOfDay.AddDays(1).AddSeconds(-1),
                 EntryHourDate = entryHourDate,
                 ExitHourDate = exitHourDate,
                 StartEntryHourDate = startEntryHourDate,

@@ -141,7 +141,8 @@ namespace time.track.logic
 
         /// <summary>
         /// Stores the day's balance of the hour package (HoursPackageResume): the extra hours of the day's work resume, less the
-        /// time of the day's system faults (time missed without a reason). A locked day is left as it is.
+        /// time of the day's system faults (time missed without a reason; an absence belongs to the day it is processed on). A locked
+        /// day is left as it is.
         /// </summary>
         public bool ResumePackageHours(DateTime date, EmployeeDto employee, ScheduleDto schedule, WorkResumeDto workResume, EmployeeParameterSettings employeeParameterSettings, List<AbsenceWithReasonDto> absences)
         {
@@ -155,7 +156,7 @@ namespace time.track.logic
 
             if (absences != null)
             {
-                minutes -= absences.Where(x => SharedUtils.IsSystemFault(x.Reason.IdReasons)).Sum(x => x.Absence.Hours * 60 + x.Absence.Minutes);
+                minutes -= absences.Where(x => x.Absence.DateOfProccess.Date == date.Date && SharedUtils.IsSystemFault(x.Reason.IdReasons)).Sum(x => x.Absence.Hours * 60 + x.Absence.Minutes);
             }
 
             HourPackageResumeDto hourPackageResumeDto = _logic.Database.GetHourPackageResumeListDto(new List<Guid>() { employee.IdEmployees }, date.Date, SharedUtils.GetEndDay(date)).FirstOrDefault();

@@ -102,13 +102,25 @@ namespace SqlServerStandIn
             if (CommandType != CommandType.Text)
                 throw new NotSupportedException("The SQL Server stand-in runs text commands only.");
 
-            var command = new NpgsqlCommand(TSqlRewriter.Rewrite(CommandText), _connection.Inner, _transaction?.Inner)
+            var command = new NpgsqlCommand(TSqlRewriter.Rewrite(CommandText, ColumnTypes), _connection.Inner, _transaction?.Inner)
             {
                 CommandTimeout = CommandTimeout
             };
             foreach (StandInParameter p in _parameters)
                 command.Parameters.Add(ToNpgsql(p));
             return command;
+        }
+
+        /// <summary>The PostgreSQL type names of the columns of the statement, asked without running it.</summary>
+        private IList<string> ColumnTypes(string sql)
+        {
+            using (var command = new NpgsqlCommand(sql, _connection.Inner, _transaction?.Inner))
+            {
+                foreach (StandInParameter p in _parameters)
+                    command.Parameters.Add(ToNpgsql(p));
+                using (var reader = command.ExecuteReader(CommandBehavior.SchemaOnly))
+                    return Enumerable.Range(0, reader.FieldCount).Select(reader.GetDataTypeName).ToList();
+            }
         }
 
         private static NpgsqlParameter ToNpgsql(StandInParameter p)

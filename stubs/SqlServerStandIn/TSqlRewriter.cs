@@ -6,7 +6,8 @@
 //   IF [NOT] EXISTS (..) INSERT .. VALUES (..), (SELECT .. FOR XML PATH(''), TYPE).value(..),
 //   CONVERT(type, expr[, style]), CAST(.. AS T-SQL type), DATEPART(unit, ..), CHAR(n), COUNT (int),
 //   'True'/'False' compared with bit columns (integers here), AS 'alias', LIKE (case-insensitive
-//   as SQL Server's collation), and the T-SQL types of CREATE TABLE (for the schema file).
+//   as SQL Server's collation), the T-SQL types of CREATE TABLE (for the schema file), and a ''
+//   select item of a UNION whose column is a number (SQL Server converts it to 0).
 // What PostgreSQL can do itself (isnull, getdate, newid, datepart, year, month, stuff, ltrim of a
 // number, convert_style, the text + operator) is created once in the database by SchemaInstaller.
 using System;
@@ -72,7 +73,8 @@ namespace SqlServerStandIn
             "SELECT", "THEN", "ELSE", "WHEN", "AND", "OR", "NOT", "IN", "BY", "ON", "WHERE", "SET", "VALUES", "CASE", "RETURN"
         };
 
-        public static string Rewrite(string sql)
+        /// <param name="columnTypes">Gives the PostgreSQL type names of the columns of a statement, without running it.</param>
+        public static string Rewrite(string sql, Func<string, IList<string>> columnTypes = null)
         {
             if (string.IsNullOrEmpty(sql))
                 return sql;
@@ -87,6 +89,8 @@ namespace SqlServerStandIn
             RewriteFunctions(t);
             RewriteTypes(t);
             RewriteLiterals(t);
+            if (columnTypes != null)
+                RewriteUnionEmptyTexts(t, columnTypes);
             return string.Concat(t.Select(x => x.ToString()));
         }
 
@@ -778,6 +782,46 @@ namespace SqlServerStandIn
                     else if (string.Equals(t[i].Text, "false", StringComparison.OrdinalIgnoreCase))
                         t[i] = new Token(TokenKind.Number, "0");
                 }
+            }
+        }
+
+        /// <summary>
+        /// SELECT .., '' AS x, .. UNION SELECT .., e.number, ..: SQL Server converts the '' to the type of its column (0 for a
+        /// number); PostgreSQL refuses it. The column types of the statement (one statement alone) are asked with NULL in
+        /// the place of each such '', and a '' whose column is a number becomes 0.
+        /// </summary>
+        private static void RewriteUnionEmptyTexts(List<Token> t, Func<string, IList<string>> columnTypes)
+        {
+            int end = StatementEnd(t, 0);
+            if ((end < t.Count && Next(t, end) >= 0) || FindWord(t, 0, end, "UNION") < 0) return;
+
+            var empties = new Dictionary<Token, int>();
+            int depth = 0;
+            for (int i = 0; i < end; i++)
+            {
+                if (t[i].IsPunct("(")) depth++;
+                else if (t[i].IsPunct(")")) depth--;
+                if (depth != 0 || !t[i].IsWord("SELECT")) continue;
+
+                int from = FindWord(t, i + 1, end, "FROM", "UNION");
+                var items = SplitArgs(t, i, from < 0 ? end : from);
+                for (int k = 0; k < items.Count; k++)
+                {
+                    int first = Next(items[k], -1);
+                    // after a * the position of the column is not known here
+                    if (items[k].Any(x => x.IsPunct("*"))) break;
+                    if (first >= 0 && items[k][first].Kind == TokenKind.String && items[k][first].Text.Length == 0)
+                        empties[items[k][first]] = k;
+                }
+            }
+            if (empties.Count == 0) return;
+
+            var types = columnTypes(string.Concat(t.Select(x => empties.ContainsKey(x) ? "NULL" : x.ToString())));
+            var numbers = new HashSet<string> { "smallint", "integer", "bigint", "numeric", "real", "double precision" };
+            for (int i = 0; i < t.Count; i++)
+            {
+                if (empties.TryGetValue(t[i], out int ordinal) && ordinal < types.Count && numbers.Contains(types[ordinal]))
+                    t[i] = new Token(TokenKind.Number, "0");
             }
         }
 

@@ -481,17 +481,18 @@ namespace Backend.Tests
             var value = AddContingent(employee, false, 150, reason);
             var logic = NewLogic(employee);
 
-            var added = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(9), Day.AddHours(11), reason.IdReasons, "", false, "", "");
+            // 12:00 to 15:00 less the break from 13:00 to 14:00
+            var added = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(12), Day.AddHours(15), reason.IdReasons, "", false, "", "");
             Assert.True(added.Success, added.ErrorMessage);
             Assert.Equal(120, Db.GetEmployeeContingentValueDto(value.IdEmployeesContingentValues).Used);
 
             var absence = added.Data[0];
             absence.IsNew = false;
-            var edited = logic.Core.CheckAbsencesToAddOrEdit(absence, employee.IdEmployees, Day.AddHours(9), Day.AddHours(11.5), reason.IdReasons, "", false, "", "");
+            var edited = logic.Core.CheckAbsencesToAddOrEdit(absence, employee.IdEmployees, Day.AddHours(12), Day.AddHours(15.5), reason.IdReasons, "", false, "", "");
             Assert.True(edited.Success, edited.ErrorMessage);
             Assert.Equal(150, Db.GetEmployeeContingentValueDto(value.IdEmployeesContingentValues).Used);
 
-            var beyond = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(14), Day.AddHours(14.5), reason.IdReasons, "", false, "", "");
+            var beyond = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(16), Day.AddHours(16.5), reason.IdReasons, "", false, "", "");
             Assert.Equal(ErrorType.ReasonContingentLimitExceeded, beyond.ErrorType);
         }
 
@@ -514,6 +515,26 @@ namespace Backend.Tests
             Assert.True(edited.Success, edited.ErrorMessage);
             Assert.Equal(0, Db.GetEmployeeContingentValueDto(value.IdEmployeesContingentValues).Used);
             Assert.Equal(newReason.IdReasons, Db.GetAbsenceDto(absence.IdAbsences).Reason);
+        }
+
+        [Fact]
+        public void AbsenceThatChangesReasonGivesBackTheMinutesItStored()
+        {
+            var employee = Db.AddEmployee();
+            AddSchedule(employee, Day, new[] { 3 });
+            var previousReason = Db.AddReason();
+            var value = AddContingent(employee, false, 300, previousReason);
+            var newReason = Db.AddReason();
+            var logic = NewLogic(employee);
+            logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(9), Day.AddHours(10), previousReason.IdReasons, "", false, "", "");
+            var absence = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(12), Day.AddHours(15), previousReason.IdReasons, "", false, "", "").Data[0];
+            Assert.Equal(180, Db.GetEmployeeContingentValueDto(value.IdEmployeesContingentValues).Used);
+
+            absence.IsNew = false;
+            var edited = logic.Core.CheckAbsencesToAddOrEdit(absence, employee.IdEmployees, Day.AddHours(12), Day.AddHours(15), newReason.IdReasons, "", false, "", "");
+
+            Assert.True(edited.Success, edited.ErrorMessage);
+            Assert.Equal(60, Db.GetEmployeeContingentValueDto(value.IdEmployeesContingentValues).Used);
         }
 
         [Fact]
@@ -803,6 +824,22 @@ namespace Backend.Tests
 
             Assert.Equal(120, logic.Core.GetTotalPackageHours(employee.IdEmployees, new DateTime(2031, 3, 10)));
             Assert.Equal(60, logic.Core.GetTotalPackageHours(employee.IdEmployees, new DateTime(2031, 4, 10)));
+        }
+
+        [Fact]
+        public void HourPackageDayCountsOnlyTheSystemFaultsProcessedOnIt()
+        {
+            var employee = Db.AddEmployee();
+            var schedule = Db.AddSchedule(startDay: 5);
+            Db.GiveSchedule(employee.IdEmployees, schedule.IdSchedules, Day, Day.AddDays(1));
+            Db.AddWorkResume(employee.IdEmployees, Day, x => x.ExtraHours = new DateTime(1900, 1, 1, 1, 30, 0));
+            var logic = NewLogic(employee);
+            var nextDay = Day.AddDays(1);
+            logic.Core.AddAbsence(employee.IdEmployees, Oids.idReasonsSystemFaultPartial, nextDay, nextDay.AddHours(9), nextDay.AddHours(9.75), TimeSpan.FromMinutes(45), setBySoftware: true);
+
+            Assert.True(logic.Core.ResumePackageHours(employee.IdEmployees, Day));
+
+            Assert.Equal(90, Db.GetHourPackageResumeListDto(new List<Guid> { employee.IdEmployees }, Day, SharedUtils.GetEndDay(Day)).Single().Minutes);
         }
 
         [Fact]

@@ -277,6 +277,27 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void TaskMovementsAreNoWorkInTheWorkResume()
+        {
+            var employee = _db.AddEmployee();
+            var task = _db.AddTask();
+            var schedule = _db.AddSchedule(0, 9, 18, 8, 20, breakFrom: 12, breakTo: 13);
+            _db.GiveSchedule(employee.IdEmployees, schedule.IdSchedules, Day, Day.AddDays(1));
+            var nextDay = Day.AddDays(1);
+            foreach (var (date, type, workCode) in new[] { (Day.AddHours(8), Oids.idMovimentsTypeEntryWork, null), (Day.AddHours(10), Oids.idMovimentsTypeTaskStart, task.Code),
+                (Day.AddHours(11), Oids.idMovimentsTypeTaskStop, task.Code), (Day.AddHours(19), Oids.idMovimentsTypeExitWork, null),
+                (nextDay.AddHours(8), Oids.idMovimentsTypeEntryWork, null), (nextDay.AddHours(10), Oids.idMovimentsTypeTaskStart, task.Code) })
+                Assert.True(_db.AddMovementDto(new MovementDto { IdEmployee = employee.IdEmployees, Date = date, MovimentType = type, WorkCode = workCode, ApprovedBySuperior = true }));
+
+            Assert.True(_fixture.NewLogic(employee).Core.RecalcData(employee.IdEmployees, Day, nextDay));
+
+            var day = WorkResumeOf(employee.IdEmployees, Day);
+            Assert.Equal(TimeSpan.FromHours(3), day.ExtraHours.Value.TimeOfDay);
+            Assert.False(day.HasExceptions);
+            Assert.True(WorkResumeOf(employee.IdEmployees, nextDay).HasExceptions);
+        }
+
+        [Fact]
         public void ExpiredIdentityTicketIsRefused()
         {
             var expired = _db.AddEmployee(set: x => x.IdentityTicketDate = Encrypt("2024-03-04"));
@@ -519,6 +540,28 @@ namespace Backend.Tests
             Assert.Equal(Day.AddDays(1).AddHours(14), changedDay.EntryHourDate);
             Assert.False(dayWithout.EmployeeHasSchedule);
             Assert.Equal(Day.AddDays(2), dayWithout.StartOfDay);
+        }
+
+        [Fact]
+        public void EachScheduleDayEndsWhereTheNextDayStarts()
+        {
+            var employee = _db.AddEmployee();
+            var evening = _db.AddSchedule(18, 19, 23, 18, 23);
+            var early = _db.AddSchedule(5, 8, 12, 7, 13);
+            _db.GiveSchedule(employee.IdEmployees, early.IdSchedules, Day.AddDays(1), Day.AddDays(3));
+            Assert.True(_db.AddScheduleChangeDto(new ScheduleChangeDto
+            {
+                IdEmployee = employee.IdEmployees, Date = Day, Year = Day.Year, Month = Day.Month, Day = Day.Day, IdScheduleAfter = evening.IdSchedules, Status = 1
+            }));
+            var core = _fixture.NewLogic(employee).Core;
+
+            // the day that starts at 18:00 ends where the next one starts at 05:00
+            Assert.Equal(Day.AddDays(1), core.GetScheduleFromMovementDate(employee.IdEmployees, Day.AddDays(1).AddHours(9)).Date);
+            Assert.Equal(Day.AddDays(1).AddHours(5).AddSeconds(-1), core.GetScheduleFromDate(employee.IdEmployees, Day).EndOfDay);
+            // a day without a schedule runs to the start of the next day
+            var withoutSchedule = core.GetScheduleFromMovementDate(employee.IdEmployees, Day.AddDays(3).AddHours(3));
+            Assert.Equal(Day.AddDays(2), withoutSchedule.Date);
+            Assert.False(withoutSchedule.EmployeeHasSchedule);
         }
 
         #endregion

@@ -59,6 +59,21 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void EmployeeChangeHistoryListsDepartmentMovesAndSuperiorLinks()
+        {
+            var employee = AddEmployee();
+            var superior = AddEmployee();
+            var department = _db.AddDepartment();
+            _db.GenericRepository.ExecuteCustom("INSERT INTO DepartmentHistory (idDepartmentHistory, idEmployee, idDepartment, startDate) VALUES (@id, @employee, @department, @date)",
+                new { id = Guid.NewGuid(), employee = employee.IdEmployees, department = department.IdDepartment, date = Day.AddHours(9) });
+            Add(new EmployeeSuperiorDto { IdEmployees = employee.IdEmployees, IdEmployeesSuperior = superior.IdEmployees, Level = 1, CreatedAt = Day.AddHours(10) });
+
+            var rows = _db.GetEmployeeChangeHistoryDto(new List<Guid> { employee.IdEmployees }, Day, Day.GetEndDay());
+
+            Assert.Equal(new[] { $"Departamento 0 {department.Name}", $"Chefia {superior.Number} {superior.Name}" }, rows.Select(r => $"{r.Type} {r.RelatedNumber} {r.RelatedName}"));
+        }
+
+        [Fact]
         public void DeviceHourReportCountsPerHourGrantedDeniedOrAll()
         {
             var employee = AddEmployee();

@@ -56,6 +56,10 @@ namespace Backend.Tests
             string sendPosition = Regex.Match(page, "<input id=\"ASPxCheckBoxSendPosition\"[^>]*>").Value;
             Assert.Contains("checked=\"checked\"", sendPosition);
             Assert.Contains("disabled=\"disabled\"", sendPosition);
+
+            var withoutPassword = PostLogin(new CookieContainer(), user.Username, "");
+            Assert.Null(withoutPassword.Location);
+            Assert.Contains(Resx.UserNotFound, withoutPassword.Body);
         }
 
         [Fact]
@@ -273,14 +277,20 @@ namespace Backend.Tests
         private CookieContainer Login(UserDto user)
         {
             var session = new CookieContainer();
-            string form = string.Join("&", Regex.Matches(Get(session, "/Login.aspx").Body, "name=\"(__\\w+)\" id=\"\\1\" value=\"([^\"]*)\"").Cast<Match>()
-                .Select(m => m.Groups[1].Value + "=" + Uri.EscapeDataString(m.Groups[2].Value))
-                .Concat(new[] { "TextBoxUserName=" + user.Username, "TextBoxPassword=" + Password, "ButtonLogin=Login" }));
-
-            var answer = Send(session, "POST", "/Login.aspx", "application/x-www-form-urlencoded", form);
+            var answer = PostLogin(session, user.Username, Password);
 
             Assert.True(answer.Location == "/Employees/PanelMakeMovement.aspx", "Login: " + answer.Status + " " + answer.Body);
             return session;
+        }
+
+        /// <summary>Posts the login form with the user name and password; the answer.</summary>
+        private (HttpStatusCode Status, string Location, string Body) PostLogin(CookieContainer session, string userName, string password)
+        {
+            string form = string.Join("&", Regex.Matches(Get(session, "/Login.aspx").Body, "name=\"(__\\w+)\" id=\"\\1\" value=\"([^\"]*)\"").Cast<Match>()
+                .Select(m => m.Groups[1].Value + "=" + Uri.EscapeDataString(m.Groups[2].Value))
+                .Concat(new[] { "TextBoxUserName=" + userName, "TextBoxPassword=" + password, "ButtonLogin=Login" }));
+
+            return Send(session, "POST", "/Login.aspx", "application/x-www-form-urlencoded", form);
         }
 
         /// <summary>A page method of the panel, posted as JSON; its answer ("d").</summary>
