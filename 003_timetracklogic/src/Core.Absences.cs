@@ -331,59 +331,32 @@ public partial class Core
 
             TimeSpan totalBreakTime = new(scheduleDto.BreaksList.Where(x => !x.ProccessTimeAndMovs).Sum(x => x.TsDuration.Ticks));
 
-            //CHECK IF ABSENCE IS WITHIN SCHEDULE HOURS
-            if (absenceStart < scheduleDto.EntryHourDate) absenceStart = scheduleDto.EntryHourDate;
-            if (absenceStart > scheduleDto.ExitHourDate) absenceStart = scheduleDto.ExitHourDate;
+            //CHECK IF ABSENCE IS WITHIN SCHEDULE HOURS, and within the fixed periods of a reason that adjusts to them
+            AdjustAbsenceToSchedule(scheduleDto, reasonDto, ref absenceStart, ref absenceEnd);
 
-            if (absenceEnd < scheduleDto.EntryHourDate) absenceEnd = scheduleDto.EntryHourDate;
-            if (absenceEnd > scheduleDto.ExitHourDate) absenceEnd = scheduleDto.ExitHourDate;
-
-            // IF THERE IS A FIXED PERIOD FOR THE ABSENCE
-            if (reasonDto.AdjustFixedPeriod == 1)
+            // IF THERE IS A FIXED PERIOD FOR THE ABSENCE, separa em 2 ausencias
+            if (reasonDto.AdjustFixedPeriod == 1 && scheduleDto.Fixed1 && scheduleDto.Fixed2 && reasonDto.SeparateFixedPeriod == 1)
             {
-                if (scheduleDto.Fixed1 && scheduleDto.Fixed2)
-                {
-                    // separa em 2 ausencias
-                    if (reasonDto.SeparateFixedPeriod == 1)
-                    {
-                        List<AbsenceDto> toReturn = [];
+                List<AbsenceDto> toReturn = [];
 
-                        // first fixed period
-                        AbsenceDto firstAbsence = ProcessFixedPeriodAbsence(idEmployee, idReason, dayOfProccess, absenceStart, absenceEnd, scheduleDto.FixedStart1Date, scheduleDto.FixedStop1Date, comments, approved, approvedBySuperior, absenceJustificationPath, originalStartDate, originalEndDate, stringDatesProccessed, portalUrl, reasonDto.Name);
-                        if (firstAbsence != null)
-                        {
-                            toReturn.Add(firstAbsence);
-                        }
-                        // second fixed period
-                        AbsenceDto secondAbsence = ProcessFixedPeriodAbsence(idEmployee, idReason, dayOfProccess, absenceStart, absenceEnd, scheduleDto.FixedStart2Date, scheduleDto.FixedStop2Date, comments, approved, approvedBySuperior, absenceJustificationPath, originalStartDate, originalEndDate, stringDatesProccessed, portalUrl, reasonDto.Name);
-                        if (secondAbsence != null)
-                        {
-                            toReturn.Add(secondAbsence);
-                        }
-
-                        return new ResultDto<List<AbsenceDto>>
-                        {
-                            Success = true,
-                            Data = toReturn
-                        };
-                    }
-
-                    // ajusta o periodo fixo ao se alterar o valor start ou stop para respeitar o intervalo no periodo fixo
-                    if (absenceStart < scheduleDto.FixedStart1Date) absenceStart = scheduleDto.FixedStart1Date;
-                    if (absenceEnd > scheduleDto.FixedStop2Date) absenceEnd = scheduleDto.FixedStop2Date;
-                    if (absenceStart > scheduleDto.FixedStop1Date && absenceStart < scheduleDto.FixedStart2Date) absenceStart = scheduleDto.FixedStart2Date;
-                    if (absenceEnd < scheduleDto.FixedStart2Date && absenceEnd > scheduleDto.FixedStop1Date) absenceEnd = scheduleDto.FixedStop1Date;
-                }
-                else if (scheduleDto.Fixed1)
+                // first fixed period
+                AbsenceDto firstAbsence = ProcessFixedPeriodAbsence(idEmployee, idReason, dayOfProccess, absenceStart, absenceEnd, scheduleDto.FixedStart1Date, scheduleDto.FixedStop1Date, comments, approved, approvedBySuperior, absenceJustificationPath, originalStartDate, originalEndDate, stringDatesProccessed, portalUrl, reasonDto.Name);
+                if (firstAbsence != null)
                 {
-                    if (absenceStart < scheduleDto.FixedStart1Date) absenceStart = scheduleDto.FixedStart1Date;
-                    if (absenceEnd > scheduleDto.FixedStop1Date) absenceEnd = scheduleDto.FixedStop1Date;
+                    toReturn.Add(firstAbsence);
                 }
-                else if (scheduleDto.Fixed2)
+                // second fixed period
+                AbsenceDto secondAbsence = ProcessFixedPeriodAbsence(idEmployee, idReason, dayOfProccess, absenceStart, absenceEnd, scheduleDto.FixedStart2Date, scheduleDto.FixedStop2Date, comments, approved, approvedBySuperior, absenceJustificationPath, originalStartDate, originalEndDate, stringDatesProccessed, portalUrl, reasonDto.Name);
+                if (secondAbsence != null)
                 {
-                    if (absenceStart < scheduleDto.FixedStart2Date) absenceStart = scheduleDto.FixedStart2Date;
-                    if (absenceEnd > scheduleDto.FixedStop2Date) absenceEnd = scheduleDto.FixedStop2Date;
+                    toReturn.Add(secondAbsence);
                 }
+
+                return new ResultDto<List<AbsenceDto>>
+                {
+                    Success = true,
+                    Data = toReturn
+                };
             }
 
             // Calculate final absence time
@@ -562,6 +535,45 @@ public partial class Core
         }
 
         return null;
+    }
+
+    /// <summary>
+    /// Cuts an absence to the day's schedule hours and, for a reason that adjusts to the fixed period, to the schedule's fixed
+    /// periods (a reason that separates them makes one absence in each, ProcessFixedPeriodAbsence).
+    /// </summary>
+    private static void AdjustAbsenceToSchedule(ScheduleDto scheduleDto, ReasonDto reasonDto, ref DateTime absenceStart, ref DateTime absenceEnd)
+    {
+        //CHECK IF ABSENCE IS WITHIN SCHEDULE HOURS
+        if (absenceStart < scheduleDto.EntryHourDate) absenceStart = scheduleDto.EntryHourDate;
+        if (absenceStart > scheduleDto.ExitHourDate) absenceStart = scheduleDto.ExitHourDate;
+
+        if (absenceEnd < scheduleDto.EntryHourDate) absenceEnd = scheduleDto.EntryHourDate;
+        if (absenceEnd > scheduleDto.ExitHourDate) absenceEnd = scheduleDto.ExitHourDate;
+
+        // IF THERE IS A FIXED PERIOD FOR THE ABSENCE
+        if (reasonDto.AdjustFixedPeriod == 1)
+        {
+            if (scheduleDto.Fixed1 && scheduleDto.Fixed2)
+            {
+                if (reasonDto.SeparateFixedPeriod == 1) return;
+
+                // ajusta o periodo fixo ao se alterar o valor start ou stop para respeitar o intervalo no periodo fixo
+                if (absenceStart < scheduleDto.FixedStart1Date) absenceStart = scheduleDto.FixedStart1Date;
+                if (absenceEnd > scheduleDto.FixedStop2Date) absenceEnd = scheduleDto.FixedStop2Date;
+                if (absenceStart > scheduleDto.FixedStop1Date && absenceStart < scheduleDto.FixedStart2Date) absenceStart = scheduleDto.FixedStart2Date;
+                if (absenceEnd < scheduleDto.FixedStart2Date && absenceEnd > scheduleDto.FixedStop1Date) absenceEnd = scheduleDto.FixedStop1Date;
+            }
+            else if (scheduleDto.Fixed1)
+            {
+                if (absenceStart < scheduleDto.FixedStart1Date) absenceStart = scheduleDto.FixedStart1Date;
+                if (absenceEnd > scheduleDto.FixedStop1Date) absenceEnd = scheduleDto.FixedStop1Date;
+            }
+            else if (scheduleDto.Fixed2)
+            {
+                if (absenceStart < scheduleDto.FixedStart2Date) absenceStart = scheduleDto.FixedStart2Date;
+                if (absenceEnd > scheduleDto.FixedStop2Date) absenceEnd = scheduleDto.FixedStop2Date;
+            }
+        }
     }
 
     /// <summary>

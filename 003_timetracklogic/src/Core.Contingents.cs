@@ -44,7 +44,7 @@ namespace time.track.logic
                         used -= contingent.InDays ? 1 : absenceEdited.Hours * 60 + absenceEdited.Minutes;
                     }
 
-                    if (used + GetContingentAmount(contingent, value, idEmployees, startDate, endDate, consecutiveDays) > value.Total)
+                    if (used + GetContingentAmount(contingent, value, idEmployees, idReasons, startDate, endDate, consecutiveDays) > value.Total)
                     {
                         warnings.Add($"{Resx.ReasonContingentLimitExceededForTheEmployeeNumber} {employeeNumber} - {contingent.Name}");
                         break;
@@ -71,7 +71,7 @@ namespace time.track.logic
             {
                 foreach (EmployeeContingentValueDto value in values)
                 {
-                    value.Used = Math.Max(0, value.Used - GetContingentAmount(contingent, value, idEmployees, startDate, endDate, consecutiveDays));
+                    value.Used = Math.Max(0, value.Used - GetContingentAmount(contingent, value, idEmployees, idReasons, startDate, endDate, consecutiveDays));
                     _logic.Database.UpdateEmployeeContingentValueDto(value);
                 }
             }
@@ -128,11 +128,11 @@ namespace time.track.logic
 
         /// <summary>
         /// What the part of an absence from startDate to endDate within the value's period takes from a contingent: its days
-        /// (every day with consecutive days, else the days the employee has a schedule) or its minutes (within one day, the
-        /// time that the absence stores: within the schedule's hours, less the breaks; over several days, the expected work
-        /// of the days with a schedule).
+        /// (every day with consecutive days, else the days the employee has a schedule) or its minutes (for an absence that is
+        /// not split into days, the time that it stores when its day is in the value's period: within the schedule's hours and
+        /// the fixed periods of its reason, less the breaks; over several days, the expected work of the days with a schedule).
         /// </summary>
-        private int GetContingentAmount(ContingentDto contingent, EmployeeContingentValueDto value, Guid idEmployee, DateTime absenceStart, DateTime absenceEnd, bool consecutiveDays)
+        private int GetContingentAmount(ContingentDto contingent, EmployeeContingentValueDto value, Guid idEmployee, Guid idReason, DateTime absenceStart, DateTime absenceEnd, bool consecutiveDays)
         {
             DateTime startDate = absenceStart > value.StartDate.Date ? absenceStart : value.StartDate.Date;
             DateTime endDate = absenceEnd < SharedUtils.GetEndDay(value.EndDate) ? absenceEnd : SharedUtils.GetEndDay(value.EndDate);
@@ -143,16 +143,20 @@ namespace time.track.logic
                 return (endDate.Date - startDate.Date).Days + 1;
             }
 
-            if (!contingent.InDays && startDate.Date == endDate.Date)
+            if (!contingent.InDays && !(absenceStart.Date < absenceEnd.Date && (absenceEnd - absenceStart).TotalHours > 24))
             {
-                // the time the absence stores: within the schedule's hours, less its breaks
-                ScheduleDto scheduleDto = GetScheduleFromMovementDate(idEmployee, startDate);
-                if (!scheduleDto.EmployeeHasSchedule) return 0;
+                // an absence that is not split is stored once, on the schedule day that holds its start, as ProcessSingleDayAbsence stores it
+                ScheduleDto scheduleDto = GetScheduleFromMovementDate(idEmployee, absenceStart);
+                if (!scheduleDto.EmployeeHasSchedule || scheduleDto.Date < value.StartDate.Date || scheduleDto.Date > value.EndDate.Date) return 0;
 
-                DateTime storedStart = startDate < scheduleDto.EntryHourDate ? scheduleDto.EntryHourDate : startDate > scheduleDto.ExitHourDate ? scheduleDto.ExitHourDate : startDate;
-                DateTime storedEnd = endDate < scheduleDto.EntryHourDate ? scheduleDto.EntryHourDate : endDate > scheduleDto.ExitHourDate ? scheduleDto.ExitHourDate : endDate;
+                ReasonDto reasonDto = _logic.AuxiliarTables.Reasons.FirstOrDefault(x => x.IdReasons == idReason);
+                AdjustAbsenceToSchedule(scheduleDto, reasonDto, ref absenceStart, ref absenceEnd);
+                if (reasonDto.AdjustFixedPeriod == 1 && scheduleDto.Fixed1 && scheduleDto.Fixed2 && reasonDto.SeparateFixedPeriod == 1)
+                {
+                    return MinutesWithin(absenceStart, absenceEnd, scheduleDto.FixedStart1Date, scheduleDto.FixedStop1Date) + MinutesWithin(absenceStart, absenceEnd, scheduleDto.FixedStart2Date, scheduleDto.FixedStop2Date);
+                }
                 TimeSpan totalBreakTime = new TimeSpan(scheduleDto.BreaksList.Where(x => !x.ProccessTimeAndMovs).Sum(x => x.TsDuration.Ticks));
-                return (int)CalculateAbsenceTime(scheduleDto, scheduleDto.Date, storedStart, storedEnd, totalBreakTime).TotalMinutes;
+                return (int)CalculateAbsenceTime(scheduleDto, scheduleDto.Date, absenceStart, absenceEnd, totalBreakTime).TotalMinutes;
             }
 
             Dictionary<DateTime, ScheduleDto> schedulesDictionary = GetSchedulesDictionary(idEmployee, startDate.Date, SharedUtils.GetEndDay(endDate));
@@ -167,6 +171,15 @@ namespace time.track.logic
             }
 
             return amount;
+        }
+
+        /// <summary>
+        /// The minutes of start to end within the period (what ProcessFixedPeriodAbsence stores).
+        /// </summary>
+        private static int MinutesWithin(DateTime start, DateTime end, DateTime periodStart, DateTime periodEnd)
+        {
+            TimeSpan time = (end < periodEnd ? end : periodEnd) - (start > periodStart ? start : periodStart);
+            return time > TimeSpan.Zero ? (int)time.TotalMinutes : 0;
         }
 
         #endregion

@@ -252,8 +252,8 @@ namespace time.track.logic
         /// <summary>
         /// Classifies the day's movements by their order within the schedule's day: the first is the entry of work, the last
         /// (of an even count) the exit of work, those between exits for and entries after a break. Movements classified by
-        /// hand and task movements (with a work code) keep their type, but count in the order. The movement just added
-        /// (<paramref name="movementDto"/>) takes its new type too.
+        /// hand keep their type, but count in the order; task movements (IsTaskMovement) keep their type and are left out
+        /// of the order. The movement just added (<paramref name="movementDto"/>) takes its new type too.
         /// </summary>
         public void CheckMovementsParametersDto(List<MovementDto> movementsList, MovementDto movementDto, ScheduleDto scheduleDto)
         {

@@ -15,7 +15,8 @@ namespace time.track.logic
         /// approved schedule change puts in its place, with its hours and breaks set on that day. A day without a schedule gets
         /// a ScheduleDto with the day's bounds alone (EmployeeHasSchedule false). Each day ends where the next one starts, so
         /// that every moment belongs to one day: a day with a schedule starts at its start hour, a day without one at midnight,
-        /// or where the 24 hours of a scheduled day before it end, if that is later.
+        /// or where the 24 hours of a scheduled day before it end, if that is later; neither starts before the exit window
+        /// (StopExitHourDate) of a scheduled day before it is over.
         /// </summary>
         public Dictionary<DateTime, ScheduleDto> GetSchedulesDictionary(Guid idEmployee, DateTime startDate, DateTime endDate)
         {
@@ -67,6 +68,10 @@ namespace time.track.logic
                         Date = day,
                         StartOfDay = previousDay != null && previousDay.EmployeeHasSchedule && previousDay.StartOfDay.AddDays(1) > day ? previousDay.StartOfDay.AddDays(1) : day
                     };
+                if (previousDay != null && previousDay.EmployeeHasSchedule && scheduleOfDay.StartOfDay <= previousDay.StopExitHourDate)
+                {
+                    scheduleOfDay.StartOfDay = previousDay.StopExitHourDate.AddSeconds(1);
+                }
                 if (previousDay != null)
                 {
                     previousDay.EndOfDay = scheduleOfDay.StartOfDay.AddSeconds(-1);

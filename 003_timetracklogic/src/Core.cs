@@ -224,7 +224,7 @@ namespace time.track.logic
             DateTime endHour = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, zoneDto.EndHour.Hour, zoneDto.EndHour.Minute, zoneDto.EndHour.Second);
             if (endHour < startHour)
             {
-                endHour = endHour.AddDays(1);
+                if (DateTime.Now <= endHour) startHour = startHour.AddDays(-1); else endHour = endHour.AddDays(1);
             }
 
             if ((DateTime.Now < startHour) || (DateTime.Now > endHour))

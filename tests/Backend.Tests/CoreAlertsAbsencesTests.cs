@@ -430,6 +430,8 @@ namespace Backend.Tests
                 x.AdjustFixedPeriod = 1;
                 x.SeparateFixedPeriod = 1;
             });
+            // the contingent counts the 4 hours that the two absences store
+            AddContingent(employee, false, 240, reason);
             var logic = NewLogic(employee);
 
             var result = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(9), Day.AddHours(18), reason.IdReasons, "", false, "", "");
@@ -494,6 +496,25 @@ namespace Backend.Tests
 
             var beyond = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(16), Day.AddHours(16.5), reason.IdReasons, "", false, "", "");
             Assert.Equal(ErrorType.ReasonContingentLimitExceeded, beyond.ErrorType);
+        }
+
+        [Fact]
+        public void MinuteContingentCountsWhatAnAbsenceThatIsNotSplitStores()
+        {
+            var employee = Db.AddEmployee();
+            AddSchedule(employee, Day, new[] { 3, 4 }, true);
+            var reason = Db.AddReason(x => x.AdjustFixedPeriod = 1);
+            var value = AddContingent(employee, false, 420, reason);
+            var logic = NewLogic(employee);
+
+            // 10:00 to 17:00, the fixed periods, less the break from 13:00 to 14:00
+            var wholeDay = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(9), Day.AddHours(18), reason.IdReasons, "", false, "", "");
+            Assert.True(wholeDay.Success, wholeDay.ErrorMessage);
+            // stored once, on the day it starts, from 16:00 to the end of the fixed period at 17:00
+            var overnight = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddDays(1).AddHours(16), Day.AddDays(2).AddHours(10), reason.IdReasons, "", false, "", "");
+            Assert.True(overnight.Success, overnight.ErrorMessage);
+
+            Assert.Equal(420, Db.GetEmployeeContingentValueDto(value.IdEmployeesContingentValues).Used);
         }
 
         [Fact]

@@ -400,6 +400,25 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void ZoneOpenAcrossMidnightHoldsTheHoursAfterMidnight()
+        {
+            var employee = _db.AddEmployee();
+            var now = DateTime.Now;
+            double lat, lon, closedLat, closedLon;
+            // open since yesterday, one minute after now's hour, until one minute after now
+            AddCircleZone(out lat, out lon, now.AddMinutes(2), now.AddMinutes(1));
+            // open from one minute after now until one minute before now, the next day
+            AddCircleZone(out closedLat, out closedLon, now.AddMinutes(1), now.AddMinutes(-1));
+            var core = _fixture.NewLogic(employee).Core;
+
+            var open = core.GetZoneDtoByCoordinates(employee, Coordinate(lat), Coordinate(lon), true);
+            var closed = core.GetZoneDtoByCoordinates(employee, Coordinate(closedLat), Coordinate(closedLon), true);
+
+            Assert.True(open.Success, open.ErrorMessage);
+            Assert.Equal(ErrorType.InvalidZoneHour, closed.ErrorType);
+        }
+
+        [Fact]
         public void EmployeeWhoMustBeInAZoneIsRefusedOutsideItsPolygon()
         {
             var employee = _db.AddEmployee(set: x => x.AllowAllZones = 0);
@@ -562,6 +581,30 @@ namespace Backend.Tests
             var withoutSchedule = core.GetScheduleFromMovementDate(employee.IdEmployees, Day.AddDays(3).AddHours(3));
             Assert.Equal(Day.AddDays(2), withoutSchedule.Date);
             Assert.False(withoutSchedule.EmployeeHasSchedule);
+        }
+
+        [Fact]
+        public void NightShiftKeepsItsExitWhenTheNextDayStartsEarlier()
+        {
+            var employee = _db.AddEmployee();
+            var night = _db.AddSchedule(18, 22, 6, 21, 7);
+            var next = _db.AddSchedule(5, 9, 18, 8, 20);
+            _db.GiveSchedule(employee.IdEmployees, next.IdSchedules, Day.AddDays(1));
+            Assert.True(_db.AddScheduleChangeDto(new ScheduleChangeDto
+            {
+                IdEmployee = employee.IdEmployees, Date = Day, Year = Day.Year, Month = Day.Month, Day = Day.Day, IdScheduleAfter = night.IdSchedules, Status = 1
+            }));
+
+            using (SetParameters(("automaticRecalcData", "1")))
+            {
+                var core = _fixture.NewLogic(employee).Core;
+                core.CheckMovementToAdd(employee.IdEmployees, MovementSource.Device, Day.AddHours(22));
+                var exit = core.CheckMovementToAdd(employee.IdEmployees, MovementSource.Device, Day.AddDays(1).AddHours(6));
+
+                Assert.Equal(Oids.idMovimentsTypeExitWork, _db.GetMovementDto(exit.Data.IdMoviments).MovimentType);
+                Assert.False(WorkResumeOf(employee.IdEmployees, Day).HasExceptions);
+                Assert.Equal(Day.AddDays(1), core.GetScheduleFromMovementDate(employee.IdEmployees, Day.AddDays(1).AddHours(9)).Date);
+            }
         }
 
         #endregion
