@@ -331,11 +331,8 @@ public partial class Core
 
             TimeSpan totalBreakTime = new(scheduleDto.BreaksList.Where(x => !x.ProccessTimeAndMovs).Sum(x => x.TsDuration.Ticks));
 
-            //CHECK IF ABSENCE IS WITHIN SCHEDULE HOURS, and within the fixed periods of a reason that adjusts to them
-            AdjustAbsenceToSchedule(scheduleDto, reasonDto, ref absenceStart, ref absenceEnd);
-
-            // IF THERE IS A FIXED PERIOD FOR THE ABSENCE, separa em 2 ausencias
-            if (reasonDto.AdjustFixedPeriod == 1 && scheduleDto.Fixed1 && scheduleDto.Fixed2 && reasonDto.SeparateFixedPeriod == 1)
+            //CHECK IF ABSENCE IS WITHIN SCHEDULE HOURS and the fixed periods; a reason that separates them: separa em 2 ausencias
+            if (AdjustAbsenceToSchedule(scheduleDto, reasonDto, ref absenceStart, ref absenceEnd))
             {
                 List<AbsenceDto> toReturn = [];
 
@@ -539,9 +536,11 @@ public partial class Core
 
     /// <summary>
     /// Cuts an absence to the day's schedule hours and, for a reason that adjusts to the fixed period, to the schedule's fixed
-    /// periods (a reason that separates them makes one absence in each, ProcessFixedPeriodAbsence).
+    /// periods.
     /// </summary>
-    private static void AdjustAbsenceToSchedule(ScheduleDto scheduleDto, ReasonDto reasonDto, ref DateTime absenceStart, ref DateTime absenceEnd)
+    /// <returns>True when the reason separates the absence into the schedule's two fixed periods, one absence in each
+    /// (ProcessFixedPeriodAbsence); the absence is then cut to the schedule hours alone</returns>
+    private static bool AdjustAbsenceToSchedule(ScheduleDto scheduleDto, ReasonDto reasonDto, ref DateTime absenceStart, ref DateTime absenceEnd)
     {
         //CHECK IF ABSENCE IS WITHIN SCHEDULE HOURS
         if (absenceStart < scheduleDto.EntryHourDate) absenceStart = scheduleDto.EntryHourDate;
@@ -555,7 +554,7 @@ public partial class Core
         {
             if (scheduleDto.Fixed1 && scheduleDto.Fixed2)
             {
-                if (reasonDto.SeparateFixedPeriod == 1) return;
+                if (reasonDto.SeparateFixedPeriod == 1) return true;
 
                 // ajusta o periodo fixo ao se alterar o valor start ou stop para respeitar o intervalo no periodo fixo
                 if (absenceStart < scheduleDto.FixedStart1Date) absenceStart = scheduleDto.FixedStart1Date;
@@ -574,6 +573,7 @@ public partial class Core
                 if (absenceEnd > scheduleDto.FixedStop2Date) absenceEnd = scheduleDto.FixedStop2Date;
             }
         }
+        return false;
     }
 
     /// <summary>

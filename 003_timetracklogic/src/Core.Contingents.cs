@@ -149,9 +149,7 @@ namespace time.track.logic
                 ScheduleDto scheduleDto = GetScheduleFromMovementDate(idEmployee, absenceStart);
                 if (!scheduleDto.EmployeeHasSchedule || scheduleDto.Date < value.StartDate.Date || scheduleDto.Date > value.EndDate.Date) return 0;
 
-                ReasonDto reasonDto = _logic.AuxiliarTables.Reasons.FirstOrDefault(x => x.IdReasons == idReason);
-                AdjustAbsenceToSchedule(scheduleDto, reasonDto, ref absenceStart, ref absenceEnd);
-                if (reasonDto.AdjustFixedPeriod == 1 && scheduleDto.Fixed1 && scheduleDto.Fixed2 && reasonDto.SeparateFixedPeriod == 1)
+                if (AdjustAbsenceToSchedule(scheduleDto, _logic.AuxiliarTables.Reasons.FirstOrDefault(x => x.IdReasons == idReason), ref absenceStart, ref absenceEnd))
                 {
                     return MinutesWithin(absenceStart, absenceEnd, scheduleDto.FixedStart1Date, scheduleDto.FixedStop1Date) + MinutesWithin(absenceStart, absenceEnd, scheduleDto.FixedStart2Date, scheduleDto.FixedStop2Date);
                 }

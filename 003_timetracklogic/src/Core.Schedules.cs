@@ -68,12 +68,12 @@ namespace time.track.logic
                         Date = day,
                         StartOfDay = previousDay != null && previousDay.EmployeeHasSchedule && previousDay.StartOfDay.AddDays(1) > day ? previousDay.StartOfDay.AddDays(1) : day
                     };
-                if (previousDay != null && previousDay.EmployeeHasSchedule && scheduleOfDay.StartOfDay <= previousDay.StopExitHourDate)
-                {
-                    scheduleOfDay.StartOfDay = previousDay.StopExitHourDate.AddSeconds(1);
-                }
                 if (previousDay != null)
                 {
+                    if (previousDay.EmployeeHasSchedule && scheduleOfDay.StartOfDay <= previousDay.StopExitHourDate)
+                    {
+                        scheduleOfDay.StartOfDay = previousDay.StopExitHourDate.AddSeconds(1);
+                    }
                     previousDay.EndOfDay = scheduleOfDay.StartOfDay.AddSeconds(-1);
                 }
                 if (day > firstDay && day < lastDay)
