@@ -218,7 +218,9 @@ public partial class Core
                     IsNew = true
                 };
 
-                ResultDto<List<AbsenceDto>> res = ProcessSingleDayAbsence(currentAbsenceDto, idEmployee, currentDay, SharedUtils.GetEndDay(currentDay), idReason, comments, consecutiveDays, absenceJustificationPath, portalUrl, reasonDto, employeeDto, approved, approvedBySuperior, allVacations, schedulesDictionary, workResumeList, startDate, endDate);
+                // the part is the schedule day of the date
+                ScheduleDto currentSchedule = schedulesDictionary[currentDay];
+                ResultDto<List<AbsenceDto>> res = ProcessSingleDayAbsence(currentAbsenceDto, idEmployee, currentSchedule.StartOfDay, currentSchedule.EndOfDay, idReason, comments, consecutiveDays, absenceJustificationPath, portalUrl, reasonDto, employeeDto, approved, approvedBySuperior, allVacations, schedulesDictionary, workResumeList, startDate, endDate);
 
 
                 if (!res.Success)
@@ -536,7 +538,7 @@ public partial class Core
 
     /// <summary>
     /// Cuts an absence to the day's schedule hours and, for a reason that adjusts to the fixed period, to the schedule's fixed
-    /// periods.
+    /// periods (without a reason, to the hours alone).
     /// </summary>
     /// <returns>True when the reason separates the absence into the schedule's two fixed periods, one absence in each
     /// (ProcessFixedPeriodAbsence); the absence is then cut to the schedule hours alone</returns>
@@ -550,7 +552,7 @@ public partial class Core
         if (absenceEnd > scheduleDto.ExitHourDate) absenceEnd = scheduleDto.ExitHourDate;
 
         // IF THERE IS A FIXED PERIOD FOR THE ABSENCE
-        if (reasonDto.AdjustFixedPeriod == 1)
+        if (reasonDto?.AdjustFixedPeriod == 1)
         {
             if (scheduleDto.Fixed1 && scheduleDto.Fixed2)
             {

@@ -127,44 +127,43 @@ namespace time.track.logic
         }
 
         /// <summary>
-        /// What the part of an absence from startDate to endDate within the value's period takes from a contingent: its days
-        /// (every day with consecutive days, else the days the employee has a schedule) or its minutes (for an absence that is
-        /// not split into days, the time that it stores when its day is in the value's period: within the schedule's hours and
-        /// the fixed periods of its reason, less the breaks; over several days, the expected work of the days with a schedule).
+        /// What the part of an absence from startDate to endDate within the value's period takes from a contingent: with
+        /// consecutive days, its days; else what it stores (as CheckAbsencesToAddOrEdit splits it into the schedule days of
+        /// its dates, or once, on the schedule day that holds its start) on the days in the value's period with a schedule:
+        /// one for each such day, or the minutes within the schedule's hours and the fixed periods of its reason, less the breaks.
         /// </summary>
         private int GetContingentAmount(ContingentDto contingent, EmployeeContingentValueDto value, Guid idEmployee, Guid idReason, DateTime absenceStart, DateTime absenceEnd, bool consecutiveDays)
         {
-            DateTime startDate = absenceStart > value.StartDate.Date ? absenceStart : value.StartDate.Date;
-            DateTime endDate = absenceEnd < SharedUtils.GetEndDay(value.EndDate) ? absenceEnd : SharedUtils.GetEndDay(value.EndDate);
-            if (endDate < startDate) return 0;
-
             if (contingent.InDays && consecutiveDays)
             {
-                return (endDate.Date - startDate.Date).Days + 1;
+                DateTime startDate = absenceStart > value.StartDate.Date ? absenceStart : value.StartDate.Date;
+                DateTime endDate = absenceEnd < SharedUtils.GetEndDay(value.EndDate) ? absenceEnd : SharedUtils.GetEndDay(value.EndDate);
+                return endDate < startDate ? 0 : (endDate.Date - startDate.Date).Days + 1;
             }
 
-            if (!contingent.InDays && !(absenceStart.Date < absenceEnd.Date && (absenceEnd - absenceStart).TotalHours > 24))
-            {
-                // an absence that is not split is stored once, on the schedule day that holds its start, as ProcessSingleDayAbsence stores it
-                ScheduleDto scheduleDto = GetScheduleFromMovementDate(idEmployee, absenceStart);
-                if (!scheduleDto.EmployeeHasSchedule || scheduleDto.Date < value.StartDate.Date || scheduleDto.Date > value.EndDate.Date) return 0;
+            bool split = absenceStart.Date < absenceEnd.Date && (absenceEnd - absenceStart).TotalHours > 24;
+            List<ScheduleDto> days = split
+                ? GetSchedulesDictionary(idEmployee, absenceStart.Date, SharedUtils.GetEndDay(absenceEnd)).Values.ToList()
+                : new List<ScheduleDto> { GetScheduleFromMovementDate(idEmployee, absenceStart) };
+            ReasonDto reasonDto = _logic.AuxiliarTables.Reasons.FirstOrDefault(x => x.IdReasons == idReason);
 
-                if (AdjustAbsenceToSchedule(scheduleDto, _logic.AuxiliarTables.Reasons.FirstOrDefault(x => x.IdReasons == idReason), ref absenceStart, ref absenceEnd))
-                {
-                    return MinutesWithin(absenceStart, absenceEnd, scheduleDto.FixedStart1Date, scheduleDto.FixedStop1Date) + MinutesWithin(absenceStart, absenceEnd, scheduleDto.FixedStart2Date, scheduleDto.FixedStop2Date);
-                }
-                TimeSpan totalBreakTime = new TimeSpan(scheduleDto.BreaksList.Where(x => !x.ProccessTimeAndMovs).Sum(x => x.TsDuration.Ticks));
-                return (int)CalculateAbsenceTime(scheduleDto, scheduleDto.Date, absenceStart, absenceEnd, totalBreakTime).TotalMinutes;
-            }
-
-            Dictionary<DateTime, ScheduleDto> schedulesDictionary = GetSchedulesDictionary(idEmployee, startDate.Date, SharedUtils.GetEndDay(endDate));
             int amount = 0;
-            for (DateTime day = startDate.Date; day <= endDate.Date; day = day.AddDays(1))
+            foreach (ScheduleDto scheduleDto in days.Where(x => x.EmployeeHasSchedule && x.Date >= value.StartDate.Date && x.Date <= value.EndDate.Date))
             {
-                ScheduleDto schedule;
-                if (schedulesDictionary.TryGetValue(day, out schedule) && schedule != null && schedule.EmployeeHasSchedule)
+                DateTime start = split ? scheduleDto.StartOfDay : absenceStart;
+                DateTime end = split ? scheduleDto.EndOfDay : absenceEnd;
+                if (contingent.InDays)
                 {
-                    amount += contingent.InDays ? 1 : (int)schedule.TsExpectedWorkHours.TotalMinutes;
+                    amount++;
+                }
+                else if (AdjustAbsenceToSchedule(scheduleDto, reasonDto, ref start, ref end))
+                {
+                    amount += MinutesWithin(start, end, scheduleDto.FixedStart1Date, scheduleDto.FixedStop1Date) + MinutesWithin(start, end, scheduleDto.FixedStart2Date, scheduleDto.FixedStop2Date);
+                }
+                else
+                {
+                    TimeSpan totalBreakTime = new TimeSpan(scheduleDto.BreaksList.Where(x => !x.ProccessTimeAndMovs).Sum(x => x.TsDuration.Ticks));
+                    amount += (int)CalculateAbsenceTime(scheduleDto, scheduleDto.Date, start, end, totalBreakTime).TotalMinutes;
                 }
             }
 

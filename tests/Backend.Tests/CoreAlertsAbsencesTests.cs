@@ -288,6 +288,25 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void AbsenceSplitIntoDaysIsFiledOnTheScheduleDayOfEachDate()
+        {
+            var employee = Db.AddEmployee();
+            // the schedule's day starts at 05:00, so each date's 00:00 lies in the day before
+            var schedule = Db.AddSchedule(startDay: 5, breakFrom: 13, breakTo: 14);
+            Db.GiveSchedule(employee.IdEmployees, schedule.IdSchedules, Day, Day.AddDays(1));
+            var reason = Db.AddReason();
+            var logic = NewLogic(employee);
+
+            var result = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day, SharedUtils.GetEndDay(Day.AddDays(1)), reason.IdReasons, "", false, "", "");
+
+            Assert.True(result.Success, result.ErrorMessage);
+            var stored = Db.GetAbsencesWithReasonListDto(new List<Guid> { employee.IdEmployees }, Day.AddDays(-1), Day.AddDays(2)).Select(x => x.Absence).OrderBy(x => x.StartDate).ToList();
+            Assert.Equal(new[] { Day, Day.AddDays(1) }, stored.Select(x => x.DateOfProccess));
+            Assert.Equal(new[] { Day.AddHours(9), Day.AddDays(1).AddHours(9) }, stored.Select(x => x.StartDate));
+            Assert.All(stored, x => Assert.Equal(8, x.Hours));
+        }
+
+        [Fact]
         public void AbsenceOverConsecutiveDaysWithoutScheduleTakesTheMiddleOfEachDay()
         {
             var employee = Db.AddEmployee();
@@ -515,6 +534,42 @@ namespace Backend.Tests
             Assert.True(overnight.Success, overnight.ErrorMessage);
 
             Assert.Equal(420, Db.GetEmployeeContingentValueDto(value.IdEmployeesContingentValues).Used);
+        }
+
+        [Fact]
+        public void ContingentsCountWhatEachPartOfAnAbsenceStores()
+        {
+            var employee = Db.AddEmployee();
+            AddSchedule(employee, Day, new[] { 3, 4, 5, 6 }, true);
+            var reason = Db.AddReason(x => x.AdjustFixedPeriod = 1);
+            var minutes = AddContingent(employee, false, 780, reason);
+            var days = AddContingent(employee, true, 3, reason);
+            var logic = NewLogic(employee);
+
+            // two days of 10:00 to 17:00 less the break, not the 8 expected hours of each
+            var split = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day, SharedUtils.GetEndDay(Day.AddDays(1)), reason.IdReasons, "", false, "", "");
+            Assert.True(split.Success, split.ErrorMessage);
+            // stored once, on the day it starts, from 16:00 to 17:00: one day, though it ends on the next
+            var overnight = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddDays(2).AddHours(16), Day.AddDays(3).AddHours(10), reason.IdReasons, "", false, "", "");
+            Assert.True(overnight.Success, overnight.ErrorMessage);
+
+            Assert.Equal(780, Db.GetEmployeeContingentValueDto(minutes.IdEmployeesContingentValues).Used);
+            Assert.Equal(3, Db.GetEmployeeContingentValueDto(days.IdEmployeesContingentValues).Used);
+        }
+
+        [Fact]
+        public void ContingentOfAReasonThatTheLogicDoesNotHoldCountsTheScheduleHours()
+        {
+            var employee = Db.AddEmployee();
+            AddSchedule(employee, Day, new[] { 3 }, true);
+            var logic = NewLogic(employee);
+            var reason = Db.AddReason(x => x.AdjustFixedPeriod = 1);
+            AddContingent(employee, false, 420, reason);
+
+            // 09:00 to 18:00 less the break: 480 minutes, not the 360 of the fixed periods
+            string warnings = logic.Core.CheckReasonsContingent(employee.IdEmployees.ToString(), employee.Number.ToString(), reason.IdReasons.ToString(), Day.AddHours(9), Day.AddHours(18), false, true, false, "");
+
+            Assert.Equal($"{Resx.ReasonContingentLimitExceededForTheEmployeeNumber} {employee.Number} - Contingente", warnings);
         }
 
         [Fact]
