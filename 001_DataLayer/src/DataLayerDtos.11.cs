@@ -311,7 +311,7 @@ namespace DataLayer
                 SELECT * 
                 FROM Exceptions
                 {queryWhere}";
-            return GenericRepository.UpdateDeleteCustom(queryUpdate, SharedUtils.IdExtraHoursFieldName, "ExtraHours", querySelectIds);
+            return GenericRepository.UpdateDeleteCustom(queryUpdate, "idExceptions", "Exceptions", querySelectIds);
         }
 
         /// <summary>
@@ -614,7 +614,7 @@ namespace DataLayer
                 SELECT b.*
                 {queryWhere}";
 
-            return GenericRepository.UpdateDeleteCustom(queryUpdate, SharedUtils.IdFunctionsRolesFieldName, "FunctionsRoles", querySelectIds);
+            return GenericRepository.UpdateDeleteCustom(queryUpdate, "idBreaks", "Breaks", querySelectIds);
         }
 
         /// <summary>
@@ -639,7 +639,7 @@ namespace DataLayer
                 SELECT b.*
                 {queryWhere}";
 
-            return GenericRepository.UpdateDeleteCustom(queryUpdate, SharedUtils.IdFunctionsRolesFieldName, "FunctionsRoles", querySelectIds);
+            return GenericRepository.UpdateDeleteCustom(queryUpdate, "idSchedulesDepartments", "SchedulesDepartments", querySelectIds);
         }
 
         /// <summary>
@@ -664,7 +664,7 @@ namespace DataLayer
                 SELECT b.*
                 {queryWhere}";
 
-            return GenericRepository.UpdateDeleteCustom(queryUpdate, SharedUtils.IdFunctionsRolesFieldName, "FunctionsRoles", querySelectIds);
+            return GenericRepository.UpdateDeleteCustom(queryUpdate, "idSchedulesDepartments", "SchedulesDepartments", querySelectIds);
         }
 
         /// <summary>

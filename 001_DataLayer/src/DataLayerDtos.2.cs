@@ -241,8 +241,8 @@ namespace DataLayer
         }
 
         /// <summary>
-        /// An absence qualifies when its start, end or process date falls in the range. An absence
-        /// that starts before the range and ends after it is returned only through dateOfProccess.
+        /// An absence qualifies when its start, end or process date falls in the range, or when it
+        /// starts before the range and ends after it.
         /// </summary>
         public List<AbsenceWithReasonDto> GetAbsencesWithReasonListDto(List<Guid> idEmployeesList, DateTime startDate, DateTime endDate, List<Guid> reasonList = null, int countAbsenteeismOption = (int)CountAbsenteeismOption.AllAbsences, int approvedFilter = (int)ApprovedFilter.JustApproved)
         {
@@ -297,6 +297,7 @@ namespace DataLayer
                         a.startDate BETWEEN '" + SharedUtils.DateTimeToString(startDate, "yyyy-MM-dd HH:mm:ss") + @"' AND '" + SharedUtils.DateTimeToString(endDate, "yyyy-MM-dd HH:mm:ss") + @"'
                         OR a.endDate BETWEEN '" + SharedUtils.DateTimeToString(startDate, "yyyy-MM-dd HH:mm:ss") + @"' AND '" + SharedUtils.DateTimeToString(endDate, "yyyy-MM-dd HH:mm:ss") + @"'
                         OR a.dateOfProccess BETWEEN '" + SharedUtils.DateTimeToString(startDate, "yyyy-MM-dd HH:mm:ss") + @"' AND '" + SharedUtils.DateTimeToString(endDate, "yyyy-MM-dd HH:mm:ss") + @"'
+                        OR (a.startDate < @StartDate AND a.endDate > @EndDate)
                     )
                     " + approvedFilterSql + @"
                     " + reasonFilter + @"
@@ -323,7 +324,7 @@ namespace DataLayer
                     Reason = reason,
                     JustificationsCount = justificationsCount
                 };
-            }, null, "Split1,justificationsCount").ToList();
+            }, new { StartDate = startDate, EndDate = endDate }, "Split1,justificationsCount").ToList();
 
         }
 

@@ -283,7 +283,7 @@ namespace DataLayer
             // own employee. Rows whose idDocumentsType equals Guid.Empty pass whether or not that
             // employee has any assigned types.
             var filterEmployeeDocuments = allDocuments ? string.Empty : 
-                $"AND (et.idDocumentsType in (SELECT idDocumentsType FROM EmployeesDocumentsType WHERE idEmployees = '{idEmployee}') " +
+                $"AND (et.idDocumentsType in (SELECT idDocumentsType FROM EmployeesDocumentsType WHERE deletedAt IS NULL AND idEmployees = '{idEmployee}') " +
                 $"OR et.idDocumentsType = '{Guid.Empty}')";
 
             var query = @"

@@ -76,15 +76,15 @@ namespace DataLayer
         }
 
         /// <summary>
-        /// The next visitor is the one with the smallest number above currentNumber. The result is
-        /// null when no higher number exists.
+        /// The next visitor is the one not deleted with the smallest number above currentNumber. The
+        /// result is null when no higher number exists.
         /// </summary>
         public Guid? GetNextVisitorId(int currentNumber)
         {
             string sql = $@"
                 SELECT TOP 1 idVisitors
                 FROM Visitors
-                WHERE number > {currentNumber}
+                WHERE deletedAt IS NULL AND number > {currentNumber}
                 ORDER BY number ASC;";
 
             var result = GenericRepository.QueryScalar<Guid?>(sql);
@@ -92,15 +92,15 @@ namespace DataLayer
         }
 
         /// <summary>
-        /// The previous visitor is the one with the largest number below currentNumber. The result
-        /// is null when no lower number exists.
+        /// The previous visitor is the one not deleted with the largest number below currentNumber.
+        /// The result is null when no lower number exists.
         /// </summary>
         public Guid? GetPreviousVisitorId(int currentNumber)
         {
             string sql = $@"
                 SELECT TOP 1 idVisitors
                 FROM Visitors
-                WHERE number < {currentNumber}
+                WHERE deletedAt IS NULL AND number < {currentNumber}
                 ORDER BY number DESC;";
 
             var result = GenericRepository.QueryScalar<Guid?>(sql);
@@ -322,11 +322,11 @@ namespace DataLayer
             }
 
             // Minutes are summed per employee over the calendar year of dateTraining and shown as
-            // hh:mm, so 150 minutes gives "02:30".
+            // hh:mm (two digits of hours at least), so 150 minutes gives "02:30" and 6000 "100:00".
             string sql = $@"
                 SET DATEFORMAT ymd;
                 SELECT e.idEmployees AS IdEmployee, e.number AS Number, e.name AS Name, d.name AS DepName, e.rhEmployeeNumber AS RhEmployeeNumber,
-                       RIGHT('0' + CAST(SUM(t.numberOfHours) / 60 AS VARCHAR(10)), 2) + ':' + RIGHT('0' + CAST(SUM(t.numberOfHours) % 60 AS VARCHAR(2)), 2) AS TotalStr
+                       CASE WHEN SUM(t.numberOfHours) < 600 THEN '0' ELSE '' END + CAST(SUM(t.numberOfHours) / 60 AS VARCHAR(10)) + ':' + RIGHT('0' + CAST(SUM(t.numberOfHours) % 60 AS VARCHAR(2)), 2) AS TotalStr
                 FROM Training t, Employees e, Department d
                 WHERE t.deletedAt IS NULL AND e.deletedAt IS NULL AND d.deletedAt IS NULL
                       AND t.idEmployee = e.idEmployees AND e.idDepartment = d.idDepartment

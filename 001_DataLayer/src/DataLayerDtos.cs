@@ -440,10 +440,11 @@ namespace DataLayer
                   AND (
                       a.startDate BETWEEN '{startDate.DateTimeToString()}' AND '{endDate.DateTimeToString()}'
                       OR a.endDate BETWEEN '{startDate.DateTimeToString()}' AND '{endDate.DateTimeToString()}'
+                      OR (a.startDate < @StartDate AND a.endDate > @EndDate)
                   )
                 ORDER BY a.idEmployees, a.startDate";
 
-            return GenericRepository.QueryCustom<AbsenceDto>(sqlString).ToList();
+            return GenericRepository.QueryCustom<AbsenceDto>(sqlString, new { StartDate = startDate, EndDate = endDate }).ToList();
         }
         #endregion
 
@@ -469,11 +470,12 @@ namespace DataLayer
                       v.startDate BETWEEN '{startDate.DateTimeToString()}' AND '{endDate.DateTimeToString()}'
                       OR v.endDate BETWEEN '{startDate.DateTimeToString()}' AND '{endDate.DateTimeToString()}'
                       OR v.dateOfProccess BETWEEN '{startDate.DateTimeToString()}' AND '{endDate.DateTimeToString()}'
+                      OR (v.startDate < @StartDate AND v.endDate > @EndDate)
                   )
                   {AddQuery}
                 ORDER BY v.idEmployees, v.startDate";
 
-            return GenericRepository.QueryCustom<VacationDto>(sqlString).ToList();
+            return GenericRepository.QueryCustom<VacationDto>(sqlString, new { StartDate = startDate, EndDate = endDate }).ToList();
         }
 
         #endregion

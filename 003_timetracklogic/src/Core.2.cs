@@ -53,7 +53,7 @@ namespace time.track.logic
         {
             if (mergeEmailsIntoOne)
             {
-                var alert = _logic.Database.GetAlertsEmailListDtoByEmployeesAlerts(idEmployeesAlerts).FirstOrDefault();
+                var alert = _logic.Database.GetAlertsEmailListDtoByEmployeesAlerts(idEmployeesAlerts).FirstOrDefault(x => x.EmailsToSend == emailsToSend);
                 if (alert != null)
                 {
                     alert.BodyToSend = alert.BodyToSend + " " + bodyToSend;

@@ -92,7 +92,7 @@ public partial class Core
             {
                 continue;
             }
-            hasOverlappingAbsence = (absence.StartDate >= startDate && absence.StartDate <= endDate) || (absence.EndDate >= startDate && absence.EndDate <= endDate);
+            hasOverlappingAbsence = (absence.StartDate >= startDate && absence.StartDate <= endDate) || (absence.EndDate >= startDate && absence.EndDate <= endDate) || (absence.StartDate < startDate && absence.EndDate > endDate);
 
             if (hasOverlappingAbsence)
             {
@@ -138,6 +138,7 @@ public partial class Core
 
         if (warnings != "")
         {
+            if (reasonChanged) RecalcEmployeeContingentValues(idEmployee, absenceDto.DateOfProccess, absenceDto.Reason);
             return new ResultDto<List<AbsenceDto>>
             {
                 Success = false,
@@ -181,6 +182,7 @@ public partial class Core
         Core.DurationValidationResult durationValidation = ValidateAbsenceDuration(reasonDto, startDate, endDate, employeeDto);
         if (durationValidation != null)
         {
+            if (reasonChanged) RecalcEmployeeContingentValues(idEmployee, absenceDto.DateOfProccess, absenceDto.Reason);
             return new ResultDto<List<AbsenceDto>>
             {
                 Success = false,
@@ -203,6 +205,7 @@ public partial class Core
 
             List<AbsenceDto> toReturn = [];
             List<string> warningsDay = [];
+            ResultDto<List<AbsenceDto>> noScheduleDay = null;
 
             for (DateTime currentDay = startDate; currentDay <= endDate; currentDay = currentDay.AddDays(1))
             {
@@ -223,7 +226,12 @@ public partial class Core
                 ResultDto<List<AbsenceDto>> res = ProcessSingleDayAbsence(currentAbsenceDto, idEmployee, currentSchedule.StartOfDay, currentSchedule.EndOfDay, idReason, comments, consecutiveDays, absenceJustificationPath, portalUrl, reasonDto, employeeDto, approved, approvedBySuperior, allVacations, schedulesDictionary, workResumeList, startDate, endDate);
 
 
-                if (!res.Success)
+                // a day without a schedule (a weekend, a holiday) is left out of the period
+                if (!res.Success && res.ErrorType == ErrorType.TheEmployeeHasNoDefinedWorkSchedule)
+                {
+                    noScheduleDay = res;
+                }
+                else if (!res.Success)
                 {
                     if (!string.IsNullOrEmpty(res.ErrorMessage))
                     {
@@ -253,12 +261,18 @@ public partial class Core
                     Data = toReturn
                 };
             }
+            if (noScheduleDay != null)
+            {
+                return noScheduleDay;
+            }
         }
         else
         {
             DateTime start = startDate;
             DateTime end = endDate;
-            return ProcessSingleDayAbsence(absenceDto, idEmployee, start, end, idReason, comments, consecutiveDays, absenceJustificationPath, portalUrl, reasonDto, employeeDto, approved, approvedBySuperior, allVacations, schedulesDictionary, workResumeList, startDate, endDate);
+            ResultDto<List<AbsenceDto>> result = ProcessSingleDayAbsence(absenceDto, idEmployee, start, end, idReason, comments, consecutiveDays, absenceJustificationPath, portalUrl, reasonDto, employeeDto, approved, approvedBySuperior, allVacations, schedulesDictionary, workResumeList, startDate, endDate);
+            if (!result.Success && reasonChanged) RecalcEmployeeContingentValues(idEmployee, absenceDto.DateOfProccess, absenceDto.Reason);
+            return result;
         }
 
         return new ResultDto<List<AbsenceDto>>
@@ -337,6 +351,9 @@ public partial class Core
             if (AdjustAbsenceToSchedule(scheduleDto, reasonDto, ref absenceStart, ref absenceEnd))
             {
                 List<AbsenceDto> toReturn = [];
+
+                // an edited absence is replaced by the parts
+                if (!absenceDto.IsNew) _logic.Database.DeleteAbsenceDto(absenceDto.IdAbsences);
 
                 // first fixed period
                 AbsenceDto firstAbsence = ProcessFixedPeriodAbsence(idEmployee, idReason, dayOfProccess, absenceStart, absenceEnd, scheduleDto.FixedStart1Date, scheduleDto.FixedStop1Date, comments, approved, approvedBySuperior, absenceJustificationPath, originalStartDate, originalEndDate, stringDatesProccessed, portalUrl, reasonDto.Name);

@@ -320,7 +320,7 @@ namespace time.track.logic
                 return new ResultDto<MovementDto> { Success = false, ErrorType = ErrorType.EmployeeIdentityTicketDateSurpassed, ErrorMessage = Resx.YourCitizenshipCardHasExpired };
             }
 
-            if (_logic.Parameters.ParametersDto.ValidateEmployeeAptitudeExams && !employee.Enable)
+            if (_logic.Parameters.ParametersDto.ValidateEmployeeAptitudeExams)
             {
                 var aptitudeExamEmployee = _logic.Database.GetAptitudeExamEmployeeListDto(new List<Guid> { idEmployees });
                 var haveAptitudeExamEmployee = false;
@@ -558,8 +558,8 @@ namespace time.track.logic
 
                 if (SharedUtils.IsManualMovement(movementSource))
                 {
-                    AddOrUpdateApprovals("moviments", movementAdded.Data.IdMoviments, _logic.EmployeeDetails.Employee.IdEmployees, idEmployees, approved, false);
-                    CheckTrackingRequests(movementAdded.Data.IdMoviments, "moviments", idEmployees, approved, false, _logic.EmployeeDetails.Employee.IdEmployees);
+                    AddOrUpdateApprovals("moviments", movementAdded.Data.IdMoviments, idEmployeeWhoMadeRequest.Value, idEmployees, approved, false);
+                    CheckTrackingRequests(movementAdded.Data.IdMoviments, "moviments", idEmployees, approved, false, idEmployeeWhoMadeRequest.Value);
 
                     if (!approved)
                     {

@@ -172,7 +172,7 @@ namespace time.track.logic
                 return new ResultDto<List<VacationDto>>()
                 {
                     Success = false,
-                    ErrorType = ErrorType.UserNotInPortal,
+                    ErrorType = ErrorType.CannotSelectMoreThanOneDayToEditVacation,
                     ErrorMessage = $"{Resx.YouAreTryingToEditYourVacationToIncludeMoreThanOneDay} {employeeDto.Number} - {employeeDto.Name}"
                 };
             }
@@ -182,7 +182,7 @@ namespace time.track.logic
             {
                 if (vacationDto.IdVacations != vacation.IdVacations)
                 {
-                    if ((vacation.StartDate >= startDate && vacation.StartDate <= endDate) || (vacation.EndDate >= startDate && vacation.EndDate <= endDate))
+                    if ((vacation.StartDate >= startDate && vacation.StartDate <= endDate) || (vacation.EndDate >= startDate && vacation.EndDate <= endDate) || (vacation.StartDate < startDate && vacation.EndDate > endDate))
                     {
                         return new ResultDto<List<VacationDto>>()
                         {
@@ -231,7 +231,7 @@ namespace time.track.logic
             }
 
             var schedulesDictionary = GetSchedulesDictionary(idEmployee, startDate.AddDays(-1), SharedUtils.GetEndDay(endDate.AddDays(1)));
-            double vacationDaysCount = CalculateNumbDaysVacations(idEmployee, startDate, endDate, idTypeVac, schedulesDictionary);
+            double vacationDaysCount = CalculateNumbDaysVacations(idEmployee, startDate, isMultipleDayVacationEdit ? endDate : startDate, idTypeVac, schedulesDictionary);
 
             if (vacationDaysCount <= 0)
             {
@@ -495,6 +495,13 @@ namespace time.track.logic
                         Data = new List<VacationDto> { vacationDto }
                     };
                 }
+
+                return new ResultDto<List<VacationDto>>()
+                {
+                    Success = false,
+                    ErrorType = ErrorType.Error,
+                    ErrorMessage = $"{Resx.Error} {employeeDto.Number} - {employeeDto.Name}"
+                };
             }
 
             return new ResultDto<List<VacationDto>>()
@@ -507,7 +514,7 @@ namespace time.track.logic
         {
             if (_logic.Parameters.ParametersDto.VacationsWithoutSchedule)
             {
-                return (endDate.Date - startDate.Date).TotalDays + 1;
+                return ((endDate.Date - startDate.Date).TotalDays + 1) * (idTypeVac == Oids.idVacationsDay ? 1 : 0.5);
             }
 
             var numberOfVacationDays = 0.0;

@@ -84,6 +84,11 @@ namespace Backend.Tests
             var pending = Db.GetAlertsEmailListDtoByEmployeesAlerts(idEmployeesAlerts);
             Assert.Single(pending);
             Assert.Equal("Dia 1. Dia 2.", pending[0].BodyToSend);
+
+            // the same alert to another address (the superiors) is an e-mail of its own
+            var superiors = NewEmail();
+            Assert.True(logic.Core.AddAlertEmailToEmployee(idEmployeesAlerts, superiors, "Faltas", "Chefia.", "", false, false, true));
+            Assert.Equal(new[] { "Dia 1. Dia 2.", "Chefia." }, Db.GetAlertsEmailListDtoByEmployeesAlerts(idEmployeesAlerts).OrderBy(x => x.EmailsToSend != email).Select(x => x.BodyToSend));
         }
 
         [Fact]
@@ -288,6 +293,23 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void AbsenceOverAPeriodLeavesOutTheDaysWithoutASchedule()
+        {
+            var employee = Db.AddEmployee();
+            AddSchedule(employee, Day, new[] { 3, 5 });
+            var reason = Db.AddReason();
+            var logic = NewLogic(employee);
+
+            var result = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day, SharedUtils.GetEndDay(Day.AddDays(2)), reason.IdReasons, "", false, "", "");
+
+            Assert.True(result.Success, result.ErrorMessage);
+            Assert.Equal(new[] { Day.AddHours(9), Day.AddDays(2).AddHours(9) }, result.Data.Select(x => x.StartDate));
+            // with no scheduled day in the period, nothing is added
+            var weekend = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddDays(5), SharedUtils.GetEndDay(Day.AddDays(6)), reason.IdReasons, "", false, "", "");
+            Assert.Equal(ErrorType.TheEmployeeHasNoDefinedWorkSchedule, weekend.ErrorType);
+        }
+
+        [Fact]
         public void AbsenceSplitIntoDaysIsFiledOnTheScheduleDayOfEachDate()
         {
             var employee = Db.AddEmployee();
@@ -377,6 +399,9 @@ namespace Backend.Tests
 
             var overlapping = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(10), Day.AddHours(12), reason.IdReasons, "", false, "", "");
             Assert.Equal(ErrorType.ThereAlreadyAreAbsencesInSelectedPeriodOfTime, overlapping.ErrorType);
+
+            var inside = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(9.5), Day.AddHours(10.5), reason.IdReasons, "", false, "", "");
+            Assert.Equal(ErrorType.ThereAlreadyAreAbsencesInSelectedPeriodOfTime, inside.ErrorType);
         }
 
         [Fact]
@@ -459,6 +484,27 @@ namespace Backend.Tests
             Assert.Equal(new[] { Day.AddHours(10), Day.AddHours(15) }, result.Data.Select(x => x.StartDate));
             Assert.Equal(new[] { Day.AddHours(12), Day.AddHours(17) }, result.Data.Select(x => x.EndDate));
             Assert.Equal(2, Db.GetAbsencesWithReasonListDto(new List<Guid> { employee.IdEmployees }, Day, Day.AddDays(1)).Count);
+        }
+
+        [Fact]
+        public void AbsenceEditedToAReasonWithSeparateFixedPeriodsIsReplacedByThem()
+        {
+            var employee = Db.AddEmployee();
+            AddSchedule(employee, Day, new[] { 3 }, true);
+            var reason = Db.AddReason(x =>
+            {
+                x.AdjustFixedPeriod = 1;
+                x.SeparateFixedPeriod = 1;
+            });
+            var logic = NewLogic(employee);
+            var absence = logic.Core.AddAbsence(employee.IdEmployees, Db.AddReason().IdReasons, Day, Day.AddHours(9), Day.AddHours(12), TimeSpan.FromHours(3));
+            absence.IsNew = false;
+
+            var result = logic.Core.CheckAbsencesToAddOrEdit(absence, employee.IdEmployees, Day.AddHours(9), Day.AddHours(18), reason.IdReasons, "", false, "", "");
+
+            Assert.True(result.Success, result.ErrorMessage);
+            var stored = Db.GetAbsencesWithReasonListDto(new List<Guid> { employee.IdEmployees }, Day, Day.AddDays(1)).Select(x => x.Absence).OrderBy(x => x.StartDate);
+            Assert.Equal(new[] { Day.AddHours(10), Day.AddHours(15) }, stored.Select(x => x.StartDate));
         }
 
         [Fact]
@@ -580,12 +626,19 @@ namespace Backend.Tests
             var previousReason = Db.AddReason();
             var value = AddContingent(employee, true, 5, previousReason);
             var newReason = Db.AddReason();
+            var fullReason = Db.AddReason();
+            AddContingent(employee, true, 0, fullReason);
             var logic = NewLogic(employee);
             var added = logic.Core.CheckAbsencesToAddOrEdit(null, employee.IdEmployees, Day.AddHours(9), Day.AddHours(12), previousReason.IdReasons, "", false, "", "");
             Assert.Equal(1, Db.GetEmployeeContingentValueDto(value.IdEmployeesContingentValues).Used);
 
             var absence = added.Data[0];
             absence.IsNew = false;
+            // an edit that is refused keeps the previous reason's contingent
+            var refused = logic.Core.CheckAbsencesToAddOrEdit(absence, employee.IdEmployees, Day.AddHours(9), Day.AddHours(12), fullReason.IdReasons, "", false, "", "");
+            Assert.Equal(ErrorType.ReasonContingentLimitExceeded, refused.ErrorType);
+            Assert.Equal(1, Db.GetEmployeeContingentValueDto(value.IdEmployeesContingentValues).Used);
+
             var edited = logic.Core.CheckAbsencesToAddOrEdit(absence, employee.IdEmployees, Day.AddHours(9), Day.AddHours(12), newReason.IdReasons, "", false, "", "");
 
             Assert.True(edited.Success, edited.ErrorMessage);
@@ -742,6 +795,10 @@ namespace Backend.Tests
             var result = logic.Core.CheckVacationsToAddOrEdit(null, employee.IdEmployees, Day, Day.AddDays(2), Oids.idVacationsDay, "", "");
 
             Assert.Equal(ErrorType.ThereAreNotEnoughDaysAvailable, result.ErrorType);
+
+            // three mornings take one and a half of the two days
+            var mornings = logic.Core.CheckVacationsToAddOrEdit(null, employee.IdEmployees, Day, Day.AddDays(2), Oids.idVacationsMorning, "", "");
+            Assert.True(mornings.Success, mornings.ErrorMessage);
         }
 
         [Fact]
@@ -824,6 +881,8 @@ namespace Backend.Tests
             var overVacation = logic.Core.CheckVacationsToAddOrEdit(null, employee.IdEmployees, Day, SharedUtils.GetEndDay(Day), Oids.idVacationsDay, "", "");
             Assert.Equal(ErrorType.ThereAreAlreadyHolidaysInThisTimePeriod, overVacation.ErrorType);
             Assert.StartsWith(Resx.ThereAreAlreadyHolidaysInThisTimePeriodForTheEmployeeNumber, overVacation.ErrorMessage);
+            var withinVacation = logic.Core.CheckVacationsToAddOrEdit(null, employee.IdEmployees, Day.AddHours(10), Day.AddHours(12), Oids.idVacationsMorning, "", "");
+            Assert.Equal(ErrorType.ThereAreAlreadyHolidaysInThisTimePeriod, withinVacation.ErrorType);
 
             var overAbsence = logic.Core.CheckVacationsToAddOrEdit(null, employee.IdEmployees, Day.AddDays(1), SharedUtils.GetEndDay(Day.AddDays(1)), Oids.idVacationsDay, "", "");
             Assert.StartsWith(Resx.AlreadyThereIsAnAbsenceInThisPeriodOfTimeForTheEmployeeNumber, overAbsence.ErrorMessage);
@@ -843,6 +902,22 @@ namespace Backend.Tests
 
             Assert.False(result.Success);
             Assert.StartsWith(Resx.YouAreTryingToEditYourVacationToIncludeMoreThanOneDay, result.ErrorMessage);
+        }
+
+        [Fact]
+        public void VacationThatTheDatabaseDoesNotSaveIsAFailure()
+        {
+            var employee = Db.AddEmployee();
+            Db.AddVacationResumeDto(new VacationResumeDto { IdEmployee = employee.IdEmployees, Year = Day.Year, Total = 22 });
+            var logic = NewLogic(employee);
+            logic.Parameters.ParametersDto.VacationsWithoutSchedule = true;
+            // an edit of a vacation that no row holds
+            var missing = new VacationDto { IdVacations = Guid.NewGuid(), IsNew = false };
+
+            var result = logic.Core.CheckVacationsToAddOrEdit(missing, employee.IdEmployees, Day, SharedUtils.GetEndDay(Day), Oids.idVacationsDay, "", "");
+
+            Assert.False(result.Success);
+            Assert.Equal(ErrorType.Error, result.ErrorType);
         }
 
         #endregion

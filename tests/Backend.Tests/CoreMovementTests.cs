@@ -176,6 +176,12 @@ namespace Backend.Tests
             Assert.Equal("moviments", approval.TypeOfApproval);
             Assert.Equal(0, approval.LevelOfApproval);
             Assert.NotNull(_db.GetTrackingRequestDtoByIdGeneral(result.Data.IdMoviments));
+
+            // a logic that works for no user files it for the user given
+            var user = _db.AddUser(employee);
+            var withoutUser = new Logic(_fixture.ConnectionString, _fixture.CloudConnectionString).Core.CheckMovementToAdd(employee.IdEmployees, MovementSource.PortalRequest, Day.AddHours(11), idUser: user.IdUsers);
+            Assert.True(withoutUser.Success, withoutUser.ErrorMessage);
+            Assert.NotNull(_db.GetApprovalDtoByIdGeneral(withoutUser.Data.IdMoviments));
         }
 
         [Fact]
@@ -335,10 +341,10 @@ namespace Backend.Tests
         }
 
         [Fact]
-        public void DisabledEmployeeWithoutAnAptitudeExamValidOnTheDayIsRefused()
+        public void EmployeeWithoutAnAptitudeExamValidOnTheDayIsRefused()
         {
-            var expired = _db.AddEmployee(set: x => x.Enable = false);
-            var valid = _db.AddEmployee(set: x => x.Enable = false);
+            var expired = _db.AddEmployee();
+            var valid = _db.AddEmployee();
             var exam = new AptitudeExamDto { IdAptitudeExams = Guid.NewGuid(), Name = "Exam" };
             Assert.True(_db.AddAptitudeExamDto(exam));
             foreach (var (employee, expiration) in new[] { (expired, Day), (valid, Day.AddDays(1)) })

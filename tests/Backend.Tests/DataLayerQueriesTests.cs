@@ -119,6 +119,24 @@ namespace Backend.Tests
             Assert.DoesNotContain(admin, f => f.IdFunctions == hidden.IdFunctions);
         }
 
+        [Fact]
+        public void GetDocumentListDtoKeepsTheDocumentsOfTheTypesTheEmployeeHasNow()
+        {
+            var employee = _db.AddEmployee();
+            var ids = new List<Guid> { employee.IdEmployees };
+            Guid current = Guid.NewGuid(), removed = Guid.NewGuid();
+            _db.AddEmployeeDocumentTypeDto(new EmployeeDocumentTypeDto { IdEmployees = employee.IdEmployees, IdDocumentsType = current });
+            var link = new EmployeeDocumentTypeDto { IdEmployees = employee.IdEmployees, IdDocumentsType = removed };
+            _db.AddEmployeeDocumentTypeDto(link);
+            _db.DeleteEmployeeDocumentTypeDto(link.IdEmployeesDocumentsType);
+            var kept = new DocumentDto { IdEmployee = employee.IdEmployees, IdDocumentsType = current, Name = "kept" };
+            _db.AddDocumentDto(kept);
+            _db.AddDocumentDto(new DocumentDto { IdEmployee = employee.IdEmployees, IdDocumentsType = removed, Name = "of a removed type" });
+
+            Assert.Equal(new[] { kept.IdDocuments }, _db.GetDocumentListDto(ids, false, employee.IdEmployees).Select(d => d.IdDocuments));
+            Assert.Equal(2, _db.GetDocumentListDto(ids, true, employee.IdEmployees).Count);
+        }
+
         #endregion
 
         #region J18 movements
@@ -324,6 +342,11 @@ namespace Backend.Tests
             Assert.Equal(new[] { pending.IdAbsences }, list((int)CountAbsenteeismOption.AllAbsences, (int)ApprovedFilter.JustNotApproved, null));
             Assert.Equal(new[] { approved.IdAbsences, pending.IdAbsences }, list((int)CountAbsenteeismOption.AllAbsences, 0, new List<Guid> { counts.IdReasons }));
             Assert.Equal(3, _db.GetAbsenceListDto(ids, Day, Day.GetEndDay()).Count);
+
+            // an absence over the whole period is in it
+            var over = AddAbsence(employee, counts, Day.AddDays(-1), a => a.EndDate = Day.AddDays(2));
+            Assert.Contains(over.IdAbsences, _db.GetAbsenceListDto(ids, Day.AddHours(14), Day.AddHours(15)).Select(a => a.IdAbsences));
+            Assert.Contains(over.IdAbsences, list((int)CountAbsenteeismOption.AllAbsences, 0, null));
         }
 
         [Fact]
@@ -338,6 +361,8 @@ namespace Backend.Tests
             Assert.Equal(new[] { approved.IdVacations }, _db.GetVacationListDto(ids, Day, Day.AddDays(1).GetEndDay()).Select(v => v.IdVacations));
             Assert.Equal(new[] { pending.IdVacations }, _db.GetVacationListDto(ids, Day, Day.AddDays(1).GetEndDay(), 2).Select(v => v.IdVacations));
             Assert.Equal(2, _db.GetVacationListDto(ids, Day, Day.AddDays(1).GetEndDay(), 0).Count);
+            // a vacation over the whole period is in it
+            Assert.Equal(new[] { approved.IdVacations }, _db.GetVacationListDto(ids, Day.AddHours(10), Day.AddHours(11)).Select(v => v.IdVacations));
         }
 
         [Fact]

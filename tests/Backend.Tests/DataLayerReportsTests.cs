@@ -2,6 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DataLayer;
+using DataLayer.Repositories;
+using log4net;
+using log4net.Appender;
+using log4net.Repository.Hierarchy;
 using time.track.logic;
 using time.track.logic.Dtos;
 using time.track.utils;
@@ -461,6 +465,8 @@ namespace Backend.Tests
             var low = AddVisitor(number);
             var middle = AddVisitor(number + 2);
             AddVisitor(number + 4);
+            // a deleted visitor between them is no neighbour
+            _db.DeleteVisitorDto(AddVisitor(number + 1).IdVisitors);
 
             Assert.Equal(middle.IdVisitors, _db.GetNextVisitorId(number));
             Assert.Equal(low.IdVisitors, _db.GetPreviousVisitorId(number + 2));
@@ -569,6 +575,43 @@ namespace Backend.Tests
                 Assert.Equal(new[] { true, false, false }, new[] { pair, sameFirst, sameSecond }.Select(id => IsDeleted(link.Table, link.Key, id)));
                 Assert.True(link.Delete(a, null), link.Table);
                 Assert.Equal(new[] { true, false }, new[] { sameFirst, sameSecond }.Select(id => IsDeleted(link.Table, link.Key, id)));
+            }
+        }
+
+        [Fact]
+        public void BulkDeletesLogTheTableAndTheKeysOfTheRowsTheyDelete()
+        {
+            var logger = (Logger)LogManager.GetLogger(typeof(GenericRepository)).Logger;
+            var memory = new MemoryAppender();
+            bool configured = logger.Hierarchy.Configured;
+            logger.Hierarchy.Configured = true;
+            logger.AddAppender(memory);
+            try
+            {
+                var employee = AddEmployee();
+                var exception = Add(new ExceptionDto { IdEmployee = employee.IdEmployees, Date = Day.AddHours(9) });
+                Guid schedule = Guid.NewGuid(), department = Guid.NewGuid();
+                var breakRow = Add(new BreakDto { IdSchedules = schedule, ExitHour = Day, EntryHour = Day });
+                var departmentLink = Add(new ScheduleDepartmentDto { IdSchedules = schedule, IdDepartment = department });
+                var otherLink = Add(new ScheduleDepartmentDto { IdSchedules = schedule, IdDepartment = Guid.NewGuid() });
+
+                Assert.True(_db.DeleteExceptionsDto(new List<Guid> { employee.IdEmployees }, Day, Day.GetEndDay()));
+                Assert.True(_db.DeleteScheduleBreakDtoBySchedule(schedule));
+                Assert.True(_db.DeleteScheduleDepartmentDtoByScheduleAndDepartment(schedule, department));
+                Assert.True(_db.DeleteScheduleDepartmentDtoBySchedule(schedule));
+
+                Assert.Equal(new[]
+                {
+                    $"Exceptions: 1 row(s) changed, idExceptions {exception.IdExceptions}",
+                    $"Breaks: 1 row(s) changed, idBreaks {breakRow.IdBreaks}",
+                    $"SchedulesDepartments: 1 row(s) changed, idSchedulesDepartments {departmentLink.IdSchedulesDepartments}",
+                    $"SchedulesDepartments: 1 row(s) changed, idSchedulesDepartments {otherLink.IdSchedulesDepartments}"
+                }, memory.GetEvents().Select(e => e.RenderedMessage).Where(m => m.Contains(" row(s) changed")));
+            }
+            finally
+            {
+                logger.RemoveAppender(memory);
+                logger.Hierarchy.Configured = configured;
             }
         }
 

@@ -51,7 +51,8 @@ namespace time.track.utils.Enums
         ThereAreAlreadyScheduledVacationDaysForAnotherEmployeeInTheSameDepartment,
         HalfDayVacations,
         ThereAreNotEnoughDaysAvailable,
-        VactionsDaysNotAllowed
+        VactionsDaysNotAllowed,
+        CannotSelectMoreThanOneDayToEditVacation
     }
 
     /// <summary>

@@ -237,6 +237,10 @@ namespace time.track_portal.Employees
                 }
 
                 var timeLogicObj = System.Web.HttpContext.Current.Session["timeTrackLogic"] as TimeLogic.TimeTrack;
+                if (timeLogicObj?.Logic.EmployeeDetails?.Employee == null)
+                {
+                    return time.track.logic.Resources.Localization.Resx.UserNotFound;
+                }
                 var rs = timeLogicObj.Logic.Core.CheckMovementToAdd(timeLogicObj.Logic.EmployeeDetails.Employee.IdEmployees, time.track.utils.Enums.MovementSource.APP, null, idMovimentType, null, "", false, true, justificationText, timeLogicObj.Logic.EmployeeDetails.User.IdUsers, workCode, 1, null, "", 0, latitude, longitude);
 
                 return rs.Success ? "SuccessAddMoviment" : rs.ErrorMessage;
