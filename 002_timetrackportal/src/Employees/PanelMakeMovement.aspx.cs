@@ -48,9 +48,9 @@ namespace time.track_portal.Employees
                 }
                 else
                 {
-                    dtTasks = TimeTrackLogic.Logic.DbMethods.getAllTaskManagement("", false, "4a4ba34f-3395-4544-843c-db227dd9c1fb", true, false, false);
+                    dtTasks = TimeTrackLogic.Logic.DbMethods.getAllTaskManagement("", false, time.track.logic.Oids.idUsers.ToString(), true, false, false);
                 }
-                if (dtTasks.Select("code = '" + "0" + "'").Length == 0)
+                if (dtTasks.Select("code = '0'").Length == 0)
                 {
                     DataRow dr = dtTasks.NewRow();
                     dr["codeName"] = "0 - " + time.track.logic.Resources.Localization.Resx.Time;

@@ -40,10 +40,10 @@ namespace time.track_portal.Temperature
             {
                 buildDataSourceMoviments();
             }
-            catch (Exception exx)
+            catch (Exception ex)
             {
                 this.dataSourceMoviments = "";
-                Shared.Log.Error("buildDataSourceMoviments error: " + exx.Message, exx);
+                Shared.Log.Error("buildDataSourceMoviments error: " + ex.Message, ex);
             }
 
             Shared.Log.Debug("dataSourceMoviments: " + dataSourceMoviments);

@@ -115,8 +115,8 @@ namespace time.track_portal.Temperature
                                   "\"divClass\": \"" + divClass + "\" }";
                 }
 
-                dataSourceProofOfLifePie = " { \"language\": \"" + time.track.logic.Resources.Localization.Resx.Suspended + "\", \"percent\": " + dtProofOfLife.Select("status = " + 0).Length + ", \"color\": \"#E74E34\" }," +
-                                           " { \"language\": \"" + time.track.logic.Resources.Localization.Resx.Regular + "\", \"percent\": " + dtProofOfLife.Select("status = " + 1).Length + ", \"color\": \"#93C949\" }";
+                dataSourceProofOfLifePie = " { \"language\": \"" + time.track.logic.Resources.Localization.Resx.Suspended + "\", \"percent\": " + dtProofOfLife.Select("status = 0").Length + ", \"color\": \"#E74E34\" }," +
+                                           " { \"language\": \"" + time.track.logic.Resources.Localization.Resx.Regular + "\", \"percent\": " + dtProofOfLife.Select("status = 1").Length + ", \"color\": \"#93C949\" }";
             }
 
             dataSourceProofOfLifeLine = "";
