@@ -40,13 +40,9 @@ namespace DataLayer
             try
             {
                 var conversation = GenericRepository.Get<ChatConversationDto>(idConversation);
-                // A missing or non-group conversation is rejected. The catch below wraps this, so
-                // this message is the inner exception.
                 if (conversation == null || !conversation.IsGroup)
                     throw new Exception("Só é possível adicionar participantes a conversas em grupo");
 
-                // An employee who is already an active member returns true without an insert, and
-                // their IsAdmin is left as it was.
                 if (IsUserInConversation(idConversation, idEmployee))
                     return true;
 
@@ -85,8 +81,7 @@ namespace DataLayer
                 if (participant == null)
                     return false;
 
-                // This is a soft delete. The row stays but is ignored by IsUserInConversation, and
-                // adding the employee again inserts a new row.
+                // This is a soft delete.
                 participant.DeletedAt = DateTime.Now;
                 return GenericRepository.Update(participant);
             }
@@ -100,11 +95,7 @@ namespace DataLayer
         {
             try
             {
-                // Newest first, so skip 0 and take 20 return the 20 most recent messages. WasRead
-                // is 1 for messages from other people. For the caller's own message it is 1 only
-                // when every other active participant has a non-deleted read row, so with no other
-                // participants it is also 1. Messages whose sender has no Employees row are
-                // dropped by the inner join.
+                // Newest first, so skip 0 and take 20 return the 20 most recent messages.
                 string sql = $@"
             SELECT 
                 m.*,
@@ -165,8 +156,6 @@ namespace DataLayer
                 if (!result)
                     throw new Exception("Erro ao inserir mensagem");
 
-                // The message is already stored by this point. A missing conversation skips the
-                // timestamp update, and the update's result is ignored.
                 var conversation = GenericRepository.Get<ChatConversationDto>(idConversation);
                 if (conversation != null)
                 {
@@ -187,8 +176,6 @@ namespace DataLayer
         {
             try
             {
-                // DeletedAt is not filtered, so a soft-deleted read row still counts as read and
-                // no new row is added.
                 string sql = @"
             SELECT COUNT(1) as Count
             FROM ChatMessageReads
@@ -222,8 +209,6 @@ namespace DataLayer
         {
             try
             {
-                // This includes the employee's own messages, so read rows are written for those
-                // too. Read rows match regardless of DeletedAt.
                 string sql = @"
             SELECT m.*
             FROM ChatMessages m
@@ -239,8 +224,6 @@ namespace DataLayer
                 });
 
                 bool success = true;
-                // A failed insert does not stop the loop. The result is false if any insert
-                // failed, but rows already inserted stay.
                 foreach (var message in unreadMessages)
                 {
                     var readRecord = new ChatMessageReadDto
@@ -267,8 +250,7 @@ namespace DataLayer
         {
             try
             {
-                // Only messages sent by others are counted. Any read row matches here, including
-                // soft-deleted ones.
+                // Only messages sent by others are counted.
                 string sql = @"
             SELECT COUNT(m.Id) as Count
             FROM ChatMessages m
@@ -284,7 +266,6 @@ namespace DataLayer
                     idEmployee = idEmployee
                 }).FirstOrDefault();
 
-                // With no row the count is 0.
                 return result != null ? (int)result.Count : 0;
             }
             catch (Exception ex)

@@ -16,8 +16,7 @@ namespace DataLayer
     {
         /// <summary>
         /// Counts messages in conversations the employee still takes part in that were sent by
-        /// someone else and have no read row for this employee. The LEFT JOIN with "r.Id IS NULL"
-        /// keeps only unread messages. The employee's own messages never count.
+        /// someone else and have no read row for this employee.
         /// </summary>
         public int GetTotalUnreadMessagesCount(Guid idEmployee)
         {
@@ -36,9 +35,6 @@ namespace DataLayer
             AND r.Id IS NULL";
 
                 var result = GenericRepository.QueryCustom<dynamic>(sql, new { idEmployee = idEmployee }).FirstOrDefault();
-                // COUNT without GROUP BY returns exactly one row, so the 0 branch covers only an
-                // empty result from the repository. The alias Count in the SQL must match the
-                // member read here.
                 return result != null ? (int)result.Count : 0;
             }
             catch (Exception ex)
@@ -47,9 +43,6 @@ namespace DataLayer
             }
         }
 
-        /// <summary>
-        /// Soft-deleted attachments are left out. The list is empty, not null, when there are none.
-        /// </summary>
         public List<ChatAttachmentDto> GetChatMessageAttachments(Guid idMessage)
         {
             try
@@ -71,8 +64,6 @@ namespace DataLayer
         {
             try
             {
-                // No Id is set here. The value returned below is whatever dto.Id holds after
-                // Insert.
                 var dto = new ChatAttachmentDto
                 {
                     IdChatMessages = idMessage,
@@ -82,8 +73,6 @@ namespace DataLayer
                     FileType = fileType
                 };
                 var resultInsert = GenericRepository.Insert<ChatAttachmentDto>(dto);
-                // A false result becomes an exception, which the catch below wraps again. Callers
-                // see the outer message, with this one as InnerException.
                 if (!resultInsert)
                     throw new Exception($"Erro ao inserir anexo");
                 return dto.Id;
@@ -94,13 +83,6 @@ namespace DataLayer
             }
         }
 
-        /// <summary>
-        /// Only conversations the employee is still in are searched (p1), but p2 and e join every
-        /// participant, so a term matching any member's name matches, including the caller's own
-        /// name. DISTINCT folds the one row per participant back to one per conversation. An empty
-        /// term builds the pattern '%%' and matches every conversation with a non-null name. A null
-        /// term makes the pattern NULL, so nothing matches on that side.
-        /// </summary>
         public List<ChatConversationDto> SearchChatConversations(Guid idEmployee, string searchTerm)
         {
             try
@@ -127,11 +109,6 @@ namespace DataLayer
             }
         }
 
-        /// <summary>
-        /// The term is put inside the LIKE pattern as is, so any % or _ it contains acts as a
-        /// wildcard, not as a literal character. The employee's own messages are included, newest
-        /// first by SendDate.
-        /// </summary>
         public List<ChatMessageDto> SearchChatMessages(Guid idEmployee, string searchTerm)
         {
             try
@@ -155,8 +132,7 @@ namespace DataLayer
 
         /// <summary>
         /// The conversation is added first, and then both participants. The creator is admin and
-        /// the target is not. Ids are made here with Guid.NewGuid, so the participants can
-        /// reference the conversation before any insert runs.
+        /// the target is not.
         /// </summary>
         public Guid CreatePrivateConversation(string conversationName, Guid idEmployeeCurrent, Guid idEmployeeTarget)
         {
@@ -199,16 +175,12 @@ namespace DataLayer
             }
             catch (Exception)
             {
-                // Every exception is swallowed and Guid.Empty is returned, so callers must check
-                // for it. Rows added before the failure are not removed here.
                 return Guid.Empty;
             }
         }
 
         /// <summary>
-        /// There is no WHERE, so every row in Parameters goes back to its defaultValue. SET
-        /// DATEFORMAT ymd makes the server read the updatedAt text as year-month-day, whatever the
-        /// session language.
+        /// Every row in Parameters goes back to its defaultValue.
         /// </summary>
         public bool SetDefaultParameters()
         {
@@ -220,10 +192,6 @@ namespace DataLayer
         }
 
         #region DELETE
-        /// <summary>
-        /// A null or empty list returns true without touching the database. It also keeps the IN
-        /// clause from being built as "IN ()", which SQL Server rejects.
-        /// </summary>
         public bool DeleteAllEmployeesSystemFaultsDto(List<Guid> idEmployeesList, DateTime startDate, DateTime endDate)
         {
             if (idEmployeesList == null || !idEmployeesList.Any())
@@ -231,10 +199,8 @@ namespace DataLayer
                 return true;
             }
 
-            // UPDATE and SELECT share one filter so both see the same rows. Only absences whose
-            // reason is in the system-fault set and whose comments are empty are affected;
-            // commented rows are kept. BETWEEN includes both ends, and dates are cut to whole
-            // seconds, so an endDate at 00:00:00 takes in only the first instant of that day.
+            // Only absences whose reason is in the system-fault set and whose comments are empty
+            // are affected; commented rows are kept.
             string queryWhere = $@"
                 FROM Absences as a
                 INNER JOIN Reasons as r ON a.reason = r.idReasons
@@ -245,16 +211,12 @@ namespace DataLayer
                     AND a.dateOfProccess BETWEEN '{SharedUtils.DateTimeToString(startDate, "yyyy-MM-dd HH:mm:ss")}' and '{SharedUtils.DateTimeToString(endDate, "yyyy-MM-dd HH:mm:ss")}';";
 
 
-            // The "UPDATE a ... FROM ... JOIN" form lets the join with Reasons narrow the rows
-            // while only Absences is changed.
             string queryUpdate = $@"
                 SET DATEFORMAT ymd;
                 UPDATE a
                 SET a.deletedAt = '{SharedUtils.DateTimeNowToString("yyyy-MM-dd HH:mm:ss")}'
                 {queryWhere}";
 
-            // The filter requires deletedAt IS NULL, so this select finds the rows only while they
-            // are not yet soft-deleted. Once the update has run it returns nothing.
             string querySelectIds = $@"
                 SET DATEFORMAT ymd;
                 SELECT a.*
@@ -270,8 +232,7 @@ namespace DataLayer
                 return true;
             }
 
-            // A row matches on dateOfProccess in the period. When dateOfProccess is null, it
-            // matches on date instead.
+            // A row matches on dateOfProccess in the period, or on date when dateOfProccess is null.
             string queryWhere = $@"
                 WHERE deletedAt IS NULL 
                     AND idEmployees in ({SharedUtils.ListGuidToStringSql(idEmployeesList)})
@@ -340,9 +301,7 @@ namespace DataLayer
         }
 
         /// <summary>
-        /// Every active employee of the given department is moved to the fixed department id
-        /// written in the update. Employees are not deleted; only idDepartment and updatedAt
-        /// change.
+        /// Every active employee of the given department is moved to the default department.
         /// </summary>
         public bool SetDefaultDepartmentToEmployees(Guid idDepartment)
         {
@@ -367,9 +326,7 @@ namespace DataLayer
         }
 
         /// <summary>
-        /// At least one filter is required. With both null the method returns false and runs no
-        /// query, because the WHERE would otherwise cover every active row in the table. With both
-        /// given, only that one pairing is soft-deleted.
+        /// At least one filter is required. With both given, only that one pairing is soft-deleted.
         /// </summary>
         public bool DeleteUserDepartment(Guid? idUsers, Guid? idDepartment)
         {
@@ -400,8 +357,7 @@ namespace DataLayer
         }
 
         /// <summary>
-        /// Same rule as DeleteUserDepartment: at least one id is required, and with both given only
-        /// that user-device pair is affected.
+        /// At least one id is required. With both given, only that user-device pair is affected.
         /// </summary>
         public bool DeleteUserDevice(Guid? idUsers, Guid? idDevice)
         {
@@ -418,8 +374,6 @@ namespace DataLayer
                 $" FROM UsersDevices as ud " +
                 $"WHERE {queryWhereConditions};";
 
-            // No space is added after the deletedAt literal, because queryWhere starts with "
-            // FROM". The SELECT below relies on the same leading space.
             string queryUpdate =
                 $" SET DATEFORMAT ymd; " +
                 $"UPDATE ud SET ud.deletedAt = '{SharedUtils.DateTimeNowToString("yyyy-MM-dd HH:mm:ss")}'" +

@@ -9,34 +9,18 @@ namespace DataLayer
     {
         #region EmployeeFingerPrintDto
 
-        /// <summary>
-        /// Every method in this class passes straight to GenericRepository. The type argument alone
-        /// picks which kind of record is read or written, so copying a region means changing every
-        /// type argument in it. This region has only add, update and delete, with no list or
-        /// single-record load.
-        /// </summary>
         public bool AddEmployeeFingerPrintDto(EmployeeFingerPrintDto dto)
         {
-            // The dto goes to Insert as given. No timestamp is set on add, so any time fields must
-            // already be filled in by the caller.
             return GenericRepository.Insert<EmployeeFingerPrintDto>(dto);
         }
 
         public bool UpdateEmployeeFingerPrintDto(EmployeeFingerPrintDto dto)
         {
-            // The stamp is written onto the caller's own object before Update, so the new time is
-            // part of what is passed on. The caller's instance keeps this time even when Update
-            // returns false. A null dto throws NullReferenceException on this line, before the
-            // repository is reached.
             dto.UpdatedAt = DateTime.Now;
-            // The bool from the repository is returned unchanged. Nothing here retries or throws
-            // on a false result, so callers must check it.
             return GenericRepository.Update<EmployeeFingerPrintDto>(dto);
         }
         public bool DeleteEmployeeFingerPrintDto(Guid id)
         {
-            // Only the id is passed, and no check is made here that a record with this id exists.
-            // The repository's result is the only sign of whether anything was removed.
             return GenericRepository.Delete<EmployeeFingerPrintDto>(id);
         }
         #endregion
@@ -44,17 +28,11 @@ namespace DataLayer
 
         public List<EmployeeMonthBalanceDto> GetAllEmployeeMonthBalanceDto()
         {
-            // ToList copies the repository's sequence into a new list at call time. Callers get a
-            // snapshot they can change or enumerate again without going back to the repository. An
-            // empty result gives an empty list, not null. If GetAll returned null, ToList would
-            // throw ArgumentNullException.
             return GenericRepository.GetAll<EmployeeMonthBalanceDto>().ToList();
         }
 
         public EmployeeMonthBalanceDto GetEmployeeMonthBalanceDto(Guid id)
         {
-            // The repository's result is returned as is. Callers must handle an id with no
-            // matching record themselves.
             return GenericRepository.Get<EmployeeMonthBalanceDto>(id);
         }
 
@@ -65,9 +43,6 @@ namespace DataLayer
 
         public bool UpdateEmployeeMonthBalanceDto(EmployeeMonthBalanceDto dto)
         {
-            // DateTime.Now is local time with Kind set to Local, so stored stamps follow the
-            // server's time zone and daylight-saving shifts. Compare them with UTC values only
-            // after converting. For example, at UTC+2 a stamp of 14:00 local is 12:00 UTC.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update<EmployeeMonthBalanceDto>(dto);
         }
@@ -95,8 +70,6 @@ namespace DataLayer
 
         public bool UpdateEmployeeNotAllowVacationDto(EmployeeNotAllowVacationDto dto)
         {
-            // The stamp is set once per call. If a caller retries with the same object, each call
-            // overwrites the previous time with a newer one.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update<EmployeeNotAllowVacationDto>(dto);
         }
@@ -152,8 +125,6 @@ namespace DataLayer
         public bool UpdateEmployeeParameterDto(EmployeeParameterDto dto)
         {
           
-            // Nothing is stamped before this update, so every field, including any time field,
-            // reaches the repository exactly as the caller left it.
             return GenericRepository.Update<EmployeeParameterDto>(dto);
         }
 
@@ -181,8 +152,6 @@ namespace DataLayer
         public bool UpdateEmployeePackageHourDtoDto(EmployeePackageHourDto dto)
         {
 
-            // As with the parameter update above, no time is set here. The object is passed on
-            // with whatever values the caller put in it.
             return GenericRepository.Update<EmployeePackageHourDto>(dto);
         }
 
@@ -209,8 +178,6 @@ namespace DataLayer
 
         public bool UpdateEmployeePictureDto(EmployeePictureDto dto)
         {
-            // The stamp comes before the call so that it is included in the update. Moving it
-            // after Update would leave the new time only on the in-memory object.
             dto.UpdatedAt = DateTime.Now;
 
             return GenericRepository.Update<EmployeePictureDto>(dto);
@@ -239,9 +206,6 @@ namespace DataLayer
 
         public bool UpdateEmployeeProfileDto(EmployeeProfileDto dto)
         {
-            // Two profile updates in quick succession can get equal or very close stamps.
-            // DateTime.Now has limited resolution, so these times alone cannot order
-            // near-simultaneous changes.
             dto.UpdatedAt = DateTime.Now;
 
             return GenericRepository.Update<EmployeeProfileDto>(dto);
@@ -326,8 +290,6 @@ namespace DataLayer
 
         public bool UpdateEmployeeSalaryDto(EmployeeSalaryDto dto)
         {
-            // Same order as the other updates: stamp first, then Update. The caller's object is
-            // changed even if the repository rejects the update.
             dto.UpdatedAt = DateTime.Now;
 
             return GenericRepository.Update<EmployeeSalaryDto>(dto);
@@ -552,8 +514,6 @@ namespace DataLayer
 
         public bool UpdateExceptionDto(ExceptionDto dto)
         {
-            // A null dto fails on the stamping line, not inside the repository. The error seen is
-            // NullReferenceException rather than whatever the repository would raise.
             dto.UpdatedAt = DateTime.Now;
 
             return GenericRepository.Update<ExceptionDto>(dto);
@@ -638,8 +598,6 @@ namespace DataLayer
 
         public bool UpdateFaceDto(FaceDto dto)
         {
-            // As elsewhere, the stamp is local server time. Records stamped on machines in
-            // different time zones are not directly comparable.
             dto.UpdatedAt = DateTime.Now;
 
             return GenericRepository.Update<FaceDto>(dto);
@@ -679,10 +637,6 @@ namespace DataLayer
         }
         #endregion
         #region FingerPrintDto
-        /// <summary>
-        /// Like every list method here, this loads all records of the type into memory at once,
-        /// with no filtering or paging at this level.
-        /// </summary>
         public List<FingerPrintDto> GetAllFingerPrintDto()
         {
             return GenericRepository.GetAll<FingerPrintDto>().ToList();

@@ -7,62 +7,31 @@ namespace DataLayer
 {
     public partial class DataLayerDtos
     {
-        /// <summary>
-        /// Unlike most lists here, this one passes "number" to GetAll. Task management and training
-        /// pass "name", and the rest pass nothing. Changing or dropping the argument changes what
-        /// the repository is asked for, for every caller of this list.
-        /// </summary>
         public List<SectorDto> GetAllSectorDto()
         {
-            // ToList copies the result into a new list and forces any deferred sequence from
-            // GetAll to run here. Callers can then add, remove or enumerate repeatedly without
-            // touching that sequence.
             return GenericRepository.GetAll<SectorDto>("number").ToList();
         }
 
-        /// <summary>
-        /// Looks up one row by its Guid. What comes back for an id with no row is decided by
-        /// GenericRepository.Get, not by this method.
-        /// </summary>
         public SectorDto GetSectorDto(Guid id)
         {
             return GenericRepository.Get<SectorDto>(id);
         }
 
-        /// <summary>
-        /// Insert leaves UpdatedAt exactly as the caller set it. Only the Update methods in this
-        /// class stamp it.
-        /// </summary>
         public bool AddSectorDto(SectorDto dto)
         {
             return GenericRepository.Insert<SectorDto>(dto);
         }
 
-        /// <summary>
-        /// The update stamp is written onto the caller's own dto object. The caller keeps the new
-        /// UpdatedAt even when Update returns false or throws, and each retry stamps it again.
-        /// </summary>
         public bool UpdateSectorDto(SectorDto dto)
         {
-            // This runs right before the write, so it overwrites any UpdatedAt the caller set.
-            // DateTime.Now is the server's local clock, not UTC, so compare it only with other
-            // local times. Every dto type updated in this class must expose a writable UpdatedAt
-            // for this line to compile.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update<SectorDto>(dto);
         }
 
-        /// <summary>
-        /// Delete goes by id alone, so the caller does not need to load the dto first, and no stamp
-        /// is set.
-        /// </summary>
         public bool DeleteSectorDto(Guid id)
         {
             return GenericRepository.Delete<SectorDto>(id);
         }
-        /// <summary>
-        /// No argument is passed to GetAll here, unlike the sector list.
-        /// </summary>
         public List<SectorMachineDto> GetAllSectorMachineDto()
         {
             return GenericRepository.GetAll<SectorMachineDto>().ToList();
@@ -78,10 +47,6 @@ namespace DataLayer
             return GenericRepository.Insert<SectorMachineDto>(dto);
         }
 
-        /// <summary>
-        /// Same in-place stamping as UpdateSectorDto: the dto's UpdatedAt changes before the
-        /// repository sees it.
-        /// </summary>
         public bool UpdateSectorMachineDto(SectorMachineDto dto)
         {
             dto.UpdatedAt = DateTime.Now;
@@ -217,10 +182,6 @@ namespace DataLayer
         {
             return GenericRepository.Delete<SystemAuditTypeDto>(id);
         }
-        /// <summary>
-        /// Like training, this list passes "name" to GetAll, so it differs from the argument-less
-        /// lists around it.
-        /// </summary>
         public List<TaskManagementDto> GetAllTaskManagementDto()
         {
             return GenericRepository.GetAll<TaskManagementDto>("name").ToList();
@@ -236,10 +197,6 @@ namespace DataLayer
             return GenericRepository.Insert<TaskManagementDto>(dto);
         }
 
-        /// <summary>
-        /// Stamped in place before the write, as with sectors. The caller's task management dto
-        /// keeps the new time whatever Update returns.
-        /// </summary>
         public bool UpdateTaskManagementDto(TaskManagementDto dto)
         {
             dto.UpdatedAt = DateTime.Now;
@@ -427,10 +384,6 @@ namespace DataLayer
         {
             return GenericRepository.Delete<TrackingRequestDto>(id);
         }
-        /// <summary>
-        /// Passes "name" to GetAll, matching the task management list rather than the sector list's
-        /// "number".
-        /// </summary>
         public List<TrainingDto> GetAllTrainingDto()
         {
             return GenericRepository.GetAll<TrainingDto>("name").ToList();
@@ -446,9 +399,6 @@ namespace DataLayer
             return GenericRepository.Insert<TrainingDto>(dto);
         }
 
-        /// <summary>
-        /// Training rows get the same local-time stamp, set just before Update.
-        /// </summary>
         public bool UpdateTrainingDto(TrainingDto dto)
         {
             dto.UpdatedAt = DateTime.Now;
@@ -624,10 +574,6 @@ namespace DataLayer
             return GenericRepository.Insert<UserDto>(dto);
         }
 
-        /// <summary>
-        /// User rows get the same stamp, overwriting any UpdatedAt already set on the dto passed
-        /// in.
-        /// </summary>
         public bool UpdateUserDto(UserDto dto)
         {
             dto.UpdatedAt = DateTime.Now;
@@ -703,9 +649,6 @@ namespace DataLayer
             return GenericRepository.Insert<UserReasonDto>(dto);
         }
 
-        /// <summary>
-        /// Reasons are stamped like every other entity here before the update is sent.
-        /// </summary>
         public bool UpdateUserReasonDto(UserReasonDto dto)
         {
             dto.UpdatedAt = DateTime.Now;

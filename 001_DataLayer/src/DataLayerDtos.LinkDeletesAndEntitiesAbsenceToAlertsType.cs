@@ -12,38 +12,27 @@ namespace DataLayer
     {
         /// <summary>
         /// Each Delete...By... method below soft-deletes by stamping deletedAt rather than removing
-        /// rows. It builds one FROM/WHERE fragment and shares it between an UPDATE and a SELECT, so
-        /// both statements always address the same set of rows.
+        /// rows.
         /// </summary>
         public bool DeleteEmployeeFaceVisibleLightPhotoByEmployee(Guid idEmployee)
         {
-            // The fragment ends with ';', so it must stay the last text in every statement that
-            // embeds it. Anything appended after it would land outside the UPDATE or SELECT.
             var queryFrom = $@"
                 FROM EmployeesFaceVisibleLight as ud
                 WHERE ud.deletedAt IS NULL 
                     AND ud.idEmployees = '{idEmployee}';";
 
-            // SET DATEFORMAT ymd makes SQL Server read the 'yyyy-MM-dd HH:mm:ss' literal as
-            // year-month-day whatever the session language is. The format also drops fractional
-            // seconds.
             var queryDelete = $@"
                 SET DATEFORMAT ymd;
                 UPDATE ud
                 SET ud.deletedAt = '{SharedUtils.DateTimeNowToString(format: "yyyy-MM-dd HH:mm:ss")}'
                 {queryFrom}";
 
-            // This SELECT carries the same deletedAt IS NULL filter as the UPDATE. If it runs
-            // after the UPDATE has stamped the rows, it returns nothing, so what it reads depends
-            // on when UpdateDeleteCustom executes it.
-            var queryXml = $@"
+            var querySelectIds = $@"
                 SET DATEFORMAT ymd;
                 SELECT ud.*
                 {queryFrom}";
 
-            // The key column and table name passed here must match the table in queryFrom, because
-            // the same fragment feeds both queries.
-            return GenericRepository.UpdateDeleteCustom(queryDelete, "idEmployeesFaceVisibleLight", "EmployeesFaceVisibleLight", queryXml);
+            return GenericRepository.UpdateDeleteCustom(queryDelete, "idEmployeesFaceVisibleLight", "EmployeesFaceVisibleLight", querySelectIds);
         }
 
         public bool DeletePalmByEmployee(Guid idEmployee)
@@ -59,12 +48,12 @@ namespace DataLayer
                 SET ud.deletedAt = '{SharedUtils.DateTimeNowToString(format: "yyyy-MM-dd HH:mm:ss")}'
                 {queryFrom}";
 
-            var queryXml = $@"
+            var querySelectIds = $@"
                 SET DATEFORMAT ymd;
                 SELECT ud.*
                 {queryFrom}";
 
-            return GenericRepository.UpdateDeleteCustom(queryDelete, "idPalm", "Palm", queryXml);
+            return GenericRepository.UpdateDeleteCustom(queryDelete, "idPalm", "Palm", querySelectIds);
         }
 
         public bool DeleteHourPackageByEmployee(Guid idEmployee)
@@ -80,12 +69,12 @@ namespace DataLayer
                 SET ud.deletedAt = '{SharedUtils.DateTimeNowToString(format: "yyyy-MM-dd HH:mm:ss")}'
                 {queryFrom}";
 
-            var queryXml = $@"
+            var querySelectIds = $@"
                 SET DATEFORMAT ymd;
                 SELECT ud.*
                 {queryFrom}";
 
-            return GenericRepository.UpdateDeleteCustom(queryDelete, "idHoursPackage", "HoursPackage", queryXml);
+            return GenericRepository.UpdateDeleteCustom(queryDelete, "idHoursPackage", "HoursPackage", querySelectIds);
         }
 
         public bool DeleteHourPackageResumeByEmployee(Guid idEmployee)
@@ -101,22 +90,18 @@ namespace DataLayer
                 SET ud.deletedAt = '{SharedUtils.DateTimeNowToString(format: "yyyy-MM-dd HH:mm:ss")}'
                 {queryFrom}";
 
-            var queryXml = $@"
+            var querySelectIds = $@"
                 SET DATEFORMAT ymd;
                 SELECT ud.*
                 {queryFrom}";
 
-            return GenericRepository.UpdateDeleteCustom(queryDelete, "idHoursPackageResume", "HoursPackageResume", queryXml);
+            return GenericRepository.UpdateDeleteCustom(queryDelete, "idHoursPackageResume", "HoursPackageResume", querySelectIds);
         }
 
         public bool DeleteTimeZoneEmployeeScheduleByEmployeeAndTimeZone(Guid idEmployee, Guid idTimeZones, DateTime startDate, DateTime endDate)
         {
             // The three OR branches match every schedule that touches [startDate, endDate]: rows
-            // wholly inside it, rows containing startDate, and rows containing endDate. BETWEEN is
-            // inclusive at both ends. With a range from day 10 to day 20, a schedule from day 5 to
-            // day 12 matches through the second branch, and one from day 18 to day 25 through the
-            // third. A schedule from day 1 to day 9 matches none of them. One ending exactly on
-            // day 10 still matches.
+            // wholly inside it, rows containing startDate, and rows containing endDate.
             var queryFrom = $@"
                 FROM TimeZonesEmployeesSchedules as ud
                 WHERE ud.deletedAt IS NULL 
@@ -134,18 +119,16 @@ namespace DataLayer
                 SET ud.deletedAt = '{SharedUtils.DateTimeNowToString(format: "yyyy-MM-dd HH:mm:ss")}'
                 {queryFrom}";
 
-            var queryXml = $@"
+            var querySelectIds = $@"
                 SET DATEFORMAT ymd;
                 SELECT ud.*
                 {queryFrom}";
 
-            return GenericRepository.UpdateDeleteCustom(queryDelete, "idTimeZonesEmployeesSchedules", "TimeZonesEmployeesSchedules", queryXml);
+            return GenericRepository.UpdateDeleteCustom(queryDelete, "idTimeZonesEmployeesSchedules", "TimeZonesEmployeesSchedules", querySelectIds);
         }
 
         public bool DeleteTimeZoneGroupScheduleByGroupAndTimeZones(Guid idGroups, Guid idTimeZones, DateTime startDate, DateTime endDate)
         {
-            // This uses the same inclusive overlap rule as the employee variant, scoped to a group
-            // and a time zone.
             var queryFrom = $@"
                 FROM TimeZonesGroupsSchedules as ud
                 WHERE ud.deletedAt IS NULL 
@@ -163,18 +146,16 @@ namespace DataLayer
                 SET ud.deletedAt = '{SharedUtils.DateTimeNowToString(format: "yyyy-MM-dd HH:mm:ss")}'
                 {queryFrom}";
 
-            var queryXml = $@"
+            var querySelectIds = $@"
                 SET DATEFORMAT ymd;
                 SELECT ud.*
                 {queryFrom}";
 
-            return GenericRepository.UpdateDeleteCustom(queryDelete, "idTimeZonesGroupsSchedules", "TimeZonesGroupsSchedules", queryXml);
+            return GenericRepository.UpdateDeleteCustom(queryDelete, "idTimeZonesGroupsSchedules", "TimeZonesGroupsSchedules", querySelectIds);
         }
 
         public bool DeleteTimeZoneVisitorScheduleByVisitorAndTimeZone(Guid idVisitors, Guid idTimeZones, DateTime startDate, DateTime endDate)
         {
-            // This uses the same inclusive overlap rule as the employee variant, scoped to a
-            // visitor and a time zone.
             var queryFrom = $@"
                 FROM TimeZonesVisitorsSchedules as ud
                 WHERE ud.deletedAt IS NULL 
@@ -192,28 +173,21 @@ namespace DataLayer
                 SET ud.deletedAt = '{SharedUtils.DateTimeNowToString(format: "yyyy-MM-dd HH:mm:ss")}'
                 {queryFrom}";
 
-            var queryXml = $@"
+            var querySelectIds = $@"
                 SET DATEFORMAT ymd;
                 SELECT ud.*
                 {queryFrom}";
 
-            return GenericRepository.UpdateDeleteCustom(queryDelete, "idTimeZonesVisitorsSchedules", "TimeZonesVisitorsSchedules", queryXml);
+            return GenericRepository.UpdateDeleteCustom(queryDelete, "idTimeZonesVisitorsSchedules", "TimeZonesVisitorsSchedules", querySelectIds);
         }
 
         public bool DeleteTimeZoneEmployeeScheduleByEmployeeAndDevice(Guid idEmployee, Guid idDevices, DateTime startDate, DateTime endDate, int doorsInbio)
         {
-            // With doorsInbio of zero or below, no door filter is added, so matching schedules are
-            // soft-deleted on every door of the device.
             string queryDoors = "";
             if (doorsInbio > 0)
             {
-                // The helper's output is placed directly inside IN ( ... ), so it must produce a
-                // non-empty, comma-separated list that SQL can read.
                 queryDoors = $"AND doorsInBio in ({time.track.logic.Utils.SharedUtils.GetDoorsInbioToQuery(doorsInbio)})";
             }
-            // queryDoors is appended after the closing parenthesis of the overlap group. It is
-            // therefore ANDed with the whole date condition, not only with the last OR branch.
-            // Moving it inside the parentheses would change which rows are deleted.
             var queryFrom = $@"
                 FROM TimeZonesEmployeesSchedules as ud
                 WHERE ud.deletedAt IS NULL 
@@ -231,18 +205,14 @@ namespace DataLayer
                 SET ud.deletedAt = '{SharedUtils.DateTimeNowToString(format: "yyyy-MM-dd HH:mm:ss")}'
                 {queryFrom}";
 
-            var queryXml = $@"
+            var querySelectIds = $@"
                 SET DATEFORMAT ymd;
                 SELECT ud.*
                 {queryFrom}";
 
-            return GenericRepository.UpdateDeleteCustom(queryDelete, "idTimeZonesEmployeesSchedules", "TimeZonesEmployeesSchedules", queryXml);
+            return GenericRepository.UpdateDeleteCustom(queryDelete, "idTimeZonesEmployeesSchedules", "TimeZonesEmployeesSchedules", querySelectIds);
         }
 
-        /// <summary>
-        /// This has the same door and overlap rules as
-        /// DeleteTimeZoneEmployeeScheduleByEmployeeAndDevice, scoped to a group and a device.
-        /// </summary>
         public bool DeleteTimeZoneGroupScheduleByGroupAndDevice(Guid idGroups, Guid idDevices, DateTime startDate, DateTime endDate, int doorsInbio)
         {
             string queryDoors = "";
@@ -267,18 +237,14 @@ namespace DataLayer
                 SET ud.deletedAt = '{SharedUtils.DateTimeNowToString(format: "yyyy-MM-dd HH:mm:ss")}'
                 {queryFrom}";
 
-            var queryXml = $@"
+            var querySelectIds = $@"
                 SET DATEFORMAT ymd;
                 SELECT ud.*
                 {queryFrom}";
 
-            return GenericRepository.UpdateDeleteCustom(queryDelete, "idTimeZonesGroupsSchedules", "TimeZonesGroupsSchedules", queryXml);
+            return GenericRepository.UpdateDeleteCustom(queryDelete, "idTimeZonesGroupsSchedules", "TimeZonesGroupsSchedules", querySelectIds);
         }
 
-        /// <summary>
-        /// This has the same door and overlap rules as
-        /// DeleteTimeZoneEmployeeScheduleByEmployeeAndDevice, scoped to a visitor and a device.
-        /// </summary>
         public bool DeleteTimeZoneVisitorScheduleByVisitorAndDevice(Guid idVisitors, Guid idDevices, DateTime startDate, DateTime endDate, int doorsInbio)
         {
             string queryDoors = "";
@@ -303,18 +269,16 @@ namespace DataLayer
                 SET ud.deletedAt = '{SharedUtils.DateTimeNowToString(format: "yyyy-MM-dd HH:mm:ss")}'
                 {queryFrom}";
 
-            var queryXml = $@"
+            var querySelectIds = $@"
                 SET DATEFORMAT ymd;
                 SELECT ud.*
                 {queryFrom}";
 
-            return GenericRepository.UpdateDeleteCustom(queryDelete, "idTimeZonesVisitorsSchedules", "TimeZonesVisitorsSchedules", queryXml);
+            return GenericRepository.UpdateDeleteCustom(queryDelete, "idTimeZonesVisitorsSchedules", "TimeZonesVisitorsSchedules", querySelectIds);
         }
 
         public bool DeleteGroupAccessScheduleByTimeZone(Guid idTimeZones, DateTime fromDate)
         {
-            // The comparison is >=, so rows dated exactly on fromDate are soft-deleted too.
-            // Earlier rows for the same time zone are kept.
             var queryFrom = $@"
                 FROM GroupsAccessSchedules as ud
                 WHERE ud.deletedAt IS NULL 
@@ -326,18 +290,16 @@ namespace DataLayer
                 SET ud.deletedAt = '{SharedUtils.DateTimeNowToString(format: "yyyy-MM-dd HH:mm:ss")}'
                 {queryFrom}";
 
-            var queryXml = $@"
+            var querySelectIds = $@"
                 SET DATEFORMAT ymd;
                 SELECT ud.*
                 {queryFrom}";
 
-            return GenericRepository.UpdateDeleteCustom(queryDelete, "idGroupsAccessSchedules", "GroupsAccessSchedules", queryXml);
+            return GenericRepository.UpdateDeleteCustom(queryDelete, "idGroupsAccessSchedules", "GroupsAccessSchedules", querySelectIds);
         }
 
         public bool DeleteEmployeeAccessScheduleByTimeZone(Guid idEmployees)
         {
-            // The filter is on the employee alone, so every live access schedule of that employee
-            // is soft-deleted whatever its time zone.
             var queryFrom = $@"
                 FROM EmployeesAccessSchedules as ud
                 WHERE ud.deletedAt IS NULL 
@@ -349,12 +311,12 @@ namespace DataLayer
                 SET ud.deletedAt = '{SharedUtils.DateTimeNowToString(format: "yyyy-MM-dd HH:mm:ss")}'
                 {queryFrom}";
 
-            var queryXml = $@"
+            var querySelectIds = $@"
                 SET DATEFORMAT ymd;
                 SELECT ud.*
                 {queryFrom}";
 
-            return GenericRepository.UpdateDeleteCustom(queryDelete, "idEmployeesAccessSchedules", "EmployeesAccessSchedules", queryXml);
+            return GenericRepository.UpdateDeleteCustom(queryDelete, "idEmployeesAccessSchedules", "EmployeesAccessSchedules", querySelectIds);
         }
 
         public bool DeleteVisitorDoorByVisitor(Guid idVisitor)
@@ -370,17 +332,16 @@ namespace DataLayer
                 SET ud.deletedAt = '{SharedUtils.DateTimeNowToString(format: "yyyy-MM-dd HH:mm:ss")}'
                 {queryFrom}";
 
-            var queryXml = $@"
+            var querySelectIds = $@"
                 SET DATEFORMAT ymd;
                 SELECT ud.*
                 {queryFrom}";
 
-            return GenericRepository.UpdateDeleteCustom(queryDelete, "idVisitorsDoors", "VisitorsDoors", queryXml);
+            return GenericRepository.UpdateDeleteCustom(queryDelete, "idVisitorsDoors", "VisitorsDoors", querySelectIds);
         }
 
         public bool DeleteVisitorAssociationByVisitor(Guid idVisitor)
         {
-            // Only rows where this visitor is in idVisitorsUnder are matched.
             var queryFrom = $@"
                 FROM VisitorsAssociations as ud
                 WHERE ud.deletedAt IS NULL 
@@ -392,17 +353,16 @@ namespace DataLayer
                 SET ud.deletedAt = '{SharedUtils.DateTimeNowToString(format: "yyyy-MM-dd HH:mm:ss")}'
                 {queryFrom}";
 
-            var queryXml = $@"
+            var querySelectIds = $@"
                 SET DATEFORMAT ymd;
                 SELECT ud.*
                 {queryFrom}";
 
-            return GenericRepository.UpdateDeleteCustom(queryDelete, "idVisitorsAssociations", "VisitorsAssociations", queryXml);
+            return GenericRepository.UpdateDeleteCustom(queryDelete, "idVisitorsAssociations", "VisitorsAssociations", querySelectIds);
         }
 
         public bool DeleteTypeExtraHourByCountry(Guid idCountry)
         {
-            // This soft-deletes all live extra-hour type rows for the country in one statement.
             var queryFrom = $@"
                 FROM TypeExtraHoursByCountry as ud
                 WHERE ud.deletedAt IS NULL 
@@ -414,12 +374,12 @@ namespace DataLayer
                 SET ud.deletedAt = '{SharedUtils.DateTimeNowToString(format: "yyyy-MM-dd HH:mm:ss")}'
                 {queryFrom}";
 
-            var queryXml = $@"
+            var querySelectIds = $@"
                 SET DATEFORMAT ymd;
                 SELECT ud.*
                 {queryFrom}";
 
-            return GenericRepository.UpdateDeleteCustom(queryDelete, "idTypeExtraHoursByCountry", "TypeExtraHoursByCountry", queryXml);
+            return GenericRepository.UpdateDeleteCustom(queryDelete, "idTypeExtraHoursByCountry", "TypeExtraHoursByCountry", querySelectIds);
         }
 
         public bool DeleteWarningDocumentEmployeeDtoByWarningDocument(Guid idWarningsDocuments)
@@ -435,22 +395,18 @@ namespace DataLayer
                 SET ud.deletedAt = '{SharedUtils.DateTimeNowToString(format: "yyyy-MM-dd HH:mm:ss")}'
                 {queryFrom}";
 
-            var queryXml = $@"
+            var querySelectIds = $@"
                 SET DATEFORMAT ymd;
                 SELECT ud.*
                 {queryFrom}";
 
-            return GenericRepository.UpdateDeleteCustom(queryDelete, "idWarningsDocuments", "WarningsDocumentsEmployees", queryXml);
+            return GenericRepository.UpdateDeleteCustom(queryDelete, "idWarningsDocuments", "WarningsDocumentsEmployees", querySelectIds);
         }
 
         #region Tablas agrupadas por SP
 
         #region AbsenceService
 
-        /// <summary>
-        /// AbsenceDto uses the generic repository directly. The Get, Add, Update and Delete methods
-        /// in each region below follow this same shape for their own DTO.
-        /// </summary>
         public List<AbsenceDto> GetAllAbsenceDto()
         {
             return GenericRepository.GetAll<AbsenceDto>().ToList();
@@ -468,9 +424,6 @@ namespace DataLayer
 
         public bool UpdateAbsenceDto(AbsenceDto dto)
         {
-            // UpdatedAt is set from the local clock on the DTO before Update is called, so the
-            // value written comes from this process, not from the database. It also overwrites
-            // whatever the caller placed there.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -501,8 +454,6 @@ namespace DataLayer
 
         public bool UpdateAbsencesJustificationDto(AbsencesJustificationDto dto)
         {
-            // UpdatedAt is set from the local clock before the update, the same as in
-            // UpdateAbsenceDto.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -518,8 +469,6 @@ namespace DataLayer
 
         public List<AcademicDegreeDto> GetAllAcademicDegreeDto()
         {
-            // Unlike the absence lists, "name" is passed to GetAll here. The same call appears in
-            // the other name-keyed lists below.
             return GenericRepository.GetAll<AcademicDegreeDto>("name").ToList();
         }
 
@@ -550,9 +499,6 @@ namespace DataLayer
 
         public List<AccessScheduleDto> GetAllAccessScheduleDto(bool onlyEnable = false)
         {
-            // When onlyEnable is true, the raw fragment "AND enable = 1" is passed to GetAll, so
-            // the table must have an enable column. When it is false, an empty fragment is passed
-            // and disabled rows are included.
             return GenericRepository.GetAll<AccessScheduleDto>("name", true, (onlyEnable ? "AND enable = 1" : "")).ToList();
         }
 
@@ -583,8 +529,6 @@ namespace DataLayer
 
         public List<AccessZoneDto> GetAllAccessZoneDto(bool onlyEnable = false)
         {
-            // This works the same as GetAllAccessScheduleDto. onlyEnable adds "AND enable = 1",
-            // and the table must have that column.
             return GenericRepository.GetAll<AccessZoneDto>("name", true, (onlyEnable ? "AND enable = 1" : "")).ToList();
         }
 
@@ -763,10 +707,6 @@ namespace DataLayer
 
         #region AlertsTypeService
 
-        /// <summary>
-        /// This region is read-only here: alert types can only be listed and fetched, not added,
-        /// updated or deleted.
-        /// </summary>
         public List<AlertsTypeDto> GetAllAlertsTypeDto()
         {
             return GenericRepository.GetAll<AlertsTypeDto>("name").ToList();

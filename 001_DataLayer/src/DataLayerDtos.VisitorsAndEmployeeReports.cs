@@ -9,22 +9,13 @@ using time.track.utils.ReportViewModel;
 
 namespace DataLayer
 {
-    /// <summary>
-    /// Every query is built as text and run through GenericRepository, which must be assigned
-    /// before any call. SET DATEFORMAT ymd makes the yyyy-MM-dd literals parse as year-month-day
-    /// whatever the session language is.
-    /// </summary>
     public partial class DataLayerDtos
     {
         /// <summary>
-        /// Only requisitions that are not deleted and have no returnDate are matched. NULL return
-        /// and expiry dates are replaced by a fixed placeholder date, so callers must test for that
-        /// value rather than for null.
+        /// Only requisitions that are not deleted and have no returnDate are matched.
         /// </summary>
         public List<ReturnCardDto> GetVisitorUnreturnedCard(string cardNumber)
         {
-            // Surrounding whitespace and embedded line breaks are removed, and each single quote
-            // is doubled so an apostrophe stays inside the quoted literal.
             string value = cardNumber.Trim().Replace("\n", "").Replace("\r", "").Replace("'", "''");
 
             string sql = $@"
@@ -87,8 +78,7 @@ namespace DataLayer
                 WHERE deletedAt IS NULL AND number > {currentNumber}
                 ORDER BY number ASC;";
 
-            var result = GenericRepository.QueryScalar<Guid?>(sql);
-            return result;
+            return GenericRepository.QueryScalar<Guid?>(sql);
         }
 
         /// <summary>
@@ -103,21 +93,18 @@ namespace DataLayer
                 WHERE deletedAt IS NULL AND number < {currentNumber}
                 ORDER BY number DESC;";
 
-            var result = GenericRepository.QueryScalar<Guid?>(sql);
-            return result;
+            return GenericRepository.QueryScalar<Guid?>(sql);
         }
 
         public List<EmployeeSalaryReportViewModel> GetEmployeeSalaryReportViewModelList(List<Guid> idEmployeesList, DateTime date)
         {
-            // An empty list returns early because an empty IN () list is not valid SQL. The same
-            // guard appears in the other list-based methods.
+            // An empty list returns early because an empty IN () list is not valid SQL.
             if (idEmployeesList == null || !idEmployeesList.Any())
             {
                 return new List<EmployeeSalaryReportViewModel>();
             }
 
-            // Salary rows are summed per employee for the calendar month of date. The Date column
-            // repeats that month as yyyy-MM text.
+            // Salary rows are summed per employee for the calendar month of date.
             var sql = $@"
             SET DATEFORMAT ymd;
             SELECT e.idEmployees, e.number, e.name, e.rhEmployeeNumber, e.idDepartment, d.name AS depName, SUM(es.value) AS total, '{date:yyyy-MM}' AS Date
@@ -140,8 +127,7 @@ namespace DataLayer
                 return new List<EmployeesContractsReportViewModel>();
             }
 
-            // Only contracts whose endDate falls between the current time and date are returned. A
-            // date earlier than now matches nothing.
+            // Only contracts whose endDate falls between the current time and date are returned.
             string sql = $@"
                 SET DATEFORMAT ymd;
                 SELECT ec.idEmployee, e.number, e.name, e.rhEmployeeNumber, e.idDepartment, d.name AS Department, ec.endDate, c.name AS ContractName
@@ -157,16 +143,6 @@ namespace DataLayer
             return GenericRepository.QueryCustom<EmployeesContractsReportViewModel>(sql).ToList();
         }
 
-        /// <summary>
-        /// Employees without a matching city, country, passport country, nationality, academic
-        /// degree or profile are left out, because all of these are inner joins and each one must
-        /// also be undeleted. Each subquery takes only the most recent row. Vacations come from the
-        /// latest year as total - used + older (22 - 10 + 3 = 15). The hours package comes from the
-        /// latest year and month. Contract name, contract date and category come from the latest
-        /// startDate, and salary from the latest date. Training minutes are summed and shown as
-        /// hhhh:mm, so 150 minutes gives "0002:30". Gender 0 maps to 'Masculino' and any other
-        /// value to 'Feminino'. An unlisted marital status maps to ''.
-        /// </summary>
         public List<EmployeesCustomExportReportViewModel> GetEmployeesCustomExport(List<Guid> idEmployeesList)
         {
             if (idEmployeesList == null || !idEmployeesList.Any())
@@ -213,12 +189,8 @@ namespace DataLayer
 
         public List<EmployeesDataChangedHistoricReportViewModel> GetEmployeesDataChanged(bool approved, bool deleted, string order)
         {
-            // When deleted is true, the soft-delete filter on edc is dropped, so deleted and
-            // active changes are returned together. The fragment ends in AND so the WHERE clause
-            // stays valid either way.
             var deletedSqlPart = deleted ? "" : "edc.deletedAt IS NULL AND";
-            // Only the keywords DESC and ASC ever reach the ORDER BY. Null, blank or any other
-            // text falls back to ASC.
+            // Only the keywords DESC and ASC ever reach the ORDER BY.
             var orderSqlPart = string.Equals(order?.Trim(), "DESC", StringComparison.OrdinalIgnoreCase) ? "DESC" : "ASC";
 
             string sql = $@"
@@ -243,9 +215,6 @@ namespace DataLayer
                 return new List<EmployeesSuperiorReportViewModel>();
             }
 
-            // With hasSuperior true, the inner joins return one row per active superior link, so
-            // an employee with two superiors appears twice. With false, only employees with no
-            // active link are returned, and NumberSup and NameSup are filled with '0' and ''.
             string sql = $@"
                 SET DATEFORMAT ymd;
                 SELECT e1.idEmployees AS IdEmployee, e1.number AS Number, e1.name AS Name, d.name AS Department, e1.rhEmployeeNumber AS RhEmployeeNumber, {(hasSuperior ? "e2.number" : "'0'")} AS NumberSup, {(hasSuperior ? "e2.name" : "''")} AS NameSup
@@ -267,9 +236,7 @@ namespace DataLayer
                 return new List<EmployeesSubordinateReportViewModel>();
             }
 
-            // The list filters the superiors (e2), not the rows returned: each row is a
-            // subordinate of one of the listed employees, and rows are grouped by the superior's
-            // number.
+            // The list filters the superiors (e2): each row is a subordinate of one of them.
             string sql = $@"
                 SET DATEFORMAT ymd;
                 SELECT e1.idEmployees AS IdEmployee, e1.number AS Number, e1.name AS Name, d.name AS Department, e1.rhEmployeeNumber AS RhEmployeeNumber, e2.number AS NumberSup, e2.name AS NameSup
@@ -292,8 +259,7 @@ namespace DataLayer
                 return new List<RegisterEmployeesReportViewModel>();
             }
 
-            // Each biometric or credential column is 1 when at least one undeleted row exists and
-            // 0 otherwise. Password counts only when it is neither NULL nor empty.
+            // Each biometric or credential column is 1 when at least one undeleted row exists.
             string sql = $@"
                 SET DATEFORMAT ymd;
                 SELECT e.idEmployees AS IdEmployee, e.number AS Number, e.name AS Name, d.name AS NameDepartment, e.rhEmployeeNumber AS RhEmployeeNumber,
@@ -338,10 +304,6 @@ namespace DataLayer
             return GenericRepository.QueryCustom<TrainingReportViewModel>(sql).ToList();
         }
 
-        /// <summary>
-        /// The day spans from midnight to GetEndDay of the same date. When there is no row, or
-        /// closed is NULL, the day counts as not locked.
-        /// </summary>
         public bool CheckIfDayIsLocked(Guid idEmployees, DateTime date)
         {
             string sql = $@"
@@ -356,10 +318,6 @@ namespace DataLayer
             return GenericRepository.QueryScalar<bool?>(sql) ?? false;
         }
 
-        /// <summary>
-        /// Uses the same day window as CheckIfDayIsLocked but reads closedToEmployees. A missing
-        /// row or NULL value gives false.
-        /// </summary>
         public bool CheckIfDayIsLockedToEmployees(Guid idEmployees, DateTime date)
         {
             string sql = $@"
@@ -375,9 +333,7 @@ namespace DataLayer
         }
 
         /// <summary>
-        /// A null or empty department list applies no department filter. Guid.Empty applies no
-        /// employee filter. Employees with any movement where done = 0 are left out. The employee
-        /// in Oids.idEmployee is always left out.
+        /// Employees with any movement where done = 0 are left out.
         /// </summary>
         public List<EmployeeDto> GetEmployeesBySectorAvailable(List<Guid> listDepartments, Guid idEmployees)
         {
@@ -451,10 +407,6 @@ namespace DataLayer
             return GenericRepository.QueryCustom<EmployeeScaleServiceDto>(sql).ToList();
         }
 
-        /// <summary>
-        /// The list must not be null, because there is no null check here. An empty list returns an
-        /// empty result without running a query.
-        /// </summary>
         public List<ScaleDto> GetScaleListDtoByEmployeeScaleService(List<Guid> idEmployeesList, Guid IdScalesServices)
         {
             if (idEmployeesList.Count == 0)
@@ -473,10 +425,6 @@ namespace DataLayer
             return GenericRepository.QueryCustom<ScaleDto>(sql).ToList();
         }
 
-        /// <summary>
-        /// The list must not be null. An empty list returns an empty result without running a
-        /// query.
-        /// </summary>
         public List<EmployeeMonthBalanceDto> GetEmployeeMonthBalanceListDtoByEmployees(List<Guid> idEmployeesList)
         {
             if (idEmployeesList.Count == 0)
@@ -496,8 +444,6 @@ namespace DataLayer
 
         public List<EmployeeMonthBalanceDto> GetEmployeeMonthBalanceListDtoByEmployee(Guid idEmployee, int month, int year)
         {
-            // Month and year are compared as quoted values, so more than one row can come back for
-            // a single employee and month.
             string sql = $@"
                 SET DATEFORMAT ymd;
                 SELECT *
@@ -509,10 +455,6 @@ namespace DataLayer
             return GenericRepository.QueryCustom<EmployeeMonthBalanceDto>(sql).ToList();
         }
 
-        /// <summary>
-        /// Schedules are matched on both the scale service and idSchedules. BETWEEN includes both
-        /// startDate and endDate. SUM over no rows gives NULL, which is returned as 0.
-        /// </summary>
         public int GetNumberOfHoursCompensation(Guid idScalesServices, Guid idEmployees, DateTime startDate, DateTime endDate)
         {
             var sql = $@"
