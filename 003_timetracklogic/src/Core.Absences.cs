@@ -50,8 +50,7 @@ public partial class Core
         }
 
         // validate dates
-        bool lAux = startDate.Date < endDate.Date && (endDate - startDate).TotalHours > 24;
-        bool needToSplitInMultipleAbsences = lAux;
+        bool needToSplitInMultipleAbsences = startDate.Date < endDate.Date && (endDate - startDate).TotalHours > 24;
         if (absenceDto == null || absenceDto.IsNew)
         {
             absenceDto = new AbsenceDto
@@ -77,10 +76,10 @@ public partial class Core
 
         // search absences in the selected days to check if any overlaps
         
-        List<AbsenceWithReasonDto> systemFaultAbsences = _logic.Database.GetAbsencesWithReasonListDto([idEmployee], startDate.Date.AddDays(-1), endDate.AddDays(1), null);
+        List<AbsenceWithReasonDto> absencesInPeriod = _logic.Database.GetAbsencesWithReasonListDto([idEmployee], startDate.Date.AddDays(-1), endDate.AddDays(1), null);
 
         bool hasOverlappingAbsence = false;
-        foreach (AbsenceWithReasonDto absence in systemFaultAbsences)
+        foreach (AbsenceWithReasonDto absence in absencesInPeriod)
         {
             // skip system faults absences
             if (SharedUtils.IsSystemFault(absence.Reason.IdReasons))
@@ -268,9 +267,7 @@ public partial class Core
         }
         else
         {
-            DateTime start = startDate;
-            DateTime end = endDate;
-            ResultDto<List<AbsenceDto>> result = ProcessSingleDayAbsence(absenceDto, idEmployee, start, end, idReason, comments, consecutiveDays, absenceJustificationPath, portalUrl, reasonDto, employeeDto, approved, approvedBySuperior, allVacations, schedulesDictionary, workResumeList, startDate, endDate);
+            ResultDto<List<AbsenceDto>> result = ProcessSingleDayAbsence(absenceDto, idEmployee, startDate, endDate, idReason, comments, consecutiveDays, absenceJustificationPath, portalUrl, reasonDto, employeeDto, approved, approvedBySuperior, allVacations, schedulesDictionary, workResumeList, startDate, endDate);
             if (!result.Success && reasonChanged) RecalcEmployeeContingentValues(idEmployee, absenceDto.DateOfProccess, absenceDto.Reason);
             return result;
         }
@@ -508,10 +505,10 @@ public partial class Core
     /// <returns>Validation failure details, or null if validation passed</returns>
     private DurationValidationResult ValidateAbsenceDuration(ReasonDto reasonDto, DateTime startDate, DateTime endDate, EmployeeDto employeeDto)
     {
-        TimeSpan lDurategruTS = endDate - startDate;
+        TimeSpan duration = endDate - startDate;
 
         // Check minimum duration in days
-        if (reasonDto.MinDuration > 0 && lDurategruTS.TotalDays < reasonDto.MinDuration)
+        if (reasonDto.MinDuration > 0 && duration.TotalDays < reasonDto.MinDuration)
         {
             return new DurationValidationResult
             {
@@ -521,7 +518,7 @@ public partial class Core
         }
 
         // Check maximum duration in days
-        if (reasonDto.MaxDuration > 0 && lDurategruTS.TotalDays > reasonDto.MaxDuration)
+        if (reasonDto.MaxDuration > 0 && duration.TotalDays > reasonDto.MaxDuration)
         {
             return new DurationValidationResult
             {
@@ -531,7 +528,7 @@ public partial class Core
         }
 
         // Check minimum duration in minutes
-        if (reasonDto.MinDurationMinutes > 0 && lDurategruTS.TotalMinutes < reasonDto.MinDurationMinutes)
+        if (reasonDto.MinDurationMinutes > 0 && duration.TotalMinutes < reasonDto.MinDurationMinutes)
         {
             return new DurationValidationResult
             {
@@ -541,7 +538,7 @@ public partial class Core
         }
 
         // Check maximum duration in minutes
-        if (reasonDto.MaxDurationMinutes > 0 && lDurategruTS.TotalMinutes > reasonDto.MaxDurationMinutes)
+        if (reasonDto.MaxDurationMinutes > 0 && duration.TotalMinutes > reasonDto.MaxDurationMinutes)
         {
             return new DurationValidationResult
             {

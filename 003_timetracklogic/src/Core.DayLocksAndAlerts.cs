@@ -188,9 +188,9 @@ namespace time.track.logic
                     var listAlertsEmployee = _logic.Database.GetEmployeeAlertWithAlertListDto(idEmployee, idAlertsType);
                     if (listAlertsEmployee != null && listAlertsEmployee.Count > 0)
                     {
-                        foreach (var alerElement in listAlertsEmployee)
+                        foreach (var alertElement in listAlertsEmployee)
                         {
-                            var alert = alerElement.Alert;
+                            var alert = alertElement.Alert;
 
                             if (alert.SendToEmployees || alert.SendToEmployeesSMS)
                             {
@@ -201,13 +201,13 @@ namespace time.track.logic
                                 {
                                     var mailSend = employeeSend.CompanyEmailDecrypt;
                                     if (mailSend == "" || mailSend.Length < 6) mailSend = employeeSend.PersonalEmailDecrypt;
-                                    if (mailSend != "" && mailSend.Length >= 6) AddAlertEmailToEmployee(alerElement.EmployeeAlert.IdEmployeesAlerts, mailSend, subjectToSend, bodyToSend, string.Empty, false, false, alert.MergeEmailsIntoOne);
+                                    if (mailSend != "" && mailSend.Length >= 6) AddAlertEmailToEmployee(alertElement.EmployeeAlert.IdEmployeesAlerts, mailSend, subjectToSend, bodyToSend, string.Empty, false, false, alert.MergeEmailsIntoOne);
                                 }
                                 if (alert.SendToEmployeesSMS)
                                 {
                                     var mobileSend = employeeSend.CompanyMobilePhoneDecrypt;
                                     if (mobileSend == "" || mobileSend.Length < 6) mobileSend = employeeSend.PersonalMobilePhoneDecrypt;
-                                    if (mobileSend != "" && mobileSend.Length >= 6) AddAlertsSMSToEmployee(alerElement.EmployeeAlert.IdEmployeesAlerts, mobileSend, bodyToSend, false);
+                                    if (mobileSend != "" && mobileSend.Length >= 6) AddAlertsSMSToEmployee(alertElement.EmployeeAlert.IdEmployeesAlerts, mobileSend, bodyToSend, false);
                                 }
                             }
                             //Superiors
@@ -325,7 +325,7 @@ namespace time.track.logic
                                                 {
                                                     var mobileSendSup = employeeSuperior.CompanyMobilePhoneDecrypt;
                                                     if (mobileSendSup == "" || mobileSendSup.Length < 6) mobileSendSup = employeeSuperior.PersonalMobilePhoneDecrypt;
-                                                    if (mobileSendSup != "" && mobileSendSup.Length >= 6) AddAlertsSMSToEmployee(alerElement.EmployeeAlert.IdEmployeesAlerts, mobileSendSup, bodyToSendSuper, false);
+                                                    if (mobileSendSup != "" && mobileSendSup.Length >= 6) AddAlertsSMSToEmployee(alertElement.EmployeeAlert.IdEmployeesAlerts, mobileSendSup, bodyToSendSuper, false);
                                                 }
                                             }
                                         }
@@ -333,7 +333,7 @@ namespace time.track.logic
 
                                     if (sendMultipleMail != "")
                                     {
-                                        AddAlertEmailToEmployee(alerElement.EmployeeAlert.IdEmployeesAlerts, sendMultipleMail, subjectToSendSuper, bodyToSendSuper, string.Empty, false, false, alert.MergeEmailsIntoOne);
+                                        AddAlertEmailToEmployee(alertElement.EmployeeAlert.IdEmployeesAlerts, sendMultipleMail, subjectToSendSuper, bodyToSendSuper, string.Empty, false, false, alert.MergeEmailsIntoOne);
                                     }
                                 }
                             }
@@ -346,13 +346,13 @@ namespace time.track.logic
 
                                 if (alert.SendToSpecificEmail != "")
                                 {
-                                    AddAlertEmailToEmployee(alerElement.EmployeeAlert.IdEmployeesAlerts, alert.SendToSpecificEmail, subjectToSend, bodyToSend, string.Empty, false, false, alert.MergeEmailsIntoOne);               
+                                    AddAlertEmailToEmployee(alertElement.EmployeeAlert.IdEmployeesAlerts, alert.SendToSpecificEmail, subjectToSend, bodyToSend, string.Empty, false, false, alert.MergeEmailsIntoOne);               
                                 }
                                 if (alert.SendToSpecificSMS != "")
                                 {
                                     foreach (var mob in alert.SendToSpecificSMS.Split(';'))
                                     {
-                                        if(mob != "") AddAlertsSMSToEmployee(alerElement.EmployeeAlert.IdEmployeesAlerts, mob, bodyToSend, false);
+                                        if(mob != "") AddAlertsSMSToEmployee(alertElement.EmployeeAlert.IdEmployeesAlerts, mob, bodyToSend, false);
                                     }
                                 }
                             }
@@ -413,38 +413,38 @@ namespace time.track.logic
             if(listOfDates != "") str = str.Replace("%occurrenceDate%", listOfDates);
             else str = str.Replace("%occurrenceDate%", occurrenceDate.ToString("yyyy-MM-dd"));
 
-            string my = "";
+            string monthName = "";
             switch (occurrenceDate.Month)
             {
-                case 1: my = Resx.January; break;
-                case 2: my = Resx.February; break;
-                case 3: my = Resx.March; break;
-                case 4: my = Resx.April; break;
-                case 5: my = Resx.May; break;
-                case 6: my = Resx.June; break;
-                case 7: my = Resx.July; break;
-                case 8: my = Resx.August; break;
-                case 9: my = Resx.September; break;
-                case 10: my = Resx.October; break;
-                case 11: my = Resx.November; break;
-                case 12: my = Resx.December; break;
+                case 1: monthName = Resx.January; break;
+                case 2: monthName = Resx.February; break;
+                case 3: monthName = Resx.March; break;
+                case 4: monthName = Resx.April; break;
+                case 5: monthName = Resx.May; break;
+                case 6: monthName = Resx.June; break;
+                case 7: monthName = Resx.July; break;
+                case 8: monthName = Resx.August; break;
+                case 9: monthName = Resx.September; break;
+                case 10: monthName = Resx.October; break;
+                case 11: monthName = Resx.November; break;
+                case 12: monthName = Resx.December; break;
             }
 
-            str = str.Replace("%occurrenceMonth%", my);
+            str = str.Replace("%occurrenceMonth%", monthName);
             str = str.Replace("%occurrenceYear%", occurrenceDate.Year.ToString());
             str = str.Replace("%occurrenceHour%", occurrenceDate.ToString("HH:mm"));
 
-            string ty = "";
-            if (movimentFailure.ToString() == "47dbbf47-5a16-4c7b-85eb-f85f88e83cce")
-                ty = "P10 (Entrada de trabalho)";
-            else if (movimentFailure.ToString() == "0570cc01-35b1-4060-a64b-dc047fcb5276")
-                ty = "P15 (Saída para pausa)";
-            else if (movimentFailure.ToString() == "e1129b5a-e175-4e50-8a4c-01a4f89d5a53")
-                ty = "P20 (Entrada de pausa)";
-            else if (movimentFailure.ToString() == "15fdeb65-f005-4af2-bce3-b65007b2044a")
-                ty = "P25 (Saída de trabalho)";
+            string movementTypeName = "";
+            if (movimentFailure.ToString() == Oids.idMovimentsTypeEntryWork.ToString())
+                movementTypeName = "P10 (Entrada de trabalho)";
+            else if (movimentFailure.ToString() == Oids.idMovimentsTypeExitForBreak.ToString())
+                movementTypeName = "P15 (Saída para pausa)";
+            else if (movimentFailure.ToString() == Oids.idMovimentsTypeEntryAfterBreak.ToString())
+                movementTypeName = "P20 (Entrada de pausa)";
+            else if (movimentFailure.ToString() == Oids.idMovimentsTypeExitWork.ToString())
+                movementTypeName = "P25 (Saída de trabalho)";
 
-            str = str.Replace("%movimentFailure%", ty);
+            str = str.Replace("%movimentFailure%", movementTypeName);
             str = str.Replace("%alertLimit%", alertLimit);
             str = str.Replace("%hoursTotal%", hoursTotal);
             str = str.Replace("%daysTotal%", daysTotal);

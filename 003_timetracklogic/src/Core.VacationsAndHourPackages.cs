@@ -212,7 +212,7 @@ namespace time.track.logic
             {
                 var employeesOfSameDepartment = _logic.AuxiliarTables.Employees.Where(x => x.IdDepartment == employeeDto.IdDepartment).Select(x => x.IdEmployees).ToList();
 
-                List<VacationDto> vacationsListDepartment = _logic.Database.GetVacationListDto(employeesOfSameDepartment, startDate, endDate, 1);
+                List<VacationDto> vacationsListDepartment = _logic.Database.GetVacationListDto(employeesOfSameDepartment, startDate, endDate, (int)ApprovedFilter.JustApproved);
                 if (vacationsListDepartment != null && vacationsListDepartment.Count > _logic.Parameters.ParametersDto.LimitDepartmentVacations)
                 {
                     foreach (var v in vacationsListDepartment)
@@ -609,7 +609,7 @@ namespace time.track.logic
             List<Guid> employees = new List<Guid>() { idEmployee };
             var schedule = GetScheduleFromDate(idEmployee, date);
             WorkResumeDto workresume = _logic.Database.GetWorkResumeListDto(employees, date.Date, date.Date.AddDays(1).AddSeconds(-1)).FirstOrDefault();
-            var absences = _logic.Database.GetAbsencesWithReasonListDto(employees, schedule.StartOfDay, schedule.EndOfDay, null, 0, 1);
+            var absences = _logic.Database.GetAbsencesWithReasonListDto(employees, schedule.StartOfDay, schedule.EndOfDay, null, (int)CountAbsenteeismOption.AllAbsences, (int)ApprovedFilter.JustApproved);
 
             return ResumePackageHours(date, employee, schedule, workresume, employeeParametersSettings, absences);
         }

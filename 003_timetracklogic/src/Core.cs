@@ -43,10 +43,9 @@ namespace time.track.logic
 
         public ScheduleDto GetScheduleFromMovementDate(Guid idEmployees, DateTime movementDate)
         {
-            var idEmployee = idEmployees;
             var date = movementDate.Date;
 
-            var schedules = GetSchedulesDictionary(idEmployee, date.AddDays(-1), movementDate.AddDays(1).GetEndDay());
+            var schedules = GetSchedulesDictionary(idEmployees, date.AddDays(-1), movementDate.AddDays(1).GetEndDay());
 
             foreach (var schedule in schedules)
             {
