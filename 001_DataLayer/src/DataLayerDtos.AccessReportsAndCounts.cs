@@ -21,9 +21,7 @@ namespace DataLayer
     {
         public List<AlertEmailViewModel> GetAlertEmailViewModelList(List<Guid> idEmployeesList, DateTime startDate, DateTime endDate)
         {
-            // Only e-mails that were sent (dateSend set) are listed. IdEmployee comes from
-            // EmployeesAlerts through the inner join, so an e-mail without its link row is
-            // dropped.
+            // Only e-mails that were sent (dateSend set) are listed.
             string sqlStatement = $@"
                 SET DATEFORMAT ymd;
                 SELECT 
@@ -50,10 +48,6 @@ namespace DataLayer
                 .ToList();
         }
 
-        /// <summary>
-        /// MAX over no live rows returns NULL. Reading it as int? lets that become 0 instead of
-        /// failing the conversion.
-        /// </summary>
         public int GetMaxEmployeeSuperior()
         {
             string sqlStatement = "SELECT MAX(level) FROM EmployeeSuperior WHERE deletedAt IS NULL";
@@ -93,9 +87,6 @@ namespace DataLayer
                 .ToList();
         }
 
-        /// <summary>
-        /// No ORDER BY, so row order is not fixed.
-        /// </summary>
         public List<TimeZoneScheduleDto> GetTimeZoneScheduleListDtoByTimeZone(Guid idTimeZones)
         {
             string sqlStatement = $@"
@@ -138,8 +129,6 @@ namespace DataLayer
             {
                 case 0: // Funcionários com agendamento definido
                     {
-                        // The enable check and typeOfApproval set match GetEmployeesCount and
-                        // GetUsersCount, so these lists and those counts cover the same employees.
                         sqlStatement = $@"
                 SET DATEFORMAT ymd;
                 SELECT te.idTimeZonesEmployeesSchedules AS Id,
@@ -184,8 +173,6 @@ namespace DataLayer
                     }
                 case 2: // Visitantes com agendamento definido
                     {
-                        // No active check is made here, so a visitor with a live schedule is
-                        // listed even when inactive. Only case 3 filters on active.
                         sqlStatement = $@"
                 SET DATEFORMAT ymd;
                 SELECT te.idTimeZonesVisitorsSchedules AS Id,
@@ -278,10 +265,7 @@ namespace DataLayer
         }
 
         /// <summary>
-        /// Movements with isAccessMoviment NULL count as access movements. The inner joins drop any
-        /// movement whose type, direction or device row is missing, and any employee whose
-        /// department row is missing. Department rows are not filtered on deletedAt, so deleted
-        /// departments still give their names.
+        /// Movements with isAccessMoviment NULL count as access movements.
         /// </summary>
         public List<ReportAccessMovementsDto> GetReportAccessMovementsListDto(List<Guid> idEmployeesList, DateTime startDate, DateTime endDate)
         {
@@ -331,10 +315,6 @@ namespace DataLayer
                 .ToList();
         }
 
-        /// <summary>
-        /// Movements flagged as ignored are left out. Unlike the employee reports, no
-        /// isAccessMoviment check is made for visitors.
-        /// </summary>
         public List<ReportAccessVisitorsMovementsDto> GetReportAccessVisitorsMovementsListDto(List<Guid> idVisitorsList, DateTime startDate, DateTime endDate)
         {
             string sqlStatement = $@"
@@ -420,11 +400,7 @@ namespace DataLayer
 
             // The CTE counts movements per device, calendar day and hour (0 to 23). The outer
             // select spreads those counts over Hour00 to Hour23, and ISNULL turns an hour with no
-            // movements into 0 instead of NULL. Example: 3 movements at 08:10, 2 at 08:55 and 1 at
-            // 14:30 on one device and day give Hour08 = 5, Hour14 = 1, every other hour 0 and
-            // TotalDay = 6. A device with no movements on a day gets no row for that day. Rows are
-            // grouped by device id, so two devices with the same name stay separate but sort next
-            // to each other.
+            // movements into 0 instead of NULL.
             string query = $@"
             SET DATEFORMAT ymd;
 
@@ -519,11 +495,7 @@ namespace DataLayer
         /// <summary>
         /// Lists the people still inside. For each person it finds the latest movement on the given
         /// devices within the window, and keeps it only if that movement has the fixed type and
-        /// direction below. The MAX subquery looks at every movement of that person, of any type or
-        /// direction and whether or not it is an access movement, so a later movement of another
-        /// kind hides an earlier matching one. Two movements sharing the latest timestamp both come
-        /// back as rows. The employee list applies only to the employee part. The visitor part
-        /// lists every visitor whose last movement on those devices qualifies.
+        /// direction below.
         /// </summary>
         public List<ReportAccessEvacuationDto> GetReportAccessEvacuationListDto(
     List<Guid> idEmployeesList,
@@ -602,8 +574,7 @@ namespace DataLayer
 
                 // UNION ALL pairs columns by position, so the visitor select must keep the same
                 // seven columns in the same order. Visitor ids land in IdEmployees and
-                // DepartmentName is empty for them. The final ORDER BY sorts the combined rows, so
-                // employees and visitors are interleaved by Number, and duplicates are kept.
+                // DepartmentName is empty for them.
                 sqlStatement = $@"
                     SET DATEFORMAT ymd;
                     {sqlEmployees}
@@ -619,11 +590,9 @@ namespace DataLayer
                     ORDER BY Number, Date";
             }
 
-            var result = GenericRepository
+            return GenericRepository
                 .QueryCustom<ReportAccessEvacuationDto>(sqlStatement)
                 .ToList();
-
-            return result;
         }
 
         /// <summary>
@@ -631,15 +600,13 @@ namespace DataLayer
         /// </summary>
         public int GetEmployeesCount()
         {
-            string sqlStatement = $"SET DATEFORMAT ymd SELECT COUNT(*) FROM Employees WHERE deletedAt IS NULL AND idEmployees <> '{time.track.logic.Oids.idEmployee}' AND enable = 'True' AND typeOfApproval IN (0, 3, 4) ";
+            string sqlStatement = $"SET DATEFORMAT ymd SELECT COUNT(*) FROM Employees WHERE deletedAt IS NULL AND idEmployees <> '{Oids.idEmployee}' AND enable = 'True' AND typeOfApproval IN (0, 3, 4) ";
             var resultado = GenericRepository.QueryScalar<int?>(sqlStatement);
             return resultado ?? 0;
         }
 
         /// <summary>
-        /// Adds sent messages from AlertsSMS and ManualSMS. For example, 10 sent alerts and 4 sent
-        /// manual messages give 14. COUNT never yields NULL, so two empty tables give 0 from the
-        /// query itself.
+        /// Adds sent messages from AlertsSMS and ManualSMS.
         /// </summary>
         public int GetSmsCount()
         {
@@ -650,7 +617,7 @@ namespace DataLayer
 
         /// <summary>
         /// A user is counted only when linked to a live, enabled employee in the same
-        /// typeOfApproval set. A user with no matching employee row drops out of the join.
+        /// typeOfApproval set.
         /// </summary>
         public int GetUsersCount()
         {

@@ -86,192 +86,157 @@ namespace DataLayer
         #region Cloud AccountDto
         public List<AccountDto> GetAllAccountDto()
         {
-            var all = GenericRepositoryCloud.GetAll<AccountDto>().ToList();
-            return all;
+            return GenericRepositoryCloud.GetAll<AccountDto>().ToList();
         }
         public AccountDto GetAccountDto(string id)
         {
-            var AccountDtoResult = GenericRepositoryCloud.Get<AccountDto>(id);
-            return AccountDtoResult;
+            return GenericRepositoryCloud.Get<AccountDto>(id);
         }
         public bool AddAccountDto(AccountDto dto)
         {
-            var inserted = GenericRepositoryCloud.Insert<AccountDto>(dto);
-            return inserted;
+            return GenericRepositoryCloud.Insert<AccountDto>(dto);
         }
         public bool UpdateAccountDto(AccountDto dto)
         {
             dto.UpdatedAt = DateTime.Now;
-            var updated = GenericRepositoryCloud.Update(dto);
-            return updated;
+            return GenericRepositoryCloud.Update(dto);
         }
         public bool DeleteAccountDto(string id)
         {
-            var deleted = GenericRepositoryCloud.Delete<AccountDto>(id);
-            return deleted;
+            return GenericRepositoryCloud.Delete<AccountDto>(id);
         }
         #endregion
         #region Cloud AccountTypeDto
         public List<AccountTypeDto> GetAllAccountTypeDto()
         {
-            var all = GenericRepositoryCloud.GetAll<AccountTypeDto>().ToList();
-            return all;
+            return GenericRepositoryCloud.GetAll<AccountTypeDto>().ToList();
         }
         public AccountTypeDto GetAccountTypeDto(string id)
         {
-            var AccountTypeDtoResult = GenericRepositoryCloud.Get<AccountTypeDto>(id);
-            return AccountTypeDtoResult;
+            return GenericRepositoryCloud.Get<AccountTypeDto>(id);
         }
         public bool AddAccountTypeDto(AccountTypeDto dto)
         {
-            var inserted = GenericRepositoryCloud.Insert<AccountTypeDto>(dto);
-            return inserted;
+            return GenericRepositoryCloud.Insert<AccountTypeDto>(dto);
         }
         public bool UpdateAccountTypeDto(AccountTypeDto dto)
         {
-            var updated = GenericRepositoryCloud.Update(dto);
-            return updated;
+            return GenericRepositoryCloud.Update(dto);
         }
         public bool DeleteAccountTypeDto(string id)
         {
-            var deleted = GenericRepositoryCloud.Delete<AccountTypeDto>(id);
-            return deleted;
+            return GenericRepositoryCloud.Delete<AccountTypeDto>(id);
         }
         #endregion
         #region Cloud CloudCountryDto
         public List<CloudCountryDto> GetAllCloudCountryDto()
         {
-            var all = GenericRepositoryCloud.GetAll<CloudCountryDto>().ToList();
-            return all;
+            return GenericRepositoryCloud.GetAll<CloudCountryDto>().ToList();
         }
         public CloudCountryDto GetCloudCountryDto(int id)
         {
-            var CloudCountryDtoResult = GenericRepositoryCloud.Get<CloudCountryDto>(id);
-            return CloudCountryDtoResult;
+            return GenericRepositoryCloud.Get<CloudCountryDto>(id);
         }
         public bool AddCloudCountryDto(CloudCountryDto dto)
         {
-            var inserted = GenericRepositoryCloud.Insert<CloudCountryDto>(dto);
-            return inserted;
+            return GenericRepositoryCloud.Insert<CloudCountryDto>(dto);
         }
         public bool UpdateCloudCountryDto(CloudCountryDto dto)
         {
-            var updated = GenericRepositoryCloud.Update(dto);
-            return updated;
+            return GenericRepositoryCloud.Update(dto);
         }
         public bool DeleteCloudCountryDto(int id)
         {
-            var deleted = GenericRepositoryCloud.Delete<CloudCountryDto>(id.ToString());
-            return deleted;
+            return GenericRepositoryCloud.Delete<CloudCountryDto>(id.ToString());
         }
         #endregion
         #region Cloud CloudDeviceDto
         public List<CloudDeviceDto> GetAllCloudDeviceDto()
         {
-            var all = GenericRepositoryCloud.GetAll<CloudDeviceDto>().ToList();
-            return all;
+            return GenericRepositoryCloud.GetAll<CloudDeviceDto>().ToList();
         }
         public CloudDeviceDto GetCloudDeviceDto(string id)
         {
-            var CloudDeviceDtoResult = GenericRepositoryCloud.Get<CloudDeviceDto>(id);
-            return CloudDeviceDtoResult;
+            return GenericRepositoryCloud.Get<CloudDeviceDto>(id);
         }
         public bool AddCloudDeviceDto(CloudDeviceDto dto)
         {
-            var inserted = GenericRepositoryCloud.Insert<CloudDeviceDto>(dto);
-            return inserted;
+            return GenericRepositoryCloud.Insert<CloudDeviceDto>(dto);
         }
         public bool UpdateCloudDeviceDto(CloudDeviceDto dto)
         {
-            var updated = GenericRepositoryCloud.Update(dto);
-            return updated;
+            return GenericRepositoryCloud.Update(dto);
         }
         public bool DeleteCloudDeviceDto(string id)
         {
-            var deleted = GenericRepositoryCloud.Delete<CloudDeviceDto>(id);
-            return deleted;
+            return GenericRepositoryCloud.Delete<CloudDeviceDto>(id);
         }
         #endregion
         #region Cloud LoginDto
         public List<LoginDto> GetAllLoginDto()
         {
-            var all = GenericRepositoryCloud.GetAll<LoginDto>().ToList();
-            return all;
+            return GenericRepositoryCloud.GetAll<LoginDto>().ToList();
         }
         public LoginDto GetLoginDto(int id)
         {
-            var LoginDtoResult = GenericRepositoryCloud.Get<LoginDto>(id);
-            return LoginDtoResult;
+            return GenericRepositoryCloud.Get<LoginDto>(id);
         }
         public bool AddLoginDto(LoginDto dto)
         {
-            var inserted = GenericRepositoryCloud.Insert<LoginDto>(dto);
-            return inserted;
+            return GenericRepositoryCloud.Insert<LoginDto>(dto);
         }
         public bool UpdateLoginDto(LoginDto dto)
         {
-            var updated = GenericRepositoryCloud.Update(dto);
-            return updated;
+            return GenericRepositoryCloud.Update(dto);
         }
         public bool DeleteLoginDto(int id)
         {
-            var deleted = GenericRepositoryCloud.Delete<LoginDto>(id.ToString());
-            return deleted;
+            return GenericRepositoryCloud.Delete<LoginDto>(id.ToString());
         }
         #endregion
         #region Cloud SessionTokenDto
         public List<SessionTokenDto> GetAllSessionTokenDto()
         {
-            var all = GenericRepositoryCloud.GetAll<SessionTokenDto>().ToList();
-            return all;
+            return GenericRepositoryCloud.GetAll<SessionTokenDto>().ToList();
         }
         public SessionTokenDto GetSessionTokenDto(string id)
         {
-            var SessionTokenDtoResult = GenericRepositoryCloud.Get<SessionTokenDto>(id);
-            return SessionTokenDtoResult;
+            return GenericRepositoryCloud.Get<SessionTokenDto>(id);
         }
         public bool AddSessionTokenDto(SessionTokenDto dto)
         {
-            var inserted = GenericRepositoryCloud.Insert<SessionTokenDto>(dto);
-            return inserted;
+            return GenericRepositoryCloud.Insert<SessionTokenDto>(dto);
         }
         public bool UpdateSessionTokenDto(SessionTokenDto dto)
         {
             dto.Last_Upd = DateTime.Now;
-            var updated = GenericRepositoryCloud.Update(dto);
-            return updated;
+            return GenericRepositoryCloud.Update(dto);
         }
         public bool DeleteSessionTokenDto(string id)
         {
-            var deleted = GenericRepositoryCloud.Delete<SessionTokenDto>(id);
-            return deleted;
+            return GenericRepositoryCloud.Delete<SessionTokenDto>(id);
         }
         #endregion
         #region Cloud CloudUserDto
         public List<CloudUserDto> GetAllCloudUserDto()
         {
-            var all = GenericRepositoryCloud.GetAll<CloudUserDto>().ToList();
-            return all;
+            return GenericRepositoryCloud.GetAll<CloudUserDto>().ToList();
         }
         public CloudUserDto GetCloudUserDto(string id)
         {
-            var CloudUserDtoResult = GenericRepositoryCloud.Get<CloudUserDto>(id);
-            return CloudUserDtoResult;
+            return GenericRepositoryCloud.Get<CloudUserDto>(id);
         }
         public bool AddCloudUserDto(CloudUserDto dto)
         {
-            var inserted = GenericRepositoryCloud.Insert<CloudUserDto>(dto);
-            return inserted;
+            return GenericRepositoryCloud.Insert<CloudUserDto>(dto);
         }
         public bool UpdateCloudUserDto(CloudUserDto dto)
         {
-            var updated = GenericRepositoryCloud.Update(dto);
-            return updated;
+            return GenericRepositoryCloud.Update(dto);
         }
         public bool DeleteCloudUserDto(string id)
         {
-            var deleted = GenericRepositoryCloud.Delete<CloudUserDto>(id);
-            return deleted;
+            return GenericRepositoryCloud.Delete<CloudUserDto>(id);
         }
         #endregion
         #endregion

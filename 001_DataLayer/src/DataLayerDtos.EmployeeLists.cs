@@ -8,21 +8,14 @@ namespace DataLayer
 {
     public partial class DataLayerDtos
     {
-        /// <summary>
-        /// Each batch loader here follows the same rules. Null or empty input returns an empty list
-        /// without touching the database. Only rows with deletedAt NULL are read. Rows are ordered
-        /// by employee first so callers can group them in one pass. Values are written into the SQL
-        /// text, so QueryCustom gets no parameters.
-        /// </summary>
         public List<EmployeeTypeExtraHourDto> GetEmployeeTypeExtraHourListDto(List<Guid> idEmployeesList)
         {
-            // Returning early also keeps an empty IN list out of the SQL, which SQL Server would
+            // Returning early keeps an empty IN list out of the SQL, which SQL Server would
             // reject as a syntax error.
             if (idEmployeesList == null || !idEmployeesList.Any()) return new List<EmployeeTypeExtraHourDto>();
 
             // SET DATEFORMAT ymd makes the session read date strings in year-month-day order,
-            // whatever the login's language default is. It is repeated in every batch because each
-            // query runs on its own.
+            // whatever the login's language default is.
             var query = @"
                 SET DATEFORMAT ymd;
                 SELECT etee.*
@@ -35,9 +28,6 @@ namespace DataLayer
 
         public List<TypeExtraHourByCountryDto> GetTypeExtraHourByCountryListDto(Guid idCountry)
         {
-            // A Guid prints as hex digits and hyphens only, so wrapping it in single quotes gives
-            // a well-formed uniqueidentifier literal. The same holds for the other single-Guid
-            // queries below.
             var query = $@"
                 SET DATEFORMAT ymd;
                 SELECT t.*
@@ -52,8 +42,7 @@ namespace DataLayer
         {
             if (idEmployeesList == null || !idEmployeesList.Any()) return new List<EmployeeWorkCityDto>();
 
-            // The inner join also drops links whose City is soft-deleted, not just deleted link
-            // rows. The other joined loaders apply this same rule to their parent table.
+            // The inner join also drops links whose City is soft-deleted.
             var query = @"
                 SET DATEFORMAT ymd;
                 SELECT e.*
@@ -174,10 +163,6 @@ namespace DataLayer
             return GenericRepository.QueryCustom<EmployeeAutomaticInOutDto>(query, null).ToList();
         }
 
-        /// <summary>
-        /// There is no ORDER BY, so the row order is whatever SQL Server returns and can change
-        /// between runs.
-        /// </summary>
         public List<CloudServiceEmployeeDto> GetCloudServiceEmployeeListDtoByCloudService(Guid idCloudService)
         {
             var query = $@"
@@ -253,8 +238,6 @@ namespace DataLayer
                 AND et.idEmployees IN (" + SharedUtils.ListGuidToStringSql(idEmployeesList) + @")
                 ORDER BY et.idEmployees, t.name ";
 
-            // The sort is by the type's name, not by any column of the link row, so links to
-            // equally named types have no fixed order.
             return GenericRepository.QueryCustom<EmployeeDocumentTypeDto>(query, null).ToList();
         }
 
@@ -390,9 +373,6 @@ namespace DataLayer
                 AND er.idEmployees IN (" + SharedUtils.ListGuidToStringSql(idEmployeesList) + @")
                 ORDER BY r.number ";
 
-            // Sorted by card number only, so unlike the other batch loaders the rows are not
-            // grouped by employee. The join yields one row per employee link, so a card linked to
-            // two listed employees comes back twice.
             return GenericRepository.QueryCustom<RfidCardDto>(query, null).ToList();
         }
 
@@ -407,8 +387,6 @@ namespace DataLayer
                 AND r.number = '" + cardNumber?.Replace("'", "''") + @"'
                 ORDER BY r.number ";
 
-            // Every matching row has the same card number, so the ORDER BY leaves the order
-            // between links of one card unspecified.
             return GenericRepository.QueryCustom<EmployeeRfidCardDto>(query, null).ToList();
         }
 
@@ -416,9 +394,8 @@ namespace DataLayer
         {
             if (idEmployeesList == null || !idEmployeesList.Any()) return new List<EmployeeQRCodeDto>();
 
-            // The two filters do not cover every row. true keeps only rows with neither an image
-            // nor a generation date. false keeps only rows with an image. A row with a generation
-            // date but no image is returned by neither call.
+            // true keeps only rows with neither an image nor a generation date; false keeps only
+            // rows with an image.
             var filterQRCode = randomGeneration ? " AND er.imageBytes IS NULL AND er.generationDate IS NULL " : " AND er.imageBytes IS NOT NULL ";
 
             var query = @"
@@ -508,7 +485,6 @@ namespace DataLayer
 
         public List<GroupVisitorDto> GetGroupVisitorListDtoByVisitor(Guid idVisitors)
         {
-            // There is no ORDER BY, so group membership rows come back in no fixed order.
             var query = $@"
                 SET DATEFORMAT ymd;
                 SELECT er.*

@@ -5,60 +5,36 @@ using time.track.logic.Dtos;
 
 namespace DataLayer
 {
-    /// <summary>
-    /// Thin per-entity wrapper over GenericRepository. Each entity type gets the same five members:
-    /// list all, get by Guid, add, update with a stamped change time, and delete by Guid. Only the
-    /// sport class, sport team class and time zone lists take a filter. The bool results of Add,
-    /// Update and Delete are passed through from the repository unchanged.
-    /// </summary>
     public partial class DataLayerDtos
     {
         public List<MovimentVisitorLogDto> GetAllMovimentVisitorLogDto()
         {
-            // ToList copies the repository's sequence into a new list, so the caller can hold it
-            // after the query has run. If GetAll returned null, ToList would throw
-            // ArgumentNullException instead of returning an empty list.
             return GenericRepository.GetAll<MovimentVisitorLogDto>().ToList();
         }
 
         public MovimentVisitorLogDto GetMovimentVisitorLogDto(Guid id)
         {
-            // The result for an id with no row is whatever GenericRepository.Get returns. Nothing
-            // here turns it into an exception or a default object.
             return GenericRepository.Get<MovimentVisitorLogDto>(id);
         }
 
         public bool AddMovimentVisitorLogDto(MovimentVisitorLogDto dto)
         {
-            // Add methods never touch UpdatedAt or any other field. An inserted row carries
-            // whatever the caller put in the object, including a default DateTime if UpdatedAt was
-            // left unset.
             return GenericRepository.Insert(dto);
         }
 
         public bool UpdateMovimentVisitorLogDto(MovimentVisitorLogDto dto)
         {
-            // Every Update method stamps UpdatedAt before handing the object to the repository, so
-            // the stored change time comes from this layer, not from the caller. DateTime.Now is
-            // local server time, not UTC. The caller's object is changed in place and keeps the
-            // new stamp even when Update returns false. A new entity added to this class should
-            // follow the same stamp-then-update order, or its change time will not move.
+            // DateTime.Now is local server time, not UTC.
+            // The caller's object is changed in place and keeps the new stamp even when Update fails.
             dto.UpdatedAt = DateTime.Now;
-            // The repository writes the stamped object, so the stamp and the other changes are
-            // sent together in one call.
             return GenericRepository.Update(dto);
         }
 
         public bool DeleteMovimentVisitorLogDto(Guid id)
         {
-            // Deletes go by Guid only. Whether related rows in other tables go with it is left to
-            // the repository and the database.
             return GenericRepository.Delete<MovimentVisitorLogDto>(id);
         }
 
-        /// <summary>
-        /// Dispenser records use the plain pattern: unfiltered list, no ordering arguments.
-        /// </summary>
         public List<NGDispenserDto> GetAllNGDispenserDto()
         {
             return GenericRepository.GetAll<NGDispenserDto>().ToList();
@@ -85,10 +61,6 @@ namespace DataLayer
             return GenericRepository.Delete<NGDispenserDto>(id);
         }
 
-        /// <summary>
-        /// NG reader and NG relay records are kept apart from the plain reader and relay records
-        /// further down, each with its own DTO type.
-        /// </summary>
         public List<NGReaderDto> GetAllNGReaderDto()
         {
             return GenericRepository.GetAll<NGReaderDto>().ToList();
@@ -193,10 +165,6 @@ namespace DataLayer
             return GenericRepository.Delete<ReaderDto>(id);
         }
 
-        /// <summary>
-        /// Register entry control records and their per-user counterparts are separate DTO types,
-        /// and each has its own methods.
-        /// </summary>
         public List<RegisterEntryControlDto> GetAllRegisterEntryControlDto()
         {
             return GenericRepository.GetAll<RegisterEntryControlDto>().ToList();
@@ -301,10 +269,6 @@ namespace DataLayer
             return GenericRepository.Delete<ReserveDto>(id);
         }
 
-        /// <summary>
-        /// Rooms and spaces each have a place type and a device type. All six use the plain
-        /// pattern.
-        /// </summary>
         public List<RoomDto> GetAllRoomDto()
         {
             return GenericRepository.GetAll<RoomDto>().ToList();
@@ -492,11 +456,7 @@ namespace DataLayer
         /// </summary>
         public List<SportClassDto> GetAllSportClassDto(bool onlyEnable = false)
         {
-            // The filter fragment begins with AND, so it has to be joined onto a condition the
-            // repository already writes; it cannot stand alone as a WHERE clause. With onlyEnable
-            // left at false, an empty fragment is passed and the same "name" and true arguments
-            // still apply. The enable column name is fixed text inside the SQL and is not checked
-            // against the DTO, so renaming the column means editing this string.
+            // The filter fragment begins with AND, so it is joined onto the repository's own condition.
             return GenericRepository.GetAll<SportClassDto>("name", true, onlyEnable ? "AND enable = 1" : "").ToList();
         }
 
@@ -521,10 +481,6 @@ namespace DataLayer
             return GenericRepository.Delete<SportClassDto>(id);
         }
 
-        /// <summary>
-        /// Visitor links to sport classes and sport class entries are listed unfiltered, whatever
-        /// the enable state of the class they point to.
-        /// </summary>
         public List<VisitorSportClassDto> GetAllVisitorSportClassDto()
         {
             return GenericRepository.GetAll<VisitorSportClassDto>().ToList();
@@ -578,8 +534,7 @@ namespace DataLayer
         }
         public List<SportTeamClassDto> GetAllSportTeamClassDto(bool onlyEnable = false)
         {
-            // This is the same call shape as the sport class list. The enable column is expected
-            // on this entity's table too.
+            // Same filter as the sport class list.
             return GenericRepository.GetAll<SportTeamClassDto>("name", true, onlyEnable ? "AND enable = 1" : "").ToList();
         }
 
@@ -604,10 +559,6 @@ namespace DataLayer
             return GenericRepository.Delete<SportTeamClassDto>(id);
         }
 
-        /// <summary>
-        /// The team-to-class link records get no enable filter, even though both sides they join
-        /// have one.
-        /// </summary>
         public List<SportTeamClassSportClassDto> GetAllSportTeamClassSportClassDto()
         {
             return GenericRepository.GetAll<SportTeamClassSportClassDto>().ToList();
@@ -665,7 +616,6 @@ namespace DataLayer
         public List<TimeZoneDto> GetAllTimeZoneDto(bool onlyEnable = false)
         {
             // Time zones filter on an active column, not enable as the sport class lists do.
-            // Copying the sport class line here unchanged would name a different column.
             return GenericRepository.GetAll<TimeZoneDto>("name", true, onlyEnable ? "AND active = 1" : "").ToList();
         }
 
@@ -690,10 +640,6 @@ namespace DataLayer
             return GenericRepository.Delete<TimeZoneDto>(id);
         }
 
-        /// <summary>
-        /// Employee and group schedules are listed unfiltered, including those that belong to
-        /// inactive time zones.
-        /// </summary>
         public List<TimeZoneEmployeeScheduleDto> GetAllTimeZoneEmployeeScheduleDto()
         {
             return GenericRepository.GetAll<TimeZoneEmployeeScheduleDto>().ToList();

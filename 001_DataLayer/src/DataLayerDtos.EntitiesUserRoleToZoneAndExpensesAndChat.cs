@@ -15,8 +15,6 @@ namespace DataLayer
         #region UserReasonDto
         public bool DeleteUserReasonDto(Guid id)
         {
-            // The id goes straight to the repository, and its boolean result comes back unchanged.
-            // This region holds only the delete for user reasons.
             return GenericRepository.Delete<UserReasonDto>(id);
         }
         #endregion
@@ -24,33 +22,21 @@ namespace DataLayer
         #region UserRoleDto
         public List<UserRoleDto> GetAllUserRoleDto()
         {
-            // ToList enumerates the repository result at once, so the query runs inside this call
-            // and callers get an indexable List. An empty table yields an empty list. A null
-            // result from GetAll would make ToList throw ArgumentNullException.
             return GenericRepository.GetAll<UserRoleDto>().ToList();
         }
         public UserRoleDto GetUserRoleDto(Guid id)
         {
-            // The id is passed through unchecked, so Guid.Empty reaches the repository like any
-            // other value.
             return GenericRepository.Get<UserRoleDto>(id);
         }
         public bool AddUserRoleDto(UserRoleDto dto)
         {
-            // Insert writes the dto as the caller built it. No UpdatedAt or other field is set
-            // here, so any timestamps must be filled in before the call.
             return GenericRepository.Insert(dto);
         }
         public bool UpdateUserRoleDto(UserRoleDto dto)
         {
-            // The stamp is set before Update so the new time is written in the same call. Setting
-            // it afterwards would leave the stored row with its old value. DateTime.Now is local
-            // machine time, so stored values follow the server's time zone and shift across
-            // daylight-saving changes. The caller's dto is changed too, and it keeps the new stamp
-            // even when Update returns false.
+            // DateTime.Now is local machine time, so stored values follow the server's time zone
+            // and shift across daylight-saving changes.
             dto.UpdatedAt = DateTime.Now;
-            // The repository's boolean is returned as is. A false result is neither retried nor
-            // logged here, so the caller must check it.
             return GenericRepository.Update(dto);
         }
         public bool DeleteUserRoleDto(Guid id)
@@ -74,8 +60,6 @@ namespace DataLayer
         }
         public bool UpdateUserScaleDto(UserScaleDto dto)
         {
-            // This uses the same stamp-then-update order as user roles. Keep the assignment ahead
-            // of Update or the change time is lost.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -100,7 +84,6 @@ namespace DataLayer
         }
         public bool UpdateUserSectorDto(UserSectorDto dto)
         {
-            // The stamp is written into the caller's dto before it is persisted.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -125,8 +108,6 @@ namespace DataLayer
         }
         public bool UpdateUserVerificationCodeDto(UserVerificationCodeDto dto)
         {
-            // The stamp records when the code row was last changed. It must precede Update to be
-            // saved with it.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -139,8 +120,7 @@ namespace DataLayer
         #region VacationConfigurationDto
         public List<VacationConfigurationDto> GetAllVacationConfigurationDto()
         {
-            // This list passes "firstYear" to GetAll while most others pass nothing, so its query
-            // differs from the plain call. Any rename touching that name must be mirrored here.
+            // ordered by first year
             return GenericRepository.GetAll<VacationConfigurationDto>("firstYear").ToList();
         }
         public VacationConfigurationDto GetVacationConfigurationDto(Guid id)
@@ -153,8 +133,6 @@ namespace DataLayer
         }
         public bool UpdateVacationConfigurationDto(VacationConfigurationDto dto)
         {
-            // Stamp first, then persist. This order is shared by every Update method in this
-            // class.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -179,7 +157,6 @@ namespace DataLayer
         }
         public bool UpdateVacationDto(VacationDto dto)
         {
-            // The vacation row gets the current local time as its change stamp before Update runs.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -204,7 +181,6 @@ namespace DataLayer
         }
         public bool UpdateVacationResumeDto(VacationResumeDto dto)
         {
-            // Stamp first so the summary row is saved with its change time.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -229,7 +205,6 @@ namespace DataLayer
         }
         public bool UpdateWarningDepartmentDto(WarningDepartmentDto dto)
         {
-            // This sets the change stamp before the write so both land in one repository call.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -254,8 +229,6 @@ namespace DataLayer
         }
         public bool UpdateWarningDocumentDto(WarningDocumentDto dto)
         {
-            // The warning document is stamped before Update. The caller's instance keeps this
-            // value even if the write fails.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -280,7 +253,6 @@ namespace DataLayer
         }
         public bool UpdateWarningDocumentEmployeeDto(WarningDocumentEmployeeDto dto)
         {
-            // The stamp is assigned first so the persisted row reflects this edit.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -305,7 +277,6 @@ namespace DataLayer
         }
         public bool UpdateWarningDto(WarningDto dto)
         {
-            // Warnings follow the same stamp-then-update rule as the other entities.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -330,8 +301,6 @@ namespace DataLayer
         }
         public bool UpdateWorkInformationDto(WorkInformationDto dto)
         {
-            // The work record gets its change time before being written. Reversing the two lines
-            // would drop the new stamp.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -356,7 +325,6 @@ namespace DataLayer
         }
         public bool UpdateWorkResumeDto(WorkResumeDto dto)
         {
-            // The summary is stamped in place before persisting.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -381,7 +349,6 @@ namespace DataLayer
         }
         public bool UpdateWorkResumeExtraHourDto(WorkResumeExtraHourDto dto)
         {
-            // Extra-hour rows are stamped before Update like the rest.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -394,8 +361,7 @@ namespace DataLayer
         #region ZoneDto
         public List<ZoneDto> GetAllZoneDto()
         {
-            // Zones pass "name" to GetAll, unlike most lists in this class. Any rename touching
-            // that name must be mirrored here.
+            // ordered by name
             return GenericRepository.GetAll<ZoneDto>("name").ToList();
         }
         public ZoneDto GetZoneDto(Guid id)
@@ -408,8 +374,6 @@ namespace DataLayer
         }
         public bool UpdateZoneDto(ZoneDto dto)
         {
-            // The zone is stamped before the update. Its list order comes from GetAll with "name",
-            // not from this value.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -434,7 +398,6 @@ namespace DataLayer
         }
         public bool UpdateZoneGeofenceDto(ZoneGeofenceDto dto)
         {
-            // The geofence row is stamped before the write so both happen in one call.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -459,7 +422,6 @@ namespace DataLayer
         }
         public bool UpdateZoneTaskManagementDto(ZoneTaskManagementDto dto)
         {
-            // The stamp comes first so the task row is saved with its change time.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -471,8 +433,7 @@ namespace DataLayer
 
         #region AuditLogDto
         /// <summary>
-        /// Audit entries are inserted exactly as given, with no UpdatedAt stamp. This region offers
-        /// only the insert, with no read, update or delete beside it.
+        /// Audit entries are only ever added: there is no read, update or delete for them here.
         /// </summary>
         public bool AddAuditLogDto(AuditLogDto dto)
         {
@@ -495,7 +456,6 @@ namespace DataLayer
         }
         public bool UpdateEmployeeWorkCityDto(EmployeeWorkCityDto dto)
         {
-            // The work city row is stamped in place, then persisted.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -520,7 +480,6 @@ namespace DataLayer
         }
         public bool UpdateParameterDto(ParameterDto dto)
         {
-            // The parameter row gets the local time stamp before the write.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -545,7 +504,6 @@ namespace DataLayer
         }
         public bool UpdateExpenseTypeDto(ExpenseTypeDto dto)
         {
-            // The expense type is stamped first, then updated.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -558,8 +516,6 @@ namespace DataLayer
         #region ExpenseDto
         public List<ExpenseDto> GetAllExpenseDto()
         {
-            // The whole table is materialised into a List in one call, so larger tables cost more
-            // memory per call.
             return GenericRepository.GetAll<ExpenseDto>().ToList();
         }
         public ExpenseDto GetExpenseDto(Guid id)
@@ -572,8 +528,6 @@ namespace DataLayer
         }
         public bool UpdateExpenseDto(ExpenseDto dto)
         {
-            // The expense is stamped before Update. The same dto instance carries the new time
-            // back to the caller.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -598,7 +552,6 @@ namespace DataLayer
         }
         public bool UpdateExpenseAttachmentDto(ExpenseAttachmentDto dto)
         {
-            // The attachment row is stamped before being written.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -623,7 +576,6 @@ namespace DataLayer
         }
         public bool UpdateExpenseApprovalDto(ExpenseApprovalDto dto)
         {
-            // The approval row is stamped first so the saved record shows when it changed.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -636,8 +588,6 @@ namespace DataLayer
         #region ChatAttachmentDto
         public List<ChatAttachmentDto> GetAllChatAttachmentDto()
         {
-            // Results are enumerated here by ToList rather than left for the caller to iterate
-            // lazily.
             return GenericRepository.GetAll<ChatAttachmentDto>().ToList();
         }
         public ChatAttachmentDto GetChatAttachmentDto(Guid id)
@@ -650,7 +600,6 @@ namespace DataLayer
         }
         public bool UpdateChatAttachmentDto(ChatAttachmentDto dto)
         {
-            // The chat attachment is stamped before Update.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -675,7 +624,6 @@ namespace DataLayer
         }
         public bool UpdateChatConversationParticipantDto(ChatConversationParticipantDto dto)
         {
-            // The participant row is stamped in place, then persisted.
             dto.UpdatedAt = DateTime.Now;
             return GenericRepository.Update(dto);
         }
@@ -692,13 +640,10 @@ namespace DataLayer
         }
         public ChatConversationDto GetChatConversationDto(Guid id)
         {
-            // The id is forwarded unchecked, so Guid.Empty is queried like any other id.
             return GenericRepository.Get<ChatConversationDto>(id);
         }
         public bool AddChatConversationDto(ChatConversationDto dto)
         {
-            // Conversations are inserted as given, without an UpdatedAt stamp. Only read and
-            // insert methods appear in this region.
             return GenericRepository.Insert(dto);
         }
         #endregion

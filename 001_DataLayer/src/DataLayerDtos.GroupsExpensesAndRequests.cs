@@ -10,12 +10,11 @@ namespace DataLayer
     {
         public List<GroupDto> GetGroupListDto(List<Guid> idEmployeesList)
         {
-            // A null or empty list returns an empty list without querying the database.
             if (idEmployeesList == null || !idEmployeesList.Any())
                 return new List<GroupDto>();
 
             // SET DATEFORMAT ymd makes the server read date literals as year-month-day whatever
-            // the session language. It has no effect in queries without date literals.
+            // the session language.
             string query = @"
                 SET DATEFORMAT ymd;
                 SELECT g.*
@@ -107,8 +106,7 @@ namespace DataLayer
         {
             string query;
             // Admins see every live cost centre. Other users see only centres linked to them,
-            // where both the centre and the link are not soft-deleted. A centre linked twice to
-            // the same user is listed twice.
+            // where both the centre and the link are not soft-deleted.
             if (isAdmin)
             {
                 query = @"
@@ -193,8 +191,6 @@ namespace DataLayer
                 ORDER BY d.serialNumber;
             ";
 
-            // A null serial becomes an empty string, so the parameter is always a string. Returns
-            // null when no live device matches.
             return GenericRepository.QueryCustom<DeviceDto>(query, new { serialNumber = serialNumber ?? string.Empty }).FirstOrDefault();
         }
 
@@ -247,7 +243,7 @@ namespace DataLayer
                 WHERE e.deletedAt IS NULL " + filterUser + @"
                 ORDER BY e.number;";
 
-            var result = GenericRepository.QueryMultipleObjects<EmployeeAggregateDto>(
+            return GenericRepository.QueryMultipleObjects<EmployeeAggregateDto>(
                 query,
                 new Type[] { typeof(EmployeeDto), typeof(DepartmentDto), typeof(CityDto), typeof(ProfileDto) },
                 objects =>
@@ -255,9 +251,6 @@ namespace DataLayer
                     var employee = (EmployeeDto)objects[0]; // Employee
                     var department = (DepartmentDto)objects[1]; // Department
                     var city = (CityDto)objects[2]; // City 
-                    // With no current profile every profile column is NULL, and Dapper yields null
-                    // for that part. An empty ProfileDto takes its place, so Profile is never null
-                    // in the result.
                     var profile = (ProfileDto)objects[3] ?? new ProfileDto(); // Fallback para null
 
                     return new EmployeeAggregateDto
@@ -270,8 +263,6 @@ namespace DataLayer
                  },
                 null,
                 "Split1,Split2,Split3").ToList();
-
-            return result;
         }
 
         public List<DepartmentDto> GetDepartmentListDtoBySchedule(Guid idSchedules)
@@ -396,18 +387,13 @@ namespace DataLayer
                     AND typeOfLevel like '%' + @typeOfLevel + '%'
                 ORDER BY level", idEmployees);
 
-            // A null typeOfLevel becomes empty, so the pattern is '%%' and matches every non-null
-            // typeOfLevel. Rows with a NULL typeOfLevel never match. Results are ordered by level.
             return GenericRepository.QueryCustom<EmployeeSuperiorDto>(query, new { typeOfLevel = typeOfLevel ?? string.Empty }).ToList();
         }
 
         public List<EmployeeChangeHistory> GetEmployeeChangeHistoryDto(List<Guid> idEmployeesList, DateTime startDate, DateTime endDate)
         {
-            // UNION merges department moves that started in the range, with an empty
-            // relatedNumber, with superior links created in the range. It also drops identical
-            // rows. Superior links are not filtered on deletedAt, so removed links appear with
-            // deletedAt as endDate, and active links have a NULL endDate. ORDER BY covers the
-            // whole union and uses the column names of the first SELECT.
+            // UNION merges department moves that started in the range with superior links
+            // created in the range. Removed superior links show deletedAt as endDate.
             string query = @"
             SET DATEFORMAT ymd;
             SELECT e1.number, e1.name, d.name AS department, '' AS relatedNumber, d2.name AS relatedName, dh.startDate AS startDate, dh.endDate AS endDate, 'Departamento' AS type
@@ -456,8 +442,7 @@ namespace DataLayer
                 filter = "edc.deletedAt IS NULL AND";
             }
 
-            // Only "DESC", trimmed and in any letter case, sorts newest first. Null or any other
-            // text gives ASC, so only one of the two literals ever reaches the query.
+            // Only "DESC", trimmed and in any letter case, sorts newest first; anything else is ASC.
             string sortOrder = string.Equals(order?.Trim(), "DESC", StringComparison.OrdinalIgnoreCase) ? "DESC" : "ASC";
 
             string query = string.Format(@"
@@ -592,7 +577,7 @@ namespace DataLayer
                 JOIN Roles r ON ur.idRoles = r.idRoles
                 WHERE u.deletedAt IS NULL AND ur.deletedAt IS NULL AND r.deletedAt IS NULL ";
 
-            var result = GenericRepository.QueryMultipleObjects<UserWithRoleDto>(
+            return GenericRepository.QueryMultipleObjects<UserWithRoleDto>(
                 query,
                 new Type[] { typeof(UserDto), typeof(RoleDto) },
                 objects =>
@@ -609,8 +594,6 @@ namespace DataLayer
                  null,
                  "Split1"
                 ).ToList();
-
-            return result;
         }
     }
 }

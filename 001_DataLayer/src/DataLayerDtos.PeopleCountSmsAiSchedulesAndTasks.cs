@@ -284,7 +284,7 @@ namespace DataLayer {
                         var schedule = (ScheduleDto)objects[4];
                         var hourPackageResume = (HourPackageResumeDto)objects[5];
 
-                        var aggregate = new WorkResumeAggregateDto
+                        return new WorkResumeAggregateDto
                         {
                             WorkResume = wr,
                             WorkInformation = wi,
@@ -293,20 +293,15 @@ namespace DataLayer {
                             Schedule = schedule,
                             HoursPackageResume = hourPackageResume
                         };
-
-                        return aggregate;
                     }, splitOn: "Split1,Split2,Split3,Split4,Split5")
                 .ToList();
 
             // Adicionar dados adicionais se solicitado
             if (loadAditionalData)
             {
-                var idEmployeesListFilter = idEmployeesList;
-                var startDateFilter = startDate;
-                var endDateFilter = endDate;
-                var allMovements = GetMovementListDto(idEmployeesListFilter, startDateFilter, endDateFilter, true);
-                var allVacations = GetVacationListDto(idEmployeesListFilter, startDateFilter, endDateFilter, 1);
-                var allAbsences = GetAbsencesWithReasonListDto(idEmployeesListFilter, startDateFilter, endDateFilter, null, 0, 1);
+                var allMovements = GetMovementListDto(idEmployeesList, startDate, endDate, true);
+                var allVacations = GetVacationListDto(idEmployeesList, startDate, endDate, (int)ApprovedFilter.JustApproved);
+                var allAbsences = GetAbsencesWithReasonListDto(idEmployeesList, startDate, endDate, null, (int)CountAbsenteeismOption.AllAbsences, (int)ApprovedFilter.JustApproved);
                 var resumeIds = aggregateList.Select(x => x.WorkResume.IdWorkResume).ToList();
 
                 var allWorkResumeExtraHours = GetWorkResumeExtraHoursListDto(resumeIds);
@@ -348,7 +343,7 @@ namespace DataLayer {
                 ORDER BY e.number, wr.date;
             ";
 
-            var aggregateList = GenericRepository
+            return GenericRepository
                 .QueryMultipleObjects<EmployeeTreatmentViewModel>(sql,
                     new[] { typeof(WorkResumeDto), typeof(HourPackageResumeDto) },
                     objects =>
@@ -362,7 +357,6 @@ namespace DataLayer {
                             HourPackageResume = hourPackageResume
                         };
                     }, splitOn: "Split1").ToList();
-            return aggregateList;
         }
 
         public List<WorkResumeExtraHourDto> GetWorkResumeExtraHoursListDto(List<Guid> idWorkResumeList)

@@ -33,7 +33,7 @@ namespace DataLayer
                 var join = new List<string>();
                 // Numbers the pms/ms alias pairs so that each profile-month joined for this
                 // employee gets its own aliases.
-                int pro = 1;
+                int joinIndex = 1;
 
                 var day = startDate.Date;
                 while (day <= endDate)
@@ -48,10 +48,8 @@ namespace DataLayer
                         // Montar os joins às tabelas de programação de perfil
                         var idProfile = employeeProfileChange.IdProfile;
                         var profileEnd = employeeProfileChange.DataEnd;
-                        // First day of the following month. For a day on the 20th, the inner loop
-                        // stops at the month's last day, or at endDate if that comes first.
-                        var monthEnd = new DateTime(day.Year, day.Month, 1).AddMonths(1);
-                        var endOfLoop = monthEnd <= endDate ? monthEnd.AddDays(-1) : endDate;
+                        var nextMonthStart = new DateTime(day.Year, day.Month, 1).AddMonths(1);
+                        var endOfLoop = nextMonthStart <= endDate ? nextMonthStart.AddDays(-1) : endDate;
                         // Splitting at the profile end lets the outer loop look up the next
                         // profile for the remaining days.
                         if (endOfLoop > profileEnd) 
@@ -64,36 +62,32 @@ namespace DataLayer
                         // profile needs its own join. LEFT JOIN keeps the employee row even when
                         // no month schedule exists.
                         join.Add($@"
-            LEFT JOIN ProfileMonthSchedules pms{pro} ON pms{pro}.idProfile = '{idProfile}' AND pms{pro}.deletedAt IS NULL AND pms{pro}.year = {day.Year} AND pms{pro}.month = {day.Month}
-            LEFT JOIN MonthSchedules ms{pro} ON ms{pro}.idMonthSchedules = pms{pro}.idMonthSchedules");
+            LEFT JOIN ProfileMonthSchedules pms{joinIndex} ON pms{joinIndex}.idProfile = '{idProfile}' AND pms{joinIndex}.deletedAt IS NULL AND pms{joinIndex}.year = {day.Year} AND pms{joinIndex}.month = {day.Month}
+            LEFT JOIN MonthSchedules ms{joinIndex} ON ms{joinIndex}.idMonthSchedules = pms{joinIndex}.idMonthSchedules");
 
                         // Define a escala para cada dia do mês
                         for (; day.Date <= endOfLoop; day = day.AddDays(1))
                         {
                             // The date alias is parsed back into the Schedule key when the rows
                             // are read.
-                            var select = $"ms{pro}.day{day.Day} as [{day:yyyy-MM-dd}]";
-                            selectDays.Add(select);
+                            selectDays.Add($"ms{joinIndex}.day{day.Day} as [{day:yyyy-MM-dd}]");
                         }
-                        pro++;
+                        joinIndex++;
                     }
                     else
                     {
                         // Caso o funcionario nao tenha um perfil, retorna guid empty 
-                        var idSchedules = $"'{Guid.Empty}' as [{day:yyyy-MM-dd}]";
-                        selectDays.Add(idSchedules);
+                        selectDays.Add($"'{Guid.Empty}' as [{day:yyyy-MM-dd}]");
                         day = day.AddDays(1);
                     }
                 }
 
-                // The leading comma is added only when at least one day column exists, for example
-                // not when startDate is after endDate.
-                var secondSelect = selectDays.Count > 0 ? ", " + string.Join(", ", selectDays) : string.Empty;
+                var dayColumns = selectDays.Count > 0 ? ", " + string.Join(", ", selectDays) : string.Empty;
 
                 sqlBatch.Add($@"
             SELECT e.idEmployees, 
                 e.number, 
-                e.name{secondSelect}
+                e.name{dayColumns}
             FROM Employees e
                 {string.Join(Environment.NewLine, join)}
             WHERE e.deletedAt IS NULL 
@@ -107,11 +101,9 @@ namespace DataLayer
             var sql = @"SET DATEFORMAT ymd;
                 " + mountSqlBatch;
 
-            // Deleted or disabled employees return no row, so the result can hold fewer entries
-            // than idEmployeesList.
             var result = GenericRepository.QueryCustom<dynamic>(sql);
 
-            var avgSchedulesDtoList = new List<EmployeeProfileSchedulesDto>();
+            var schedulesDtoList = new List<EmployeeProfileSchedulesDto>();
 
             foreach (var dynamicRow in result)
             {
@@ -122,8 +114,7 @@ namespace DataLayer
                     Name = dynamicRow.name.ToString(),
                 };
 
-                // Atribui qualquer coluna adicional no dynamicRow a avgSchedulesDto
-                var temp = employeeProfileScheduleDto;
+                // Atribui qualquer coluna adicional no dynamicRow a employeeProfileScheduleDto
                 // Only keys that parse as dates are day columns. idEmployees, number and name are
                 // skipped here.
                 foreach (var kvp in dynamicRow as IDictionary<string, object>)
@@ -134,19 +125,19 @@ namespace DataLayer
                         // Guid.Empty, the same as a day without a profile.
                         if (kvp.Value != null && !string.IsNullOrEmpty(kvp.Value.ToString()) && Guid.TryParse(kvp.Value.ToString(), out Guid value))
                         {
-                            temp.Schedule[key] = value;
+                            employeeProfileScheduleDto.Schedule[key] = value;
                         }
                         else
                         {
-                            temp.Schedule[key] = Guid.Empty;
+                            employeeProfileScheduleDto.Schedule[key] = Guid.Empty;
                         }
                     }
                 }
 
-                avgSchedulesDtoList.Add(temp);
+                schedulesDtoList.Add(employeeProfileScheduleDto);
             }
 
-            return avgSchedulesDtoList;
+            return schedulesDtoList;
         }
 
         /// <summary>
@@ -176,8 +167,6 @@ namespace DataLayer
             if (idEmployeesList == null || !idEmployeesList.Any())
                 return new List<ScheduleChangeDto>();
 
-            // BETWEEN includes both bounds. A date equal to endDate including its time still
-            // matches.
             var sql = $@"
                 SELECT sc.*
                 FROM SchedulesChanges sc
@@ -250,7 +239,6 @@ namespace DataLayer
                 return new List<AbsenceWithReasonDto>();
 
             string reasonFilter = "";
-            // A null or empty reasonList applies no reason filter.
             if (reasonList != null && reasonList.Any())
             {
                 reasonFilter = " AND a.reason IN (" + SharedUtils.ListGuidToStringSql(reasonList) + ")";
@@ -265,12 +253,10 @@ namespace DataLayer
                 case (int)CountAbsenteeismOption.NoMeetsReq:
                     countAbsenteeismFilter = " AND r.countAbsenteeism = 0";
                     break;
-                // Any other option, including AllAbsences, leaves countAbsenteeism unfiltered.
                 default: countAbsenteeismFilter = ""; break;
             }
 
             string approvedFilterSql = "";
-            // Values other than the two handled cases add no approval filter.
             switch (approvedFilter)
             {
                 case (int)ApprovedFilter.JustApproved:

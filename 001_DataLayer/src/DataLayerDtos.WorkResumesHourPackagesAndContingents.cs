@@ -85,7 +85,6 @@ namespace DataLayer
             {
                 command += " AND ActionDate <= @EndDate";
             }
-            // An empty string is treated like null, so no action filter is added.
             if (!string.IsNullOrEmpty(actionFilter))
             {
                 command += $" AND Action = @ActionFilter";
@@ -94,8 +93,6 @@ namespace DataLayer
             // Adicionar ordenação
             command += " ORDER BY actionDate";
 
-            // All three parameters are always sent; those not named in the SQL are simply not
-            // used.
             return GenericRepository.QueryCustom<AuditLogDto>(command,
                                                                      new
                                                                      {
@@ -158,7 +155,7 @@ namespace DataLayer
                 INNER JOIN Contracts c ON ec.idContract = c.idContract
                 WHERE ec.deletedAt IS NULL AND c.deletedAt IS NULL AND ec.idEmployee = '{idEmployees}' ";
 
-            var list = GenericRepository.QueryMultipleObjects<EmployeeContractAggregateDto>(command,
+            return GenericRepository.QueryMultipleObjects<EmployeeContractAggregateDto>(command,
                                                                                             new Type[]
                                                                                             {
                                                                                                 typeof(EmployeeContractDto),
@@ -166,8 +163,6 @@ namespace DataLayer
                                                                                             },
                                                                                             (objects) =>
                                                                                             {
-                                                                                                // The indexes follow the order of the Type array,
-                                                                                                // which follows the column order of the SELECT.
                                                                                                 var ec = (EmployeeContractDto)objects[0];
                                                                                                 var c = (ContractDto)objects[1];
                                                                                                 return new EmployeeContractAggregateDto
@@ -176,15 +171,13 @@ namespace DataLayer
                                                                                                     Contract = c
                                                                                                 };
                                                                                             }, null, "Split1").ToList();
-
-            return list;
         }
 
         public MovementDto GetMovementDtoByEmployeeAndDate(Guid idEmployees, DateTime date, bool onlyApproved = false)
         {
             // When onlyApproved is set, the filter matches the one in GetMovementAggregateListDto:
             // a null approved passes, and a superior's approval is still required.
-            var onlyApovedQry = onlyApproved ? "AND (m.approved IS NULL OR m.approved = 'True') AND m.approvedBySuperior = 1" : string.Empty;
+            var onlyApprovedQry = onlyApproved ? "AND (m.approved IS NULL OR m.approved = 'True') AND m.approvedBySuperior = 1" : string.Empty;
             var query = $@"
                 SET DATEFORMAT ymd;
                 SELECT m.*
@@ -192,9 +185,7 @@ namespace DataLayer
                 WHERE m.deletedAt IS NULL AND m.ignored = 0
                     AND m.idEmployee = '{idEmployees}'
                     AND m.date = '{SharedUtils.DateTimeToString(date, "yyyy-MM-dd HH:mm:ss")}'
-                    {onlyApovedQry};";
-            // Returns null when nothing matches. If several rows match, no ORDER BY applies, so
-            // which one comes back is not fixed.
+                    {onlyApprovedQry};";
             return GenericRepository.QueryCustom<MovementDto>(query, null).FirstOrDefault();
         }
 
@@ -365,8 +356,7 @@ namespace DataLayer
                     AND hpr.justificationByEmployee = 1
                 ORDER BY hpr.idEmployee, hpr.date";
 
-            var list = GenericRepository.QueryCustom<HourPackageResumeDto>(command, null).ToList();
-            return list;
+            return GenericRepository.QueryCustom<HourPackageResumeDto>(command, null).ToList();
         }
 
         public List<TaskManagementEmployeeOrMachineMovementDto> GetTaskManagementEmployeeOrMachineMovementListDtoToClose(List<Guid> idEmployeesList, DateTime startDate, DateTime endDate)
@@ -385,8 +375,7 @@ namespace DataLayer
                     AND tmemm.done = 0 
                 ORDER BY tmemm.idEmployees, tmemm.startDate";
 
-            var list = GenericRepository.QueryCustom<TaskManagementEmployeeOrMachineMovementDto>(command, null).ToList();
-            return list;
+            return GenericRepository.QueryCustom<TaskManagementEmployeeOrMachineMovementDto>(command, null).ToList();
         }
 
         public List<EmployeeContingentDto> GetEmployeeContingentListDto(List<Guid> idEmployeesList)
@@ -429,8 +418,7 @@ namespace DataLayer
         }
 
         /// <summary>
-        /// This overload shares its name with the list version but returns the values of a single
-        /// employee contingent assignment.
+        /// Returns the values of a single employee contingent assignment.
         /// </summary>
         public List<EmployeeContingentValueDto> GetEmployeeContingentListDto(Guid idEmployeesContingent)
         {
@@ -501,7 +489,7 @@ namespace DataLayer
                     AND m.approvedBySuperior = 1
                 ORDER BY m.date ASC";
 
-            var list = GenericRepository.QueryMultipleObjects<MovementAggregateDto>(command,
+            return GenericRepository.QueryMultipleObjects<MovementAggregateDto>(command,
                                                                                     new Type[]
                                                                                     {
                                                                                         typeof(EmployeeDto),
@@ -526,7 +514,6 @@ namespace DataLayer
                                                                                             User = u
                                                                                         };
                                                                                     }, null, "Split1,Split2,Split3,Split4").ToList();
-            return list;
         }
 
         public List<EmployeeAutomaticInOutDto> GetEmployeeAutomaticInOutListDtoToProcess(List<Guid> idEmployeesList)

@@ -39,7 +39,7 @@ namespace DataLayer
                 INNER JOIN Department d ON e.idDepartment = d.idDepartment
                 WHERE e.deletedAt IS NULL AND e.idEmployees = '{idEmployees}' ";
 
-            var result = GenericRepository.QueryMultipleObjects(sqlString,
+            return GenericRepository.QueryMultipleObjects(sqlString,
                 new Type[] { typeof(EmployeeDto), typeof(DepartmentDto) },
                 objects => {
                     var employee = (EmployeeDto)objects[0];
@@ -47,8 +47,6 @@ namespace DataLayer
 
                     return new EmployeeDetailsDto { Employee = employee, Department = department };
                 }, null, "Split1").FirstOrDefault();
-
-            return result;
         }
 
         public List<EmployeeAggregateDto> GetEmployeeAggregateDto(List<Guid> idEmployeesList)
@@ -63,7 +61,7 @@ namespace DataLayer
                 INNER JOIN Department d ON e.idDepartment = d.idDepartment
                 WHERE e.deletedAt IS NULL AND e.idEmployees in ({idEmployeesList.ListGuidToStringSql()}) AND e.typeOfApproval IN (0, 3, 4) AND e.idEmployees <> '{Oids.idEmployee}' ";
 
-            var result = GenericRepository.QueryMultipleObjects(sqlString,
+            return GenericRepository.QueryMultipleObjects(sqlString,
                 new Type[] { typeof(EmployeeDto), typeof(DepartmentDto) },
                 objects => {
                     var employee = (EmployeeDto)objects[0];
@@ -71,8 +69,6 @@ namespace DataLayer
 
                     return new EmployeeAggregateDto { Employee = employee, Department = department };
                 }, null, "Split1").ToList();
-
-            return result;
         }
 
         public List<EmployeeAggregateDto> GetEmployeeAggregateDtoByDepartments(List<Guid> idDepartmentList)
@@ -88,7 +84,7 @@ namespace DataLayer
                 WHERE e.deletedAt IS NULL AND e.idDepartment in ({idDepartmentList.ListGuidToStringSql()}) 
                     AND e.typeOfApproval IN (0, 3, 4) AND e.idEmployees <> '{Oids.idEmployee}' AND e.enable = 1 ";
 
-            var result = GenericRepository.QueryMultipleObjects(sqlString,
+            return GenericRepository.QueryMultipleObjects(sqlString,
                 new Type[] { typeof(EmployeeDto), typeof(DepartmentDto) },
                 objects => {
                     var employee = (EmployeeDto)objects[0];
@@ -96,8 +92,6 @@ namespace DataLayer
 
                     return new EmployeeAggregateDto { Employee = employee, Department = department };
                 }, null, "Split1").ToList();
-
-            return result;
         }
         #endregion
 
@@ -162,9 +156,7 @@ namespace DataLayer
                 ORDER BY m.date ASC";
             
 
-            var result = GenericRepository.QueryCustom<MovementDto>(sqlString).ToList();
-
-            return result;
+            return GenericRepository.QueryCustom<MovementDto>(sqlString).ToList();
         }
 
         public List<MovementDto> GetMovementListByWorkCodes(List<string> workCodes, DateTime startDate, DateTime endDate)
@@ -186,9 +178,7 @@ namespace DataLayer
                     AND m.workcode IN ({workCodeList})
                 ORDER BY m.idEmployee, m.date ASC;";
 
-            var result = GenericRepository.QueryCustom<MovementDto>(sqlString).ToList();
-
-            return result;
+            return GenericRepository.QueryCustom<MovementDto>(sqlString).ToList();
         }
 
         public List<MovementDto> GetMovementListDtoNotApproved(List<Guid> idEmployeesList, DateTime startDate, DateTime endDate)
@@ -207,9 +197,7 @@ namespace DataLayer
                     AND m.date BETWEEN '{startDate.DateTimeToString()}' AND '{endDate.DateTimeToString()}'
                     AND (m.approved = 0 OR m.approvedBySuperior = 0)
                 ORDER BY m.date ASC";
-            var result = GenericRepository.QueryCustom<MovementDto>(sqlString).ToList();
-
-            return result;
+            return GenericRepository.QueryCustom<MovementDto>(sqlString).ToList();
         }
 
         #endregion
@@ -245,9 +233,7 @@ namespace DataLayer
                 WHERE ur.deletedAt IS NULL
                   AND ur.idUsers = @IdUsers";
 
-            var result = GenericRepository.QueryCustom<UserRoleDto>(sqlString, new { idUsers = idUsers }).FirstOrDefault();
-
-            return result;
+            return GenericRepository.QueryCustom<UserRoleDto>(sqlString, new { idUsers = idUsers }).FirstOrDefault();
         }
         #endregion
 
@@ -455,9 +441,9 @@ namespace DataLayer
                 return new List<VacationDto>();
 
             var AddQuery = "";
-            if (approvedFilter == 1)
+            if (approvedFilter == (int)ApprovedFilter.JustApproved)
                 AddQuery = " AND v.approved = 1 AND v.approvedBySuperior = 1";
-            else if (approvedFilter == 2)
+            else if (approvedFilter == (int)ApprovedFilter.JustNotApproved)
                 AddQuery = "  AND (v.approved = 0 OR v.approvedBySuperior = 0)";
 
             var sqlString = $@"
